@@ -1,0 +1,951 @@
+using PlayerIOClient.Internal.MPB;
+using System;
+
+namespace PlayerIOClient.Internal
+{
+	public abstract partial class identifier76
+	{
+
+		public partial class identifier553 : identifier954
+		{
+			public void Serialize(identifier980 writer, object sizeCacheId)
+			{
+				if (identifier554 != null)
+				{
+					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteString(identifier554);
+				}
+				if (identifier555 != null)
+				{
+					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteString(identifier555);
+				}
+				if (identifier556 != null)
+				{
+					writer.WriteTag(3, identifier958.LengthDelimited);
+					writer.WriteString(identifier556);
+				}
+				if (identifier557 != null && identifier557.Count > 0)
+				{
+					foreach (var sItem in identifier557)
+					{
+						if (sItem != null)
+						{
+							writer.WriteTag(4, identifier958.LengthDelimited);
+							writer.WriteString(sItem);
+						}
+					}
+				}
+				if (identifier558 != null)
+				{
+					writer.WriteTag(5, identifier958.LengthDelimited);
+					writer.WriteString(identifier558);
+				}
+				if (identifier559 != null && identifier559.Count > 0)
+				{
+					foreach (var sItem in identifier559)
+					{
+						if (sItem != null)
+						{
+							writer.WriteTag(6, identifier958.LengthDelimited);
+							writer.WriteMessage(sItem, sizeCacheId);
+						}
+					}
+				}
+			}
+
+			public void Deserialize(identifier978 reader)
+			{
+				int num;
+				identifier958 tag;
+				while (reader.ReadHeader(out num, out tag))
+				{
+					switch (num)
+					{
+						case 1:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier554 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(1, "GameId");
+								}
+								break;
+							}
+						case 2:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier555 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(2, "UserId");
+								}
+								break;
+							}
+						case 3:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier556 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(3, "GameAuthToken");
+								}
+								break;
+							}
+						case 4:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									if (identifier557 == null) identifier557 = new System.Collections.Generic.List<string>();
+									identifier557.Add(reader.ReadString());
+								}
+								else
+								{
+									throw new identifier973.identifier974(4, "PlayerInsightSegments");
+								}
+								break;
+							}
+						case 5:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier558 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(5, "ClientAPI");
+								}
+								break;
+							}
+						case 6:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									if (identifier559 == null) identifier559 = new System.Collections.Generic.List<identifier87>();
+									identifier559.Add(reader.ReadMessage<identifier76.identifier87>(new identifier76.identifier87()));
+								}
+								else
+								{
+									throw new identifier973.identifier974(6, "ClientInfo");
+								}
+								break;
+							}
+						default:
+							reader.Skip(num, tag);
+							break;
+					}
+				}
+			}
+
+			object cachedSizeId = null;
+			int cachedSize = 0;
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				if (cachedSizeId == sizeCacheId) return cachedSize;
+				int num = 0;
+				if (identifier554 != null)
+				{
+					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier554);
+				}
+				if (identifier555 != null)
+				{
+					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier555);
+				}
+				if (identifier556 != null)
+				{
+					num += identifier979.GetTagSize(3) + identifier979.GetStringSize(identifier556);
+				}
+				if (identifier557 != null && identifier557.Count > 0)
+				{
+					foreach (var sItem in identifier557)
+					{
+						if (sItem != null)
+						{
+							num += identifier979.GetTagSize(4) + identifier979.GetStringSize(sItem);
+						}
+					}
+				}
+				if (identifier558 != null)
+				{
+					num += identifier979.GetTagSize(5) + identifier979.GetStringSize(identifier558);
+				}
+				if (identifier559 != null && identifier559.Count > 0)
+				{
+					foreach (var sItem in identifier559)
+					{
+						if (sItem != null)
+						{
+							num += identifier979.GetTagSize(6) + identifier979.GetMessageSize(sItem, sizeCacheId);
+						}
+					}
+				}
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = num;
+				return num;
+			}
+
+
+		}
+
+
+		public class identifier560 : identifier954
+		{
+			string partialField1;
+			string partialField2;
+			bool partialField3;
+			string partialField4;
+			identifier97 partialField5;
+			public string identifier561
+			{
+				get { return partialField1; }
+				set { partialField1 = value; }
+			}
+			public string identifier562
+			{
+				get { return partialField2; }
+				set { partialField2 = value; }
+			}
+			public bool identifier563
+			{
+				get { return partialField3; }
+				set { partialField3 = value; }
+			}
+			public string identifier564
+			{
+				get { return partialField4; }
+				set { partialField4 = value; }
+			}
+			public identifier97 identifier565
+			{
+				get { return partialField5; }
+				set { partialField5 = value; }
+			}
+
+			public void Serialize(identifier980 writer, object sizeCacheId)
+			{
+				if (identifier561 != null)
+				{
+					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteString(identifier561);
+				}
+				if (identifier562 != null)
+				{
+					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteString(identifier562);
+				}
+				if (identifier563 != false)
+				{
+					writer.WriteTag(3, identifier958.Varint);
+					writer.WriteBool(identifier563);
+				}
+				if (identifier564 != null)
+				{
+					writer.WriteTag(4, identifier958.LengthDelimited);
+					writer.WriteString(identifier564);
+				}
+				if (identifier565 != null)
+				{
+					writer.WriteTag(5, identifier958.LengthDelimited);
+					writer.WriteMessage(identifier565, sizeCacheId);
+				}
+			}
+
+			public void Deserialize(identifier978 reader)
+			{
+				int num;
+				identifier958 tag;
+				while (reader.ReadHeader(out num, out tag))
+				{
+					switch (num)
+					{
+						case 1:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier561 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(1, "Token");
+								}
+								break;
+							}
+						case 2:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier562 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(2, "UserId");
+								}
+								break;
+							}
+						case 3:
+							{
+								if (tag == identifier958.Varint)
+								{
+									identifier563 = reader.ReadBool();
+								}
+								else
+								{
+									throw new identifier973.identifier974(3, "ShowBranding");
+								}
+								break;
+							}
+						case 4:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier564 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(4, "GameFSRedirectMap");
+								}
+								break;
+							}
+						case 5:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier565 = reader.ReadMessage<identifier76.identifier97>(new identifier76.identifier97());
+								}
+								else
+								{
+									throw new identifier973.identifier974(5, "PlayerInsightState");
+								}
+								break;
+							}
+						default:
+							reader.Skip(num, tag);
+							break;
+					}
+				}
+			}
+
+			object cachedSizeId = null;
+			int cachedSize = 0;
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				if (cachedSizeId == sizeCacheId) return cachedSize;
+				int num = 0;
+				if (identifier561 != null)
+				{
+					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier561);
+				}
+				if (identifier562 != null)
+				{
+					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier562);
+				}
+				if (identifier563 != false)
+				{
+					num += identifier979.GetTagSize(3) + identifier979.GetBoolSize(identifier563);
+				}
+				if (identifier564 != null)
+				{
+					num += identifier979.GetTagSize(4) + identifier979.GetStringSize(identifier564);
+				}
+				if (identifier565 != null)
+				{
+					num += identifier979.GetTagSize(5) + identifier979.GetMessageSize(identifier565, sizeCacheId);
+				}
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = num;
+				return num;
+			}
+
+
+		}
+		public abstract class identifier566<T>
+		{
+			public identifier76 Channel;
+			public string GameId;
+			public string UserId;
+			public string GameAuthToken;
+			public System.Collections.Generic.List<string> PlayerInsightSegments;
+			public string ClientAPI;
+			public System.Collections.Generic.Dictionary<string, string> ClientInfo;
+			public abstract T Convert(identifier560 output);
+
+			public T Call()
+			{
+				return Convert(Channel.Call<identifier553, identifier560, PlayerIOError>(412, new identifier553
+				{
+					identifier554 = GameId,
+					identifier555 = UserId,
+					identifier556 = GameAuthToken,
+					identifier557 = PlayerInsightSegments,
+					identifier558 = ClientAPI,
+					identifier559 = identifier0.Convert(ClientInfo)
+				}));
+			}
+			bool inUse = false;
+			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
+			{
+				if (!inUse)
+				{
+					inUse = true;
+					this.onSuccess = onSuccess;
+					Channel.Call<identifier76.identifier553, identifier76.identifier560, PlayerIOError>(412, new identifier553
+					{
+						identifier554 = GameId,
+						identifier555 = UserId,
+						identifier556 = GameAuthToken,
+						identifier557 = PlayerInsightSegments,
+						identifier558 = ClientAPI,
+						identifier559 = identifier0.Convert(ClientInfo)
+					}, new Callback<identifier76.identifier560>(success), onError);
+				}
+				else
+				{
+					throw new Exception("Caller already in use");
+				}
+			}
+
+			Callback<T> onSuccess;
+			void success(identifier76.identifier560 output)
+			{
+				var result = Convert(output);
+				if (onSuccess != null) onSuccess(result);
+			}
+		}
+
+		public class identifier567 : identifier954
+		{
+			string partialField1;
+			int partialField2;
+			int partialField3;
+			public string identifier568
+			{
+				get { return partialField1; }
+				set { partialField1 = value; }
+			}
+			public int identifier569
+			{
+				get { return partialField2; }
+				set { partialField2 = value; }
+			}
+			public int identifier570
+			{
+				get { return partialField3; }
+				set { partialField3 = value; }
+			}
+
+			public void Serialize(identifier980 writer, object sizeCacheId)
+			{
+				if (identifier568 != null)
+				{
+					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteString(identifier568);
+				}
+				if (identifier569 != 0)
+				{
+					writer.WriteTag(2, identifier958.Varint);
+					writer.WriteInt32(identifier569);
+				}
+				if (identifier570 != 0)
+				{
+					writer.WriteTag(3, identifier958.Varint);
+					writer.WriteInt32(identifier570);
+				}
+			}
+
+			public void Deserialize(identifier978 reader)
+			{
+				int num;
+				identifier958 tag;
+				while (reader.ReadHeader(out num, out tag))
+				{
+					switch (num)
+					{
+						case 1:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier568 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(1, "GameId");
+								}
+								break;
+							}
+						case 2:
+							{
+								if (tag == identifier958.Varint)
+								{
+									identifier569 = reader.ReadInt32();
+								}
+								else
+								{
+									throw new identifier973.identifier974(2, "Width");
+								}
+								break;
+							}
+						case 3:
+							{
+								if (tag == identifier958.Varint)
+								{
+									identifier570 = reader.ReadInt32();
+								}
+								else
+								{
+									throw new identifier973.identifier974(3, "Height");
+								}
+								break;
+							}
+						default:
+							reader.Skip(num, tag);
+							break;
+					}
+				}
+			}
+
+			object cachedSizeId = null;
+			int cachedSize = 0;
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				if (cachedSizeId == sizeCacheId) return cachedSize;
+				int num = 0;
+				if (identifier568 != null)
+				{
+					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier568);
+				}
+				if (identifier569 != 0)
+				{
+					num += identifier979.GetTagSize(2) + identifier979.GetInt32Size(identifier569);
+				}
+				if (identifier570 != 0)
+				{
+					num += identifier979.GetTagSize(3) + identifier979.GetInt32Size(identifier570);
+				}
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = num;
+				return num;
+			}
+
+
+		}
+
+
+		public class identifier571 : identifier954
+		{
+			string partialField1;
+			string partialField2;
+			public string identifier572
+			{
+				get { return partialField1; }
+				set { partialField1 = value; }
+			}
+			public string identifier573
+			{
+				get { return partialField2; }
+				set { partialField2 = value; }
+			}
+
+			public void Serialize(identifier980 writer, object sizeCacheId)
+			{
+				if (identifier572 != null)
+				{
+					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteString(identifier572);
+				}
+				if (identifier573 != null)
+				{
+					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteString(identifier573);
+				}
+			}
+
+			public void Deserialize(identifier978 reader)
+			{
+				int num;
+				identifier958 tag;
+				while (reader.ReadHeader(out num, out tag))
+				{
+					switch (num)
+					{
+						case 1:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier572 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(1, "CaptchaKey");
+								}
+								break;
+							}
+						case 2:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier573 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(2, "CaptchaImageUrl");
+								}
+								break;
+							}
+						default:
+							reader.Skip(num, tag);
+							break;
+					}
+				}
+			}
+
+			object cachedSizeId = null;
+			int cachedSize = 0;
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				if (cachedSizeId == sizeCacheId) return cachedSize;
+				int num = 0;
+				if (identifier572 != null)
+				{
+					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier572);
+				}
+				if (identifier573 != null)
+				{
+					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier573);
+				}
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = num;
+				return num;
+			}
+
+
+		}
+		public abstract class identifier574<T>
+		{
+			public identifier76 Channel;
+			public string GameId;
+			public int Width;
+			public int Height;
+			public abstract T Convert(identifier571 output);
+
+			public T Call()
+			{
+				return Convert(Channel.Call<identifier567, identifier571, PlayerIOError>(415, new identifier567
+				{
+					identifier568 = GameId,
+					identifier569 = Width,
+					identifier570 = Height
+				}));
+			}
+			bool inUse = false;
+			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
+			{
+				if (!inUse)
+				{
+					inUse = true;
+					this.onSuccess = onSuccess;
+					Channel.Call<identifier76.identifier567, identifier76.identifier571, PlayerIOError>(415, new identifier567
+					{
+						identifier568 = GameId,
+						identifier569 = Width,
+						identifier570 = Height
+					}, new Callback<identifier76.identifier571>(success), onError);
+				}
+				else
+				{
+					throw new Exception("Caller already in use");
+				}
+			}
+
+			Callback<T> onSuccess;
+			void success(identifier76.identifier571 output)
+			{
+				var result = Convert(output);
+				if (onSuccess != null) onSuccess(result);
+			}
+		}
+
+		public class identifier575 : identifier954
+		{
+			string partialField1;
+			string partialField2;
+			string partialField3;
+			System.Collections.Generic.List<string> partialField4;
+			string partialField5;
+			System.Collections.Generic.List<identifier76.identifier87> partialField6;
+			public string identifier576
+			{
+				get { return partialField1; }
+				set { partialField1 = value; }
+			}
+			public string identifier577
+			{
+				get { return partialField2; }
+				set { partialField2 = value; }
+			}
+			public string identifier578
+			{
+				get { return partialField3; }
+				set { partialField3 = value; }
+			}
+			public System.Collections.Generic.List<string> identifier579
+			{
+				get { return partialField4; }
+				set { partialField4 = value; }
+			}
+			public string identifier580
+			{
+				get { return partialField5; }
+				set { partialField5 = value; }
+			}
+			public System.Collections.Generic.List<identifier76.identifier87> identifier581
+			{
+				get { return partialField6; }
+				set { partialField6 = value; }
+			}
+
+			public void Serialize(identifier980 writer, object sizeCacheId)
+			{
+				if (identifier576 != null)
+				{
+					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteString(identifier576);
+				}
+				if (identifier577 != null)
+				{
+					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteString(identifier577);
+				}
+				if (identifier578 != null)
+				{
+					writer.WriteTag(3, identifier958.LengthDelimited);
+					writer.WriteString(identifier578);
+				}
+				if (identifier579 != null && identifier579.Count > 0)
+				{
+					foreach (var sItem in identifier579)
+					{
+						if (sItem != null)
+						{
+							writer.WriteTag(4, identifier958.LengthDelimited);
+							writer.WriteString(sItem);
+						}
+					}
+				}
+				if (identifier580 != null)
+				{
+					writer.WriteTag(5, identifier958.LengthDelimited);
+					writer.WriteString(identifier580);
+				}
+				if (identifier581 != null && identifier581.Count > 0)
+				{
+					foreach (var sItem in identifier581)
+					{
+						if (sItem != null)
+						{
+							writer.WriteTag(6, identifier958.LengthDelimited);
+							writer.WriteMessage(sItem, sizeCacheId);
+						}
+					}
+				}
+			}
+
+			public void Deserialize(identifier978 reader)
+			{
+				int num;
+				identifier958 tag;
+				while (reader.ReadHeader(out num, out tag))
+				{
+					switch (num)
+					{
+						case 1:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier576 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(1, "GameId");
+								}
+								break;
+							}
+						case 2:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier577 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(2, "AccessToken");
+								}
+								break;
+							}
+						case 3:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier578 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(3, "PartnerId");
+								}
+								break;
+							}
+						case 4:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									if (identifier579 == null) identifier579 = new System.Collections.Generic.List<string>();
+									identifier579.Add(reader.ReadString());
+								}
+								else
+								{
+									throw new identifier973.identifier974(4, "PlayerInsightSegments");
+								}
+								break;
+							}
+						case 5:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									identifier580 = reader.ReadString();
+								}
+								else
+								{
+									throw new identifier973.identifier974(5, "ClientAPI");
+								}
+								break;
+							}
+						case 6:
+							{
+								if (tag == identifier958.LengthDelimited)
+								{
+									if (identifier581 == null) identifier581 = new System.Collections.Generic.List<identifier87>();
+									identifier581.Add(reader.ReadMessage<identifier76.identifier87>(new identifier76.identifier87()));
+								}
+								else
+								{
+									throw new identifier973.identifier974(6, "ClientInfo");
+								}
+								break;
+							}
+						default:
+							reader.Skip(num, tag);
+							break;
+					}
+				}
+			}
+
+			object cachedSizeId = null;
+			int cachedSize = 0;
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				if (cachedSizeId == sizeCacheId) return cachedSize;
+				int num = 0;
+				if (identifier576 != null)
+				{
+					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier576);
+				}
+				if (identifier577 != null)
+				{
+					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier577);
+				}
+				if (identifier578 != null)
+				{
+					num += identifier979.GetTagSize(3) + identifier979.GetStringSize(identifier578);
+				}
+				if (identifier579 != null && identifier579.Count > 0)
+				{
+					foreach (var sItem in identifier579)
+					{
+						if (sItem != null)
+						{
+							num += identifier979.GetTagSize(4) + identifier979.GetStringSize(sItem);
+						}
+					}
+				}
+				if (identifier580 != null)
+				{
+					num += identifier979.GetTagSize(5) + identifier979.GetStringSize(identifier580);
+				}
+				if (identifier581 != null && identifier581.Count > 0)
+				{
+					foreach (var sItem in identifier581)
+					{
+						if (sItem != null)
+						{
+							num += identifier979.GetTagSize(6) + identifier979.GetMessageSize(sItem, sizeCacheId);
+						}
+					}
+				}
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = num;
+				return num;
+			}
+
+
+		}
+
+
+		public partial class identifier582 : identifier954
+		{
+			string partialField1;
+			string partialField2;
+			bool partialField3;
+			string partialField4;
+			string partialField5;
+			string partialField6;
+			identifier97 partialField7;
+			public string identifier583
+			{
+				get { return partialField1; }
+				set { partialField1 = value; }
+			}
+			public string identifier584
+			{
+				get { return partialField2; }
+				set { partialField2 = value; }
+			}
+			public bool identifier585
+			{
+				get { return partialField3; }
+				set { partialField3 = value; }
+			}
+			public string identifier586
+			{
+				get { return partialField4; }
+				set { partialField4 = value; }
+			}
+			public string identifier587
+			{
+				get { return partialField5; }
+				set { partialField5 = value; }
+			}
+			public string identifier588
+			{
+				get { return partialField6; }
+				set { partialField6 = value; }
+			}
+		}
+	}
+
+
+}

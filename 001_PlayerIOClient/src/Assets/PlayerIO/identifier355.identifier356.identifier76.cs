@@ -1,0 +1,841 @@
+using System;
+using System.Collections.Generic;
+using PlayerIOClient.Internal.MPB;
+namespace PlayerIOClient.Internal
+{
+    public abstract partial class identifier76
+    {
+        public class identifier411
+        {
+            public identifier76 Channel;
+            private bool inUse = false;
+            private Callback onSuccess;
+            public string RequestType;
+            public Dictionary<string, string> RequestData;
+            public List<string> RequestRecipients;
+            public void Call()
+            {
+                Channel.Call<identifier406, identifier410, PlayerIOError>(241, new identifier406
+                {
+                    identifier407 = RequestType,
+                    identifier408 = identifier0.Convert(RequestData),
+                    identifier409 = RequestRecipients
+                });
+            }
+
+            public void CallAsync(Callback onSuccess, Callback<PlayerIOError> onError)
+            {
+                if (!inUse)
+                {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier406, identifier410, PlayerIOError>(241, new identifier406
+                    {
+                        identifier407 = RequestType,
+                        identifier408 = identifier0.Convert(RequestData),
+                        identifier409 = RequestRecipients
+                    }, success, onError);
+                }
+                else
+                {
+                    throw new Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier410 output)
+            {
+                if (onSuccess != null)
+                    onSuccess();
+            }
+        }
+
+        public class identifier412 : identifier954
+        {
+            private List<string> playCodes;
+            public List<string> identifier413 { get { return playCodes; } set { playCodes = value; } }
+
+            public void Serialize(identifier980 writer, object sizeCacheId)
+            {
+                if (identifier413 != null && identifier413.Count > 0)
+                {
+                    foreach (var i in identifier413)
+                    {
+                        if (i != null)
+                        {
+                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteString(i);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier978 reader)
+            {
+                int tag;
+                identifier958 attributes;
+                while (reader.ReadHeader(out tag, out attributes))
+                {
+                    switch (tag)
+                    {
+                        case 1:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    if (identifier413 == null)
+                                        identifier413 = new List<string>();
+                                    identifier413.Add(reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(1, "PlayCodes");
+                                }
+
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, attributes);
+                            break;
+                    }
+                }
+            }
+            object cachedSizeId = null;
+            int cachedSize = 0;
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (this.cachedSizeId == sizeCacheId) return cachedSize;
+                var size = 0;
+                if (identifier413 != null && identifier413.Count > 0)
+                {
+                    foreach (var i in identifier413)
+                    {
+                        if (i != null)
+                        {
+                            size += identifier979.GetTagSize(1) + identifier979.GetStringSize(i);
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+
+        public class identifier414 : identifier954
+        {
+            private List<identifier418> requests;
+            private bool moreRequestsWaiting;
+            private List<string> newPlayCodes;
+            public List<identifier418> identifier415 { get { return requests; } set { requests = value; } }
+            public bool identifier416 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
+            public List<string> identifier417 { get { return newPlayCodes; } set { newPlayCodes = value; } }
+
+            public void Serialize(identifier980 writer, object sizeCacheId)
+            {
+                if (identifier415 != null && identifier415.Count > 0)
+                {
+                    foreach (var i in identifier415)
+                    {
+                        if (i != null)
+                        {
+                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteMessage(i, sizeCacheId);
+                        }
+                    }
+                }
+                if (identifier416 != default(bool))
+                {
+                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteBool(identifier416);
+                }
+                if (identifier417 != null && identifier417.Count > 0)
+                {
+                    foreach (var i in identifier417)
+                    {
+                        if (i != null)
+                        {
+                            writer.WriteTag(3, identifier958.LengthDelimited);
+                            writer.WriteString(i);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier978 reader)
+            {
+                int tag;
+                identifier958 attributes;
+                while (reader.ReadHeader(out tag, out attributes))
+                {
+                    switch (tag)
+                    {
+                        case 1:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    if (identifier415 == null)
+                                        identifier415 = new List<identifier418>();
+                                    identifier415.Add(reader.ReadMessage(new identifier418()));
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(1, "Requests");
+                                }
+
+                            }
+                            break;
+                        case 2:
+                            {
+                                if (attributes == identifier958.Varint)
+                                {
+                                    identifier416 = reader.ReadBool();
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(2, "MoreRequestsWaiting");
+                                }
+
+                            }
+                            break;
+                        case 3:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    if (identifier417 == null)
+                                        identifier417 = new List<string>();
+                                    identifier417.Add(reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(3, "NewPlayCodes");
+                                }
+
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, attributes);
+                            break;
+                    }
+                }
+            }
+            object cachedSizeId = null;
+            int cachedSize = 0;
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (this.cachedSizeId == sizeCacheId) return cachedSize;
+                var size = 0;
+                if (identifier415 != null && identifier415.Count > 0)
+                {
+                    foreach (var i in identifier415)
+                    {
+                        if (i != null)
+                        {
+                            size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(i, sizeCacheId);
+                        }
+                    }
+                }
+                if (identifier416 != default(bool))
+                {
+                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier416);
+                }
+                if (identifier417 != null && identifier417.Count > 0)
+                {
+                    foreach (var i in identifier417)
+                    {
+                        if (i != null)
+                        {
+                            size += identifier979.GetTagSize(3) + identifier979.GetStringSize(i);
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+
+        public class identifier418 : identifier954
+        {
+            private string id;
+            private string type;
+            private string senderUserId;
+            private long created;
+            private List<identifier87> data;
+            public string identifier419 { get { return id; } set { id = value; } }
+            public string identifier420 { get { return type; } set { type = value; } }
+            public string identifier421 { get { return senderUserId; } set { senderUserId = value; } }
+            public long identifier422 { get { return created; } set { created = value; } }
+            public List<identifier87> identifier423 { get { return data; } set { data = value; } }
+
+            public void Serialize(identifier980 writer, object sizeCacheId)
+            {
+                if (identifier419 != default(string))
+                {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteString(identifier419);
+                }
+                if (identifier420 != default(string))
+                {
+                    writer.WriteTag(2, identifier958.LengthDelimited);
+                    writer.WriteString(identifier420);
+                }
+                if (identifier421 != default(string))
+                {
+                    writer.WriteTag(3, identifier958.LengthDelimited);
+                    writer.WriteString(identifier421);
+                }
+                if (identifier422 != default(long))
+                {
+                    writer.WriteTag(4, identifier958.Varint);
+                    writer.WriteInt64(identifier422);
+                }
+                if (identifier423 != null && identifier423.Count > 0)
+                {
+                    foreach (var i in identifier423)
+                    {
+                        if (i != null)
+                        {
+                            writer.WriteTag(5, identifier958.LengthDelimited);
+                            writer.WriteMessage(i, sizeCacheId);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier978 reader)
+            {
+                int tag;
+                identifier958 attributes;
+                while (reader.ReadHeader(out tag, out attributes))
+                {
+                    switch (tag)
+                    {
+                        case 1:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    identifier419 = (reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(1, "Id");
+                                }
+
+                            }
+                            break;
+                        case 2:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    identifier420 = (reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(2, "Type");
+                                }
+
+                            }
+                            break;
+                        case 3:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    identifier421 = (reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(3, "SenderUserId");
+                                }
+
+                            }
+                            break;
+                        case 4:
+                            {
+                                if (attributes == identifier958.Varint)
+                                {
+                                    identifier422 = reader.ReadInt64();
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(4, "Created");
+                                }
+
+                            }
+                            break;
+                        case 5:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    if (identifier423 == null)
+                                        identifier423 = new List<identifier87>();
+                                    identifier423.Add(reader.ReadMessage(new identifier87()));
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(5, "Data");
+                                }
+
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, attributes);
+                            break;
+                    }
+                }
+            }
+            object cachedSizeId = null;
+            int cachedSize = 0;
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (this.cachedSizeId == sizeCacheId) return cachedSize;
+                var size = 0;
+                if (identifier419 != default(string))
+                {
+                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier419);
+                }
+                if (identifier420 != default(string))
+                {
+                    size += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier420);
+                }
+                if (identifier421 != default(string))
+                {
+                    size += identifier979.GetTagSize(3) + identifier979.GetStringSize(identifier421);
+                }
+                if (identifier422 != default(long))
+                {
+                    size += identifier979.GetTagSize(4) + identifier979.GetInt64Size(identifier422);
+                }
+                if (identifier423 != null && identifier423.Count > 0)
+                {
+                    foreach (var i in identifier423)
+                    {
+                        if (i != null)
+                        {
+                            size += identifier979.GetTagSize(5) + identifier979.GetMessageSize(i, sizeCacheId);
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+
+        public abstract class identifier424<T>
+        {
+            public identifier76 Channel;
+            private bool inUse = false;
+            private Callback<T> onSuccess;
+            public List<string> PlayCodes;
+            public abstract T Convert(identifier414 output);
+
+            public T Call()
+            {
+                return Convert(Channel.Call<identifier412, identifier414, PlayerIOError>(244, new identifier412
+                {
+                    identifier413 = PlayCodes
+                }));
+            }
+
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
+            {
+                if (!inUse)
+                {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier412, identifier414, PlayerIOError>(244, new identifier412
+                    {
+                        identifier413 = PlayCodes
+                    }, success, onError);
+                }
+                else
+                {
+                    throw new Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier414 output)
+            {
+                T o = Convert(output);
+                if (onSuccess != null)
+                    onSuccess(o);
+            }
+        }
+
+        public class identifier425 : identifier954
+        {
+            private List<string> requestIds;
+            public List<string> identifier426 { get { return requestIds; } set { requestIds = value; } }
+
+            public void Serialize(identifier980 writer, object sizeCacheId)
+            {
+                if (identifier426 != null && identifier426.Count > 0)
+                {
+                    foreach (var i in identifier426)
+                    {
+                        if (i != null)
+                        {
+                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteString(i);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier978 reader)
+            {
+                int tag;
+                identifier958 attributes;
+                while (reader.ReadHeader(out tag, out attributes))
+                {
+                    switch (tag)
+                    {
+                        case 1:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    if (identifier426 == null)
+                                        identifier426 = new List<string>();
+                                    identifier426.Add(reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(1, "RequestIds");
+                                }
+
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, attributes);
+                            break;
+                    }
+                }
+            }
+            object cachedSizeId = null;
+            int cachedSize = 0;
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (this.cachedSizeId == sizeCacheId) return cachedSize;
+                var size = 0;
+                if (identifier426 != null && identifier426.Count > 0)
+                {
+                    foreach (var i in identifier426)
+                    {
+                        if (i != null)
+                        {
+                            size += identifier979.GetTagSize(1) + identifier979.GetStringSize(i);
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+
+        public class identifier427 : identifier954
+        {
+            private List<identifier418> requests;
+            private bool moreRequestsWaiting;
+            public List<identifier418> identifier428 { get { return requests; } set { requests = value; } }
+            public bool identifier429 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
+
+            public void Serialize(identifier980 writer, object sizeCacheId)
+            {
+                if (identifier428 != null && identifier428.Count > 0)
+                {
+                    foreach (var i in identifier428)
+                    {
+                        if (i != null)
+                        {
+                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteMessage(i, sizeCacheId);
+                        }
+                    }
+                }
+                if (identifier429 != default(bool))
+                {
+                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteBool(identifier429);
+                }
+            }
+
+            public void Deserialize(identifier978 reader)
+            {
+                int tag;
+                identifier958 attributes;
+                while (reader.ReadHeader(out tag, out attributes))
+                {
+                    switch (tag)
+                    {
+                        case 1:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    if (identifier428 == null)
+                                        identifier428 = new List<identifier418>();
+                                    identifier428.Add(reader.ReadMessage(new identifier418()));
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(1, "Requests");
+                                }
+
+                            }
+                            break;
+                        case 2:
+                            {
+                                if (attributes == identifier958.Varint)
+                                {
+                                    identifier429 = reader.ReadBool();
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(2, "MoreRequestsWaiting");
+                                }
+
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, attributes);
+                            break;
+                    }
+                }
+            }
+            object cachedSizeId = null;
+            int cachedSize = 0;
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (this.cachedSizeId == sizeCacheId) return cachedSize;
+                var size = 0;
+                if (identifier428 != null && identifier428.Count > 0)
+                {
+                    foreach (var i in identifier428)
+                    {
+                        if (i != null)
+                        {
+                            size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(i, sizeCacheId);
+                        }
+                    }
+                }
+                if (identifier429 != default(bool))
+                {
+                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier429);
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+
+        public abstract class identifier430<T>
+        {
+            public identifier76 Channel;
+            private bool inUse = false;
+            private Callback<T> onSuccess;
+            public List<string> RequestIds;
+            public abstract T Convert(identifier427 output);
+
+            public T Call()
+            {
+                return Convert(Channel.Call<identifier425, identifier427, PlayerIOError>(247, new identifier425
+                {
+                    identifier426 = RequestIds
+                }));
+            }
+
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
+            {
+                if (!inUse)
+                {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier425, identifier427, PlayerIOError>(247, new identifier425
+                    {
+                        identifier426 = RequestIds
+                    }, success, onError);
+                }
+                else
+                {
+                    throw new Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier427 output)
+            {
+                T o = Convert(output);
+                if (onSuccess != null)
+                    onSuccess(o);
+            }
+        }
+
+        public class identifier431 : identifier954
+        {
+            private string lastVersion;
+            public string identifier432 { get { return lastVersion; } set { lastVersion = value; } }
+
+            public void Serialize(identifier980 writer, object sizeCacheId)
+            {
+                if (identifier432 != default(string))
+                {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteString(identifier432);
+                }
+            }
+
+            public void Deserialize(identifier978 reader)
+            {
+                int tag;
+                identifier958 attributes;
+                while (reader.ReadHeader(out tag, out attributes))
+                {
+                    switch (tag)
+                    {
+                        case 1:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    identifier432 = (reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(1, "LastVersion");
+                                }
+
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, attributes);
+                            break;
+                    }
+                }
+            }
+            object cachedSizeId = null;
+            int cachedSize = 0;
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (this.cachedSizeId == sizeCacheId) return cachedSize;
+                var size = 0;
+                if (identifier432 != default(string))
+                {
+                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier432);
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+
+        public class identifier433 : identifier954
+        {
+            private string version;
+            private List<identifier436> achievements;
+            public string identifier434 { get { return version; } set { version = value; } }
+            public List<identifier436> identifier435 { get { return achievements; } set { achievements = value; } }
+
+            public void Serialize(identifier980 writer, object sizeCacheId)
+            {
+                if (identifier434 != default(string))
+                {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteString(identifier434);
+                }
+                if (identifier435 != null && identifier435.Count > 0)
+                {
+                    foreach (var i in identifier435)
+                    {
+                        if (i != null)
+                        {
+                            writer.WriteTag(2, identifier958.LengthDelimited);
+                            writer.WriteMessage(i, sizeCacheId);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier978 reader)
+            {
+                int tag;
+                identifier958 attributes;
+                while (reader.ReadHeader(out tag, out attributes))
+                {
+                    switch (tag)
+                    {
+                        case 1:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    identifier434 = (reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(1, "Version");
+                                }
+
+                            }
+                            break;
+                        case 2:
+                            {
+                                if (attributes == identifier958.LengthDelimited)
+                                {
+                                    if (identifier435 == null)
+                                        identifier435 = new List<identifier436>();
+                                    identifier435.Add(reader.ReadMessage(new identifier436()));
+                                }
+                                else
+                                {
+                                    throw new identifier973.identifier974(2, "Achievements");
+                                }
+
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, attributes);
+                            break;
+                    }
+                }
+            }
+            object cachedSizeId = null;
+            int cachedSize = 0;
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (this.cachedSizeId == sizeCacheId) return cachedSize;
+                var size = 0;
+                if (identifier434 != default(string))
+                {
+                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier434);
+                }
+                if (identifier435 != null && identifier435.Count > 0)
+                {
+                    foreach (var i in identifier435)
+                    {
+                        if (i != null)
+                        {
+                            size += identifier979.GetTagSize(2) + identifier979.GetMessageSize(i, sizeCacheId);
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+
+        public partial class identifier436 : identifier954
+        {
+            private string firstText;
+            private string secondText;
+            private string thirdText;
+            private string fourthText;
+            private uint firstNumber;
+            private uint secondNumber;
+            private long longNumber;
+            public string identifier437 { get { return firstText; } set { firstText = value; } }
+            public string identifier438 { get { return secondText; } set { secondText = value; } }
+            public string identifier439 { get { return thirdText; } set { thirdText = value; } }
+            public string identifier440 { get { return fourthText; } set { fourthText = value; } }
+            public uint identifier441 { get { return firstNumber; } set { firstNumber = value; } }
+            public uint identifier442 { get { return secondNumber; } set { secondNumber = value; } }
+            public long identifier443 { get { return longNumber; } set { longNumber = value; } }
+        }
+    }
+}

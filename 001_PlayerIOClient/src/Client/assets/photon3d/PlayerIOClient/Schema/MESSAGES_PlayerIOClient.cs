@@ -1,0 +1,965 @@
+namespace PlayerIOClient.Internal {
+    
+    public abstract partial class identifier76 {
+        
+        public partial class identifier325 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier326 == null)) {
+                                    this.identifier326 = new System.Collections.Generic.List<identifier328>();
+                                }
+                                this.identifier326.Add(
+                                    reader.ReadMessage<identifier328>(new identifier328()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Items");
+                        case 2:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.Varint)) {
+                                this.identifier327 = reader.ReadBool();
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "StoreItems");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if (((this.identifier326 != null) 
+                            && (0 < this.identifier326.Count))) {
+                    foreach (identifier328 message in this.identifier326) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                if (this.identifier327) {
+                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
+                                + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(this.identifier327));
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public class identifier328 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private string itemKey;
+            
+            private System.Collections.Generic.List<identifier198> payload;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public string identifier329 {
+                get {
+                    return this.itemKey;
+                }
+                set {
+                    this.itemKey = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<identifier198> identifier330 {
+                get {
+                    return this.payload;
+                }
+                set {
+                    this.payload = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if ((this.identifier329 != null)) {
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteString(this.identifier329);
+                }
+                if (((this.identifier330 != null) 
+                            && (0 < this.identifier330.Count))) {
+                    foreach (identifier198 message in this.identifier330) {
+                        if ((message != null)) {
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteMessage(message, sizeCacheId);
+                        }
+                    }
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                this.identifier329 = reader.ReadString();
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ItemKey");
+                        case 2:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier330 == null)) {
+                                    this.identifier330 = new System.Collections.Generic.List<identifier198>();
+                                }
+                                this.identifier330.Add(
+                                    reader.ReadMessage<identifier198>(new identifier198()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Payload");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if ((this.identifier329 != null)) {
+                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(this.identifier329));
+                }
+                if (((this.identifier330 != null) 
+                            && (0 < this.identifier330.Count))) {
+                    foreach (identifier198 message in this.identifier330) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public class identifier331 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private identifier298 vaultContents;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public identifier298 identifier332 {
+                get {
+                    return this.vaultContents;
+                }
+                set {
+                    this.vaultContents = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if ((this.identifier332 != null)) {
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteMessage(this.identifier332, sizeCacheId);
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                this.identifier332 = reader.ReadMessage<identifier298>(new identifier298());
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "VaultContents");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if ((this.identifier332 != null)) {
+                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(this.identifier332, sizeCacheId));
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public abstract class identifier333<T> {
+            
+            public identifier76 Channel;
+            
+            private Callback<T> onSuccess;
+            
+            public System.Collections.Generic.List<identifier328> Items;
+            
+            public bool StoreItems;
+            
+            private bool inUse = false;
+            
+            public abstract T Convert(identifier331 output);
+            
+            public T Call() {
+                return this.Convert(this.Channel.Call<identifier325, identifier331, PlayerIOError>(
+                            175, 
+                            new identifier325 {
+                                identifier326 = this.Items, 
+                                identifier327 = this.StoreItems
+                            }));
+            }
+            
+            public void CallAsync(
+                        Callback<T> onSuccess, 
+                        Callback<PlayerIOError> onError) {
+                if ((this.inUse == false)) {
+                    this.inUse = true;
+                    this.onSuccess = onSuccess;
+                    this.Channel.Call<identifier325, identifier331, PlayerIOError>(
+                        175, 
+                        new identifier325 {
+                            identifier326 = this.Items, 
+                            identifier327 = this.StoreItems
+                        }, 
+                        new Callback<identifier331>(this.success), 
+                        onError);
+                    return;
+                }
+                throw new System.Exception("Caller already in use");
+            }
+            
+            private void success(identifier331 output) {
+                T result = this.Convert(output);
+                if ((this.onSuccess != null)) {
+                    this.onSuccess(result);
+                }
+            }
+        }
+        
+        public class identifier334 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private System.Collections.Generic.List<identifier328> items;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public System.Collections.Generic.List<identifier328> identifier335 {
+                get {
+                    return this.items;
+                }
+                set {
+                    this.items = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if (((this.identifier335 != null) 
+                            && (0 < this.identifier335.Count))) {
+                    foreach (identifier328 message in this.identifier335) {
+                        if ((message != null)) {
+                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteMessage(message, sizeCacheId);
+                        }
+                    }
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier335 == null)) {
+                                    this.identifier335 = new System.Collections.Generic.List<identifier328>();
+                                }
+                                this.identifier335.Add(
+                                    reader.ReadMessage<identifier328>(new identifier328()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Items");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if (((this.identifier335 != null) 
+                            && (0 < this.identifier335.Count))) {
+                    foreach (identifier328 message in this.identifier335) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public class identifier336 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private identifier298 vaultContents;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public identifier298 identifier337 {
+                get {
+                    return this.vaultContents;
+                }
+                set {
+                    this.vaultContents = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if ((this.identifier337 != null)) {
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteMessage(this.identifier337, sizeCacheId);
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                this.identifier337 = reader.ReadMessage<identifier298>(new identifier298());
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "VaultContents");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if ((this.identifier337 != null)) {
+                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(this.identifier337, sizeCacheId));
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public abstract class identifier338<T> {
+            
+            public identifier76 Channel;
+            
+            private Callback<T> onSuccess;
+            
+            public System.Collections.Generic.List<identifier328> Items;
+            
+            private bool inUse = false;
+            
+            public abstract T Convert(identifier336 output);
+            
+            public T Call() {
+                return this.Convert(this.Channel.Call<identifier334, identifier336, PlayerIOError>(
+                            178, 
+                            new identifier334 {
+                                identifier335 = this.Items
+                            }));
+            }
+            
+            public void CallAsync(
+                        Callback<T> onSuccess, 
+                        Callback<PlayerIOError> onError) {
+                if ((this.inUse == false)) {
+                    this.inUse = true;
+                    this.onSuccess = onSuccess;
+                    this.Channel.Call<identifier334, identifier336, PlayerIOError>(
+                        178, 
+                        new identifier334 {
+                            identifier335 = this.Items
+                        }, 
+                        new Callback<identifier336>(this.success), 
+                        onError);
+                    return;
+                }
+                throw new System.Exception("Caller already in use");
+            }
+            
+            private void success(identifier336 output) {
+                T result = this.Convert(output);
+                if ((this.onSuccess != null)) {
+                    this.onSuccess(result);
+                }
+            }
+        }
+        
+        public class identifier339 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private string provider;
+            
+            private System.Collections.Generic.List<identifier87> purchaseArguments;
+            
+            private System.Collections.Generic.List<identifier328> items;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public string identifier340 {
+                get {
+                    return this.provider;
+                }
+                set {
+                    this.provider = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<identifier87> identifier341 {
+                get {
+                    return this.purchaseArguments;
+                }
+                set {
+                    this.purchaseArguments = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<identifier328> identifier342 {
+                get {
+                    return this.items;
+                }
+                set {
+                    this.items = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if ((this.identifier340 != null)) {
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteString(this.identifier340);
+                }
+                if (((this.identifier341 != null) 
+                            && (0 < this.identifier341.Count))) {
+                    foreach (identifier87 message in this.identifier341) {
+                        if ((message != null)) {
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteMessage(message, sizeCacheId);
+                        }
+                    }
+                }
+                if (((this.identifier342 != null) 
+                            && (0 < this.identifier342.Count))) {
+                    foreach (identifier328 message in this.identifier342) {
+                        if ((message != null)) {
+                            writer.WriteTag(3, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteMessage(message, sizeCacheId);
+                        }
+                    }
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                this.identifier340 = reader.ReadString();
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Provider");
+                        case 2:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier341 == null)) {
+                                    this.identifier341 = new System.Collections.Generic.List<identifier87>();
+                                }
+                                this.identifier341.Add(
+                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "PurchaseArguments");
+                        case 3:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier342 == null)) {
+                                    this.identifier342 = new System.Collections.Generic.List<identifier328>();
+                                }
+                                this.identifier342.Add(
+                                    reader.ReadMessage<identifier328>(new identifier328()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "Items");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if ((this.identifier340 != null)) {
+                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(this.identifier340));
+                }
+                if (((this.identifier341 != null) 
+                            && (0 < this.identifier341.Count))) {
+                    foreach (identifier87 message in this.identifier341) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                if (((this.identifier342 != null) 
+                            && (0 < this.identifier342.Count))) {
+                    foreach (identifier328 message in this.identifier342) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public class identifier343 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private System.Collections.Generic.List<identifier87> providerArguments;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public System.Collections.Generic.List<identifier87> identifier344 {
+                get {
+                    return this.providerArguments;
+                }
+                set {
+                    this.providerArguments = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if (((this.identifier344 != null) 
+                            && (0 < this.identifier344.Count))) {
+                    foreach (identifier87 message in this.identifier344) {
+                        if ((message != null)) {
+                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteMessage(message, sizeCacheId);
+                        }
+                    }
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier344 == null)) {
+                                    this.identifier344 = new System.Collections.Generic.List<identifier87>();
+                                }
+                                this.identifier344.Add(
+                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ProviderArguments");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if (((this.identifier344 != null) 
+                            && (0 < this.identifier344.Count))) {
+                    foreach (identifier87 message in this.identifier344) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public abstract class identifier345<T> {
+            
+            public identifier76 Channel;
+            
+            private Callback<T> onSuccess;
+            
+            public string Provider;
+            
+            public System.Collections.Generic.Dictionary<string, string> PurchaseArguments;
+            
+            public System.Collections.Generic.List<identifier328> Items;
+            
+            private bool inUse = false;
+            
+            public abstract T Convert(identifier343 output);
+            
+            public T Call() {
+                return this.Convert(this.Channel.Call<identifier339, identifier343, PlayerIOError>(
+                            181, 
+                            new identifier339 {
+                                identifier340 = this.Provider, 
+                                identifier341 = identifier0.Convert(this.PurchaseArguments), 
+                                identifier342 = this.Items
+                            }));
+            }
+            
+            public void CallAsync(
+                        Callback<T> onSuccess, 
+                        Callback<PlayerIOError> onError) {
+                if ((this.inUse == false)) {
+                    this.inUse = true;
+                    this.onSuccess = onSuccess;
+                    this.Channel.Call<identifier339, identifier343, PlayerIOError>(
+                        181, 
+                        new identifier339 {
+                            identifier340 = this.Provider, 
+                            identifier341 = identifier0.Convert(this.PurchaseArguments), 
+                            identifier342 = this.Items
+                        }, 
+                        new Callback<identifier343>(this.success), 
+                        onError);
+                    return;
+                }
+                throw new System.Exception("Caller already in use");
+            }
+            
+            private void success(identifier343 output) {
+                T result = this.Convert(output);
+                if ((this.onSuccess != null)) {
+                    this.onSuccess(result);
+                }
+            }
+        }
+        
+        public class identifier346 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private string provider;
+            
+            private System.Collections.Generic.List<identifier87> providerArguments;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public string identifier347 {
+                get {
+                    return this.provider;
+                }
+                set {
+                    this.provider = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<identifier87> identifier348 {
+                get {
+                    return this.providerArguments;
+                }
+                set {
+                    this.providerArguments = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if ((this.identifier347 != null)) {
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteString(this.identifier347);
+                }
+                if (((this.identifier348 != null) 
+                            && (0 < this.identifier348.Count))) {
+                    foreach (identifier87 message in this.identifier348) {
+                        if ((message != null)) {
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteMessage(message, sizeCacheId);
+                        }
+                    }
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                this.identifier347 = reader.ReadString();
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Provider");
+                        case 2:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier348 == null)) {
+                                    this.identifier348 = new System.Collections.Generic.List<identifier87>();
+                                }
+                                this.identifier348.Add(
+                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "ProviderArguments");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if ((this.identifier347 != null)) {
+                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(this.identifier347));
+                }
+                if (((this.identifier348 != null) 
+                            && (0 < this.identifier348.Count))) {
+                    foreach (identifier87 message in this.identifier348) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public class identifier349 : PlayerIOClient.Internal.MPB.identifier954 {
+            
+            private System.Collections.Generic.List<identifier87> providerResults;
+            
+            private identifier298 vaultContents;
+            
+            private object cachedSizeId = null;
+            
+            private int cachedSize = 0;
+            
+            public System.Collections.Generic.List<identifier87> identifier350 {
+                get {
+                    return this.providerResults;
+                }
+                set {
+                    this.providerResults = value;
+                }
+            }
+            
+            public identifier298 identifier351 {
+                get {
+                    return this.vaultContents;
+                }
+                set {
+                    this.vaultContents = value;
+                }
+            }
+            
+            public void Serialize(
+                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        object sizeCacheId) {
+                if (((this.identifier350 != null) 
+                            && (0 < this.identifier350.Count))) {
+                    foreach (identifier87 message in this.identifier350) {
+                        if ((message != null)) {
+                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteMessage(message, sizeCacheId);
+                        }
+                    }
+                }
+                if ((this.identifier351 != null)) {
+                    writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteMessage(this.identifier351, sizeCacheId);
+                }
+            }
+            
+            public void Deserialize(
+                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                int num;
+                PlayerIOClient.Internal.MPB.identifier958 type;
+                while (reader.ReadHeader(out num, out type)) {
+                    switch (num) {
+                        case 1:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                if ((this.identifier350 == null)) {
+                                    this.identifier350 = new System.Collections.Generic.List<identifier87>();
+                                }
+                                this.identifier350.Add(
+                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ProviderResults");
+                        case 2:
+                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                                this.identifier351 = reader.ReadMessage<identifier298>(new identifier298());
+                                continue;
+                            }
+                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "VaultContents");
+                        default:
+                            reader.Skip(num, type);
+                            continue;
+                    }
+                }
+            }
+            
+            public int CalculateSize(object sizeCacheId) {
+                if ((sizeCacheId == this.cachedSizeId)) {
+                    return this.cachedSize;
+                }
+                int size = 0;
+                if (((this.identifier350 != null) 
+                            && (0 < this.identifier350.Count))) {
+                    foreach (identifier87 message in this.identifier350) {
+                        if ((message != null)) {
+                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                        }
+                    }
+                }
+                if ((this.identifier351 != null)) {
+                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
+                                + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(this.identifier351, sizeCacheId));
+                }
+                this.cachedSizeId = sizeCacheId;
+                this.cachedSize = size;
+                return size;
+            }
+        }
+        
+        public abstract partial class identifier352<T> {
+            
+            public identifier76 Channel;
+            
+            private Callback<T> onSuccess;
+            
+            public string Provider;
+            
+            public System.Collections.Generic.Dictionary<string, string> ProviderArguments;
+            
+            public abstract T Convert(identifier349 output);
+
+			public T Call() {
+				return this.Convert(this.Channel.Call<identifier346, identifier349, PlayerIOError>(
+						184, 
+						new identifier346 {
+							identifier347 = this.Provider, 
+							identifier348 = identifier0.Convert(this.ProviderArguments)
+						}));
+			}
+			
+			public void CallAsync(
+					Callback<T> onSuccess, 
+					Callback<PlayerIOError> onError) {
+				if ((this.inUse == false)) {
+					this.inUse = true;
+					this.onSuccess = onSuccess;
+					this.Channel.Call<identifier346, identifier349, PlayerIOError>(
+							184, 
+							new identifier346 {
+								identifier347 = this.Provider, 
+								identifier348 = identifier0.Convert(this.ProviderArguments)
+							}, 
+							new Callback<identifier349>(this.success), 
+							onError);
+					return;
+				}
+				throw new System.Exception("Caller already in use");
+			}
+			
+			private void success(identifier349 output) {
+				T result = this.Convert(output);
+				if ((this.onSuccess != null)) {
+					this.onSuccess(result);
+				}
+			}
+		}
+	}
+}

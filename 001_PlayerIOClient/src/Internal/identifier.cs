@@ -1,0 +1,925 @@
+using PlayerIOClient.Internal.MPB;
+
+namespace PlayerIOClient.Internal {
+    public abstract partial class identifier76 {
+        public partial class identifier467 : identifier954 {
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier468 = reader.ReadString();
+                        } else {
+                            throw new identifier973.identifier974(1, "AchievementId");
+                        }
+
+                        break;
+                    case 2:
+                        if (wireType == identifier958.Varint) {
+                            identifier469 = reader.ReadInt32();
+                        } else {
+                            throw new identifier973.identifier974(2, "Progress");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier468 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier468);
+                }
+
+                if (identifier469 != 0) {
+                    size += identifier979.GetTagSize(2) + identifier979.GetInt32Size(identifier469);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public class identifier470 : identifier954 {
+            private identifier436 achievement;
+            private bool completedNow;
+            public identifier436 identifier471 {
+                get => achievement;
+                set => achievement = value;
+            }
+            public bool identifier472 {
+                get => completedNow;
+                set => completedNow = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier471 != null) {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteMessage(identifier471, sizeCacheId);
+                }
+
+                if (identifier472) {
+                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteBool(identifier472);
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier471 = reader.ReadMessage<identifier436>(new identifier436());
+                        } else {
+                            throw new identifier973.identifier974(1, "Achievement");
+                        }
+
+                        break;
+                    case 2:
+                        if (wireType == identifier958.Varint) {
+                            identifier472 = reader.ReadBool();
+                        } else {
+                            throw new identifier973.identifier974(2, "CompletedNow");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier471 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier471, sizeCacheId);
+                }
+
+                if (identifier472) {
+                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier472);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public abstract class identifier473<T> {
+            public identifier76 Channel;
+            private Callback<T> onSuccess;
+            public string AchievementId;
+            public int Progress;
+            public abstract T Convert(identifier470 output);
+            public T Call() {
+                return
+                    Convert(
+                        Channel.Call<identifier467, identifier470, PlayerIOError>(
+                                        283, new identifier467
+                                        {
+                                            identifier468=AchievementId,
+                                            identifier469=Progress
+                                        }
+                                        )
+                        );
+            }
+
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                if (!inUse) {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier467, identifier470, PlayerIOError>(
+                                    283, new identifier467
+                                    {
+                                        identifier468=AchievementId,
+                                        identifier469=Progress
+                                    }, success, onError
+                                    );
+                } else {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier470 output) {
+                T result = Convert(output);
+                if (onSuccess != null) {
+                    onSuccess(result);
+                }
+            }
+
+            private bool inUse = false;
+        }
+
+        public class identifier474 : identifier954 {
+            private string achievementId;
+            public string identifier475 {
+                get => achievementId;
+                set => achievementId = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier475 != null) {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteString(identifier475);
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier475 = reader.ReadString();
+                        } else {
+                            throw new identifier973.identifier974(1, "AchievementId");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier475 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier475);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public class identifier476 : identifier954 {
+            private identifier436 achievement;
+            private bool completedNow;
+            public identifier436 identifier477 {
+                get => achievement;
+                set => achievement = value;
+            }
+            public bool identifier478 {
+                get => completedNow;
+                set => completedNow = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier477 != null) {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteMessage(identifier477, sizeCacheId);
+                }
+
+                if (identifier478) {
+                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteBool(identifier478);
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier477 = reader.ReadMessage<identifier436>(new identifier436());
+                        } else {
+                            throw new identifier973.identifier974(1, "Achievement");
+                        }
+
+                        break;
+                    case 2:
+                        if (wireType == identifier958.Varint) {
+                            identifier478 = reader.ReadBool();
+                        } else {
+                            throw new identifier973.identifier974(2, "CompletedNow");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier477 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier477, sizeCacheId);
+                }
+
+                if (identifier478) {
+                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier478);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public abstract class identifier479<T> {
+            public identifier76 Channel;
+            private Callback<T> onSuccess;
+            public string AchievementId;
+            public abstract T Convert(identifier476 output);
+            public T Call() {
+                return
+                    Convert(
+                        Channel.Call<identifier474, identifier476, PlayerIOError>(
+                                        286, new identifier474
+                                        {
+                                            identifier475=AchievementId
+                                        }
+                                        )
+                        );
+            }
+
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                if (!inUse) {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier474, identifier476, PlayerIOError>(
+                                    286, new identifier474
+                                    {
+                                        identifier475=AchievementId
+                                    }, success, onError
+                                    );
+                } else {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier476 output) {
+                T result = Convert(output);
+                if (onSuccess != null) {
+                    onSuccess(result);
+                }
+            }
+
+            private bool inUse = false;
+        }
+
+        public class identifier480 : identifier954 {
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    reader.Skip(fieldNumber, wireType);
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public class identifier481 : identifier954 {
+            private identifier97 state;
+            public identifier97 identifier482 {
+                get => state;
+                set => state = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier482 != null) {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteMessage(identifier482, sizeCacheId);
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier482 = reader.ReadMessage<identifier97>(new identifier97());
+                        } else {
+                            throw new identifier973.identifier974(1, "State");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier482 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier482, sizeCacheId);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public abstract class identifier483<T> {
+            public identifier76 Channel;
+            private Callback<T> onSuccess;
+            public abstract T Convert(identifier481 output);
+            public T Call() {
+                return
+                    Convert(
+                        Channel.Call<identifier480, identifier481, PlayerIOError>(
+                                        301, new identifier480
+                                        {
+                                        }
+                                        )
+                        );
+            }
+
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                if (!inUse) {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier480, identifier481, PlayerIOError>(
+                                    301, new identifier480
+                                    {
+                                    }, success, onError
+                                    );
+                } else {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier481 output) {
+                T result = Convert(output);
+                if (onSuccess != null) {
+                    onSuccess(result);
+                }
+            }
+
+            private bool inUse = false;
+        }
+
+        public class identifier484 : identifier954 {
+            private System.Collections.Generic.List<string> segments;
+            public System.Collections.Generic.List<string> identifier485 {
+                get => segments;
+                set => segments = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier485 != null && identifier485.Count > 0) {
+                    for (int i = 0; i < identifier485.Count; i++) {
+                        string segment = identifier485[i];
+                        if (segment != null) {
+                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteString(segment);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            if (identifier485 == null) {
+                                identifier485 = new System.Collections.Generic.List<string>();
+                            }
+
+                            identifier485.Add(reader.ReadString());
+                        } else {
+                            throw new identifier973.identifier974(1, "Segments");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier485 != null && identifier485.Count > 0) {
+                    for (int i = 0; i < identifier485.Count; i++) {
+                        string segment = identifier485[i];
+                        if (segment != null) {
+                            size += identifier979.GetTagSize(1) + identifier979.GetStringSize(segment);
+                        }
+                    }
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public class identifier486 : identifier954 {
+            private identifier97 state;
+            public identifier97 identifier487 {
+                get => state;
+                set => state = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier487 != null) {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteMessage(identifier487, sizeCacheId);
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier487 = reader.ReadMessage<identifier97>(new identifier97());
+                        } else {
+                            throw new identifier973.identifier974(1, "State");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier487 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier487, sizeCacheId);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public abstract class identifier488<T> {
+            public identifier76 Channel;
+            private Callback<T> onSuccess;
+            public System.Collections.Generic.List<string> Segments;
+            public abstract T Convert(identifier486 output);
+            public T Call() {
+                return
+                    Convert(
+                        Channel.Call<identifier484, identifier486, PlayerIOError>(
+                                        304, new identifier484
+                                        {
+                                            identifier485=Segments
+                                        }
+                                        )
+                        );
+            }
+
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                if (!inUse) {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier484, identifier486, PlayerIOError>(
+                                    304, new identifier484
+                                    {
+                                        identifier485=Segments
+                                    }, success, onError
+                                    );
+                } else {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier486 output) {
+                T result = Convert(output);
+                if (onSuccess != null) {
+                    onSuccess(result);
+                }
+            }
+
+            private bool inUse = false;
+        }
+
+        public class identifier489 : identifier954 {
+            private string invitingUserId;
+            private string invitationChannel;
+            public string identifier490 {
+                get => invitingUserId;
+                set => invitingUserId = value;
+            }
+            public string identifier491 {
+                get => invitationChannel;
+                set => invitationChannel = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier490 != null) {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteString(identifier490);
+                }
+
+                if (identifier491 != null) {
+                    writer.WriteTag(2, identifier958.LengthDelimited);
+                    writer.WriteString(identifier491);
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier490 = reader.ReadString();
+                        } else {
+                            throw new identifier973.identifier974(1, "InvitingUserId");
+                        }
+
+                        break;
+                    case 2:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier491 = reader.ReadString();
+                        } else {
+                            throw new identifier973.identifier974(2, "InvitationChannel");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier490 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier490);
+                }
+
+                if (identifier491 != null) {
+                    size += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier491);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public class identifier492 : identifier954 {
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    reader.Skip(fieldNumber, wireType);
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public class identifier493 {
+            public identifier76 Channel;
+            private Callback onSuccess;
+            public string InvitingUserId;
+            public string InvitationChannel;
+            public void Call() {
+                Channel.Call<identifier489, identifier492, PlayerIOError>(
+                                307, new identifier489
+                                {
+                                    identifier490=InvitingUserId,
+                                    identifier491=InvitationChannel
+                                }
+                                );
+            }
+
+            public void CallAsync(Callback onSuccess, Callback<PlayerIOError> onError) {
+                if (!inUse) {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier489, identifier492, PlayerIOError>(
+                                    307, new identifier489
+                                    {
+                                        identifier490=InvitingUserId,
+                                        identifier491=InvitationChannel
+                                    }, success, onError
+                                    );
+                } else {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier492 output) {
+                if (onSuccess != null) {
+                    onSuccess();
+                }
+            }
+
+            private bool inUse = false;
+        }
+
+        public class identifier494 : identifier954 {
+            private System.Collections.Generic.List<identifier496> events;
+            public System.Collections.Generic.List<identifier496> identifier495 {
+                get => events;
+                set => events = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier495 != null && identifier495.Count > 0) {
+                    for (int i = 0; i < identifier495.Count; i++) {
+                        identifier496 item = identifier495[i];
+                        if (item != null) {
+                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteMessage(item, sizeCacheId);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            if (identifier495 == null) {
+                                identifier495 = new System.Collections.Generic.List<identifier496>();
+                            }
+
+                            identifier495.Add(reader.ReadMessage<identifier496>(new identifier496()));
+                        } else {
+                            throw new identifier973.identifier974(1, "Events");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier495 != null && identifier495.Count > 0) {
+                    for (int i = 0; i < identifier495.Count; i++) {
+                        identifier496 item = identifier495[i];
+                        if (item != null) {
+                            size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(item, sizeCacheId);
+                        }
+                    }
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public class identifier496 : identifier954 {
+            private string eventType;
+            private int eventValue;
+            public string identifier497 {
+                get => eventType;
+                set => eventType = value;
+            }
+            public int identifier498 {
+                get => eventValue;
+                set => eventValue = value;
+            }
+
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+                if (identifier497 != null) {
+                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteString(identifier497);
+                }
+
+                if (identifier498 != 0) {
+                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteInt32(identifier498);
+                }
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                    case 1:
+                        if (wireType == identifier958.LengthDelimited) {
+                            identifier497 = reader.ReadString();
+                        } else {
+                            throw new identifier973.identifier974(1, "EventType");
+                        }
+
+                        break;
+                    case 2:
+                        if (wireType == identifier958.Varint) {
+                            identifier498 = reader.ReadInt32();
+                        } else {
+                            throw new identifier973.identifier974(2, "Value");
+                        }
+
+                        break;
+                    default:
+                        reader.Skip(fieldNumber, wireType);
+                        break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier497 != null) {
+                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier497);
+                }
+
+                if (identifier498 != 0) {
+                    size += identifier979.GetTagSize(2) + identifier979.GetInt32Size(identifier498);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+
+            private object cachedSizeId = null;
+            private int cachedSize = 0;
+        }
+
+        public partial class identifier499 : identifier954 {
+            public void Serialize(identifier980 writer, object sizeCacheId) {
+            }
+
+            public void Deserialize(identifier978 reader) {
+                int fieldNumber;
+                identifier958 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    reader.Skip(fieldNumber, wireType);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,684 @@
+using LF = global::PlayerIOClient.Internal.MPB.identifier980;
+using FB = global::PlayerIOClient.Internal.MPB.identifier973;
+using pb = global::PlayerIOClient.Internal.MPB;
+using pbd = global::PlayerIOClient.Internal.MPB.identifier979;
+using scg = global::System.Collections.Generic;
+namespace PlayerIOClient.Internal {
+  
+public abstract partial class identifier76 {
+  #region Generated abstract classes
+  
+  public abstract partial class ConnectCaller<T> {
+    public global::PlayerIOClient.Internal.identifier76 Channel;
+    private Callback<T> onSuccess;
+    public string GameId;
+    public string ConnectionId;
+    public string UserId;
+    public string Auth;
+    public string PartnerId;
+    public scg::List<string> PlayerInsightSegments;
+    public string ClientAPI;
+    public scg::Dictionary<string, string> ClientInfo;
+    public abstract T Convert(identifier90 output);
+    public T Call() {
+      return Convert(Channel.Call<global::PlayerIOClient.Internal.identifier76.identifier78, global::PlayerIOClient.Internal.identifier76.identifier90, PlayerIOError>(10, new global::PlayerIOClient.Internal.identifier76.identifier78{
+        identifier79 = GameId, 
+        identifier80 = ConnectionId, 
+        identifier81 = UserId, 
+        identifier82 = Auth, 
+        identifier83 = PartnerId, 
+        identifier84 = PlayerInsightSegments, 
+        identifier85 = ClientAPI, 
+        identifier86 = identifier0.Convert(ClientInfo)
+      }));
+    }
+
+    public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+      if (inUse) throw new System.Exception("Caller already in use");
+      inUse = true;
+      this.onSuccess = onSuccess;
+      Channel.Call<global::PlayerIOClient.Internal.identifier76.identifier78, global::PlayerIOClient.Internal.identifier76.identifier90, PlayerIOError>(10, new global::PlayerIOClient.Internal.identifier76.identifier78{
+        identifier79 = GameId, 
+        identifier80 = ConnectionId, 
+        identifier81 = UserId, 
+        identifier82 = Auth, 
+        identifier83 = PartnerId, 
+        identifier84 = PlayerInsightSegments, 
+        identifier85 = ClientAPI, 
+        identifier86 = identifier0.Convert(ClientInfo)
+      }, success, onError); 
+    }
+    
+    private void success(identifier90 output) {
+    	T t = Convert(output);
+    
+      if(onSuccess != null)
+        onSuccess(t);
+    }
+    
+    private bool inUse = false;
+  }
+
+  #endregion
+}
+public abstract partial class identifier76 {
+  #region Generated protocol buffer message classes
+  public class AuthenticateArgs : pb::identifier954 {
+
+    #region Fields
+    private string gameId;
+    public string GameId {
+      get { return gameId; }
+      set { gameId = value; }
+    }
+
+    private string connectionId;
+    public string ConnectionId {
+      get { return connectionId; }
+      set { connectionId = value; }
+    }
+
+    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> authenticationArguments;
+    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> AuthenticationArguments {
+      get { return authenticationArguments; }
+      set { authenticationArguments = value; }
+    }
+    
+    private scg::List<string> playerInsightSegments;
+    public scg::List<string> PlayerInsightSegments {
+      get { return playerInsightSegments; }
+      set { playerInsightSegments = value; }
+    }
+    
+    private string clientAPI;
+    public string ClientAPI {
+      get { return clientAPI; }
+      set { clientAPI = value; }
+    }
+    
+    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> clientInfo;
+    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> ClientInfo {
+      get { return clientInfo; }
+      set { clientInfo = value; }
+    }
+    
+    private scg::List<string> playCodes;
+    public scg::List<string> PlayCodes {
+      get { return playCodes; }
+      set { playCodes = value; }
+    }
+    
+    #endregion
+    #region MPB lifecycle stuff
+
+    public void Serialize(LF writer, object sizeCacheId) {
+      if (GameId != default(string)) {
+        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteString(GameId);
+      }
+		
+      if (ConnectionId != default(string)) {
+        writer.WriteTag(2, pb::identifier958.LengthDelimited);
+        writer.WriteString(ConnectionId);
+      }
+		
+      if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
+        foreach (identifier87 element in AuthenticationArguments) {
+          if(element != null) {
+	          writer.WriteTag(3, pb::identifier958.LengthDelimited);
+	          writer.WriteMessage(element, sizeCacheId);
+	        }
+        }
+      }
+      
+      if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
+        foreach (string element in PlayerInsightSegments) {
+          if(element != null) {
+	          writer.WriteTag(4, pb::identifier958.LengthDelimited);
+	          writer.WriteString(element);
+	        }
+        }
+      }
+		
+      if (ClientAPI != default(string)) {
+        writer.WriteTag(5, pb::identifier958.LengthDelimited);
+        writer.WriteString(ClientAPI);
+      }
+      if (ClientInfo != null && ClientInfo.Count > 0) {
+        foreach (identifier87 element in ClientInfo) {
+          if(element != null) {
+	          writer.WriteTag(6, pb::identifier958.LengthDelimited);
+	          writer.WriteMessage(element, sizeCacheId);
+	        }
+        }
+      }
+      
+      if (PlayCodes != null && PlayCodes.Count > 0) {
+        foreach (string element in PlayCodes) {
+          if(element != null) {
+	          writer.WriteTag(7, pb::identifier958.LengthDelimited);
+	          writer.WriteString(element);
+	        }
+        }
+      }
+    }
+    public void Deserialize(pb::identifier978 reader) {
+    	int header;
+      pb::identifier958 wireType;
+      while (reader.ReadHeader(out header, out wireType)) {
+        switch (header) {
+          default:
+            reader.Skip(header, wireType);
+            break;
+          case 1: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              GameId = reader.ReadString();
+            } else throw new FB.identifier974(1, "GameId");
+            break;
+          }
+          case 2: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              ConnectionId = reader.ReadString();
+            } else throw new FB.identifier974(2, "ConnectionId");
+            break;
+          }
+          case 3: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              if (AuthenticationArguments == null)
+                AuthenticationArguments = new scg::List<global::PlayerIOClient.Internal.identifier76.identifier87>();
+              AuthenticationArguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
+            } else throw new FB.identifier974(3, "AuthenticationArguments");
+            break;
+          }
+          case 4: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              if (PlayerInsightSegments == null)
+                PlayerInsightSegments = new scg::List<string>();
+              PlayerInsightSegments.Add(reader.ReadString());
+            } else throw new FB.identifier974(4, "PlayerInsightSegments");
+            break;
+          }
+          case 5: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              ClientAPI = reader.ReadString();
+            } else throw new FB.identifier974(5, "ClientAPI");
+            break;
+          }
+          case 6: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              if (ClientInfo == null)
+                ClientInfo = new scg::List<global::PlayerIOClient.Internal.identifier76.identifier87>();
+              ClientInfo.Add(reader.ReadMessage<identifier87>(new identifier87()));
+            } else throw new FB.identifier974(6, "ClientInfo");
+            break;
+          }
+          case 7: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              if (PlayCodes == null)
+                PlayCodes = new scg::List<string>();
+              PlayCodes.Add(reader.ReadString());
+            } else throw new FB.identifier974(7, "PlayCodes");
+            break;
+          }
+        }
+      }
+    }
+			private object cachedSizeId = null;
+    private int cachedSize = 0;
+    public int CalculateSize(object sizeCacheId) {
+      if(cachedSizeId == sizeCacheId)
+        return cachedSize;
+      int size = 0;
+      
+      if (GameId != default(string)) {
+        size += pbd.GetTagSize(1) + pbd.GetStringSize(GameId);
+      }
+      
+      if (ConnectionId != default(string)) {
+        size += pbd.GetTagSize(2) + pbd.GetStringSize(ConnectionId);
+      }
+      if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
+        foreach (identifier87 element in AuthenticationArguments) {
+          if(element != null)
+            size += pbd.GetTagSize(3) + pbd.GetMessageSize(element, sizeCacheId);
+        }
+      }
+      
+      if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
+        foreach (string element in PlayerInsightSegments) {
+          if(element != null)
+            size += pbd.GetTagSize(4) + pbd.GetStringSize(element);
+        }
+      }
+      
+      if (ClientAPI != default(string)) {
+        size += pbd.GetTagSize(5) + pbd.GetStringSize(ClientAPI);
+      }
+      if (ClientInfo != null && ClientInfo.Count > 0) {
+        foreach (identifier87 element in ClientInfo) {
+          if(element != null)
+            size += pbd.GetTagSize(6) + pbd.GetMessageSize(element, sizeCacheId);
+        }
+      }
+      
+      if (PlayCodes != null && PlayCodes.Count > 0) {
+        foreach (string element in PlayCodes) {
+          if(element != null)
+            size += pbd.GetTagSize(7) + pbd.GetStringSize(element);
+        }
+      }
+      
+      cachedSizeId = sizeCacheId;
+      return cachedSize = size;
+    }
+		#endregion
+  }
+
+  public class AuthenticateOutput : pb::identifier954 {
+
+    #region Fields
+    private string token;
+    public string Token {
+      get { return token; }
+      set { token = value; }
+    }
+
+    private string userId;
+    public string UserId {
+      get { return userId; }
+      set { userId = value; }
+    }
+    
+    private bool showBranding;
+    public bool ShowBranding {
+      get { return showBranding; }
+      set { showBranding = value; }
+    }
+    
+    private string gameFSRedirectMap;
+    public string GameFSRedirectMap {
+      get { return gameFSRedirectMap; }
+      set { gameFSRedirectMap = value; }
+    }
+    
+    private identifier97 playerInsightState = null;
+    public identifier76.identifier97 PlayerInsightState {
+      get { return playerInsightState; }
+      set { playerInsightState = value; }
+    }
+    
+    private scg::List<global::PlayerIOClient.Internal.identifier76.AuthenticateStartDialog> startDialogs;
+    public scg::List<global::PlayerIOClient.Internal.identifier76.AuthenticateStartDialog> StartDialogs {
+      get { return startDialogs; }
+      set { startDialogs = value; }
+    }
+    
+    private bool isSocialNetworkUser;
+    public bool IsSocialNetworkUser {
+      get { return isSocialNetworkUser; }
+      set { isSocialNetworkUser = value; }
+    }
+    
+    private scg::List<string> newPlayCodes;
+    public scg::List<string> NewPlayCodes {
+      get { return newPlayCodes; }
+      set { newPlayCodes = value; }
+    }
+    
+    #endregion
+    #region MPB lifecycle stuff
+
+    public void Serialize(LF writer, object sizeCacheId) {
+      if (Token != default(string)) {
+        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteString(Token);
+      }
+		
+      if (UserId != default(string)) {
+        writer.WriteTag(2, pb::identifier958.LengthDelimited);
+        writer.WriteString(UserId);
+      }
+      if (ShowBranding != default(bool)) {
+        writer.WriteTag(3, pb::identifier958.Varint);
+        writer.WriteBool(ShowBranding);
+      }
+		
+      if (GameFSRedirectMap != default(string)) {
+        writer.WriteTag(4, pb::identifier958.LengthDelimited);
+        writer.WriteString(GameFSRedirectMap);
+      }
+      if (PlayerInsightState != null) {
+        writer.WriteTag(5, pb::identifier958.LengthDelimited);
+        writer.WriteMessage(PlayerInsightState, sizeCacheId);
+      }
+      if (StartDialogs != null && StartDialogs.Count > 0) {
+        foreach (AuthenticateStartDialog element in StartDialogs) {
+          if(element != null) {
+	          writer.WriteTag(6, pb::identifier958.LengthDelimited);
+	          writer.WriteMessage(element, sizeCacheId);
+	        }
+        }
+      }
+      if (IsSocialNetworkUser != default(bool)) {
+        writer.WriteTag(7, pb::identifier958.Varint);
+        writer.WriteBool(IsSocialNetworkUser);
+      }
+      
+      if (NewPlayCodes != null && NewPlayCodes.Count > 0) {
+        foreach (string element in NewPlayCodes) {
+          if(element != null) {
+	          writer.WriteTag(8, pb::identifier958.LengthDelimited);
+	          writer.WriteString(element);
+	        }
+        }
+      }
+    }
+    public void Deserialize(pb::identifier978 reader) {
+    	int header;
+      pb::identifier958 wireType;
+      while (reader.ReadHeader(out header, out wireType)) {
+        switch (header) {
+          default:
+            reader.Skip(header, wireType);
+            break;
+          case 1: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              Token = reader.ReadString();
+            } else throw new FB.identifier974(1, "Token");
+            break;
+          }
+          case 2: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              UserId = reader.ReadString();
+            } else throw new FB.identifier974(2, "UserId");
+            break;
+          }
+          case 3: {
+            if (wireType == pb::identifier958.Varint) {
+              ShowBranding = reader.ReadBool();
+            } else throw new FB.identifier974(3, "ShowBranding");
+            break;
+          }
+          case 4: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              GameFSRedirectMap = reader.ReadString();
+            } else throw new FB.identifier974(4, "GameFSRedirectMap");
+            break;
+          }
+          case 5: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              PlayerInsightState = reader.ReadMessage<identifier97>(new identifier97());
+            } else throw new FB.identifier974(5, "PlayerInsightState");
+            break;
+          }
+          case 6: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              if (StartDialogs == null)
+                StartDialogs = new scg::List<global::PlayerIOClient.Internal.identifier76.AuthenticateStartDialog>();
+              StartDialogs.Add(reader.ReadMessage<AuthenticateStartDialog>(new AuthenticateStartDialog()));
+            } else throw new FB.identifier974(6, "StartDialogs");
+            break;
+          }
+          case 7: {
+            if (wireType == pb::identifier958.Varint) {
+              IsSocialNetworkUser = reader.ReadBool();
+            } else throw new FB.identifier974(7, "IsSocialNetworkUser");
+            break;
+          }
+          case 8: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              if (NewPlayCodes == null)
+                NewPlayCodes = new scg::List<string>();
+              NewPlayCodes.Add(reader.ReadString());
+            } else throw new FB.identifier974(8, "NewPlayCodes");
+            break;
+          }
+        }
+      }
+    }
+			private object cachedSizeId = null;
+    private int cachedSize = 0;
+    public int CalculateSize(object sizeCacheId) {
+      if(cachedSizeId == sizeCacheId)
+        return cachedSize;
+      int size = 0;
+      
+      if (Token != default(string)) {
+        size += pbd.GetTagSize(1) + pbd.GetStringSize(Token);
+      }
+      
+      if (UserId != default(string)) {
+        size += pbd.GetTagSize(2) + pbd.GetStringSize(UserId);
+      }
+      
+      if (ShowBranding != default(bool)) {
+        size += pbd.GetTagSize(3) + pbd.GetBoolSize(ShowBranding);
+      }
+      
+      if (GameFSRedirectMap != default(string)) {
+        size += pbd.GetTagSize(4) + pbd.GetStringSize(GameFSRedirectMap);
+      }
+      if (PlayerInsightState != null) {
+        size += pbd.GetTagSize(5) + pbd.GetMessageSize(PlayerInsightState, sizeCacheId);
+      }
+      if (StartDialogs != null && StartDialogs.Count > 0) {
+        foreach (AuthenticateStartDialog element in StartDialogs) {
+          if(element != null)
+            size += pbd.GetTagSize(6) + pbd.GetMessageSize(element, sizeCacheId);
+        }
+      }
+      
+      if (IsSocialNetworkUser != default(bool)) {
+        size += pbd.GetTagSize(7) + pbd.GetBoolSize(IsSocialNetworkUser);
+      }
+      if (NewPlayCodes != null && NewPlayCodes.Count > 0) {
+        foreach (string element in NewPlayCodes) {
+          if(element != null)
+            size += pbd.GetTagSize(8) + pbd.GetStringSize(element);
+        }
+      }
+      
+      cachedSizeId = sizeCacheId;
+      return cachedSize = size;
+    }
+		#endregion
+  }
+
+  public class AuthenticateStartDialog : pb::identifier954 {
+
+    #region Fields
+    private string name;
+    public string Name {
+      get { return name; }
+      set { name = value; }
+    }
+
+    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> arguments;
+    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> Arguments {
+      get { return arguments; }
+      set { arguments = value; }
+    }
+    
+    #endregion
+    #region MPB lifecycle stuff
+
+    public void Serialize(LF writer, object sizeCacheId) {
+      if (Name != default(string)) {
+        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteString(Name);
+      }
+      if (Arguments != null && Arguments.Count > 0) {
+        foreach (identifier87 element in Arguments) {
+          if(element != null) {
+	          writer.WriteTag(2, pb::identifier958.LengthDelimited);
+	          writer.WriteMessage(element, sizeCacheId);
+	        }
+        }
+      }
+    }
+    public void Deserialize(pb::identifier978 reader) {
+    	int header;
+      pb::identifier958 wireType;
+      while (reader.ReadHeader(out header, out wireType)) {
+        switch (header) {
+          default:
+            reader.Skip(header, wireType);
+            break;
+          case 1: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              Name = reader.ReadString();
+            } else throw new FB.identifier974(1, "Name");
+            break;
+          }
+          case 2: {
+            if (wireType == pb::identifier958.LengthDelimited) {
+              if (Arguments == null)
+                Arguments = new scg::List<global::PlayerIOClient.Internal.identifier76.identifier87>();
+              Arguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
+            } else throw new FB.identifier974(2, "Arguments");
+            break;
+          }
+        }
+      }
+    }
+			private object cachedSizeId = null;
+    private int cachedSize = 0;
+    public int CalculateSize(object sizeCacheId) {
+      if(cachedSizeId == sizeCacheId)
+        return cachedSize;
+      int size = 0;
+      
+      if (Name != default(string)) {
+        size += pbd.GetTagSize(1) + pbd.GetStringSize(Name);
+      }
+      if (Arguments != null && Arguments.Count > 0) {
+        foreach (identifier87 element in Arguments) {
+          if(element != null)
+            size += pbd.GetTagSize(2) + pbd.GetMessageSize(element, sizeCacheId);
+        }
+      }
+      
+      cachedSizeId = sizeCacheId;
+      return cachedSize = size;
+    }
+		#endregion
+  }
+
+  public abstract partial class AuthenticateCaller<T> {
+    public global::PlayerIOClient.Internal.identifier76 Channel;
+    private Callback<T> onSuccess;
+    public string GameId;
+    public string ConnectionId;
+    public scg::Dictionary<string, string> AuthenticationArguments;
+    public scg::List<string> PlayerInsightSegments;
+    public string ClientAPI;
+    public scg::Dictionary<string, string> ClientInfo;
+    public scg::List<string> PlayCodes;
+    public abstract T Convert(AuthenticateOutput output);
+    public T Call() {
+      return Convert(Channel.Call<global::PlayerIOClient.Internal.identifier76.AuthenticateArgs, global::PlayerIOClient.Internal.identifier76.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.identifier76.AuthenticateArgs{
+        GameId = GameId, 
+        ConnectionId = ConnectionId, 
+        AuthenticationArguments = identifier0.Convert(AuthenticationArguments), 
+        PlayerInsightSegments = PlayerInsightSegments, 
+        ClientAPI = ClientAPI, 
+        ClientInfo = identifier0.Convert(ClientInfo), 
+        PlayCodes = PlayCodes
+      }));
+    }
+
+    public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+      if (inUse) throw new System.Exception("Caller already in use");
+      inUse = true;
+      this.onSuccess = onSuccess;
+      Channel.Call<global::PlayerIOClient.Internal.identifier76.AuthenticateArgs, global::PlayerIOClient.Internal.identifier76.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.identifier76.AuthenticateArgs{
+        GameId = GameId, 
+        ConnectionId = ConnectionId, 
+        AuthenticationArguments = identifier0.Convert(AuthenticationArguments), 
+        PlayerInsightSegments = PlayerInsightSegments, 
+        ClientAPI = ClientAPI, 
+        ClientInfo = identifier0.Convert(ClientInfo), 
+        PlayCodes = PlayCodes
+      }, success, onError); 
+    }
+    
+    private void success(AuthenticateOutput output) {
+    	T t = Convert(output);
+    
+      if(onSuccess != null)
+        onSuccess(t);
+    }
+    
+    private bool inUse = false;
+  }
+
+  #endregion
+}
+public abstract partial class identifier76 {
+  #region Generated protocol buffer message classes
+  public partial class identifier125 : pb::identifier954 {
+
+    #region Fields
+    private string el;
+    public string identifier126 {
+      get { return el; }
+      set { el = value; }
+    }
+
+    private string em;
+    public string identifier127 {
+      get { return em; }
+      set { em = value; }
+    }
+
+    private bool en;
+    public bool identifier128 {
+      get { return en; }
+      set { en = value; }
+    }
+    
+    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> eo;
+    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> identifier129 {
+      get { return eo; }
+      set { eo = value; }
+    }
+    
+    private bool eq;
+    public bool identifier130 {
+      get { return eq; }
+      set { eq = value; }
+    }
+    
+    #endregion
+
+    public void Serialize(LF writer, object sizeCacheId) {
+      if (identifier126 != default(string)) {
+        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteString(identifier126);
+      }
+		
+      if (identifier127 != default(string)) {
+        writer.WriteTag(2, pb::identifier958.LengthDelimited);
+        writer.WriteString(identifier127);
+      }
+      if (identifier128 != default(bool)) {
+        writer.WriteTag(3, pb::identifier958.Varint);
+        writer.WriteBool(identifier128);
+      }
+      if (identifier129 != null && identifier129.Count > 0) {
+        foreach (identifier87 element in identifier129) {
+          if(element != null) {
+	          writer.WriteTag(4, pb::identifier958.LengthDelimited);
+	          writer.WriteMessage(element, sizeCacheId);
+	        }
+        }
+      }
+      if (identifier130 != default(bool)) {
+        writer.WriteTag(5, pb::identifier958.Varint);
+        writer.WriteBool(identifier130);
+      }
+    }
+  }
+  #endregion
+}
+}

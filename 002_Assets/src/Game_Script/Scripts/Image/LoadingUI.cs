@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class LoadingUI : MonoBehaviour 
+{	
+	public GameObject loadingBar;
+	
+	public AsyncOperation async;
+	
+	private float progress;
+	
+	void Awake()
+	{
+		AudioManager.Instance.MuteMusic();
+	}
+	
+	IEnumerator Start()
+	{
+	    async = SceneManager.Instance.TransferSceneWithLoading(SceneManager.Instance.nextScene);
+	    yield return async;
+	}
+	
+	void Update()
+	{
+		progress = async.progress;
+		loadingBar.gameObject.GetComponent<tk2dUIProgressBar>().Value = progress;
+	}
+}
