@@ -1,22 +1,29 @@
+using RegisteredEndpoint = PlayerIOClient.Internal.Channel.ListRequest;
+using MessageField = PlayerIOClient.Internal.Channel.KeyValuePair;
+using Messages = PlayerIOClient.Internal.Channel;
+using IMessage = PlayerIOClient.Internal.MPB.identifier954;
+using MessageWriter = PlayerIOClient.Internal.MPB.identifier980;
+using MessageReader = PlayerIOClient.Internal.MPB.identifier978;
+using MessageSize = PlayerIOClient.Internal.MPB.SizeCalculator;
 using System.Collections.Generic;
 using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class Messages
+    public abstract partial class Channel
     {
-        public partial class Message : IMessage
+        public partial class NotificationRequest : IMessage
         {
             public string EndpointType
             {
-                get { return kr; }
-                set { kr = value; }
+                get { return _Type; }
+                set { _Type = value; }
             }
 
             public List<MessageField> Data
             {
-                get { return ks; }
-                set { ks = value; }
+                get { return _Configuration; }
+                set { _Configuration = value; }
             }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -61,13 +68,13 @@ namespace PlayerIOClient.Internal
                         // string Recipient = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Recipient = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(1, "Recipient");
+                            else throw new identifier973.identifier974(1, "Recipient");
                             break;
 
                         // string EndpointType = 2;
                         case 2:
                             if (wireType == WireType.LengthDelimited) this.EndpointType = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(2, "EndpointType");
+                            else throw new identifier973.identifier974(2, "EndpointType");
                             break;
 
                         // repeated MessageField Data = 3;
@@ -77,7 +84,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Data == null) { this.Data = new List<MessageField>(); }
                                 this.Data.Add(reader.ReadMessage<MessageField>(new MessageField()));
                             }
-                            else throw new ProtocolErrors.InvalidWireTypeException(3, "Data");
+                            else throw new identifier973.identifier974(3, "Data");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -161,15 +168,15 @@ namespace PlayerIOClient.Internal
             public Messages Channel;
             Callback onSuccess;
 
-            public List<Message> Notifications;
+            public List<NotificationRequest> Notifications;
 
             public void Call()
             {
-                Channel.Call<Messages.MessageBatch, Messages.Handshake, PlayerIOError>(
+                Channel.Call<Messages.BrokerListResult, Messages.Handshake, PlayerIOError>(
                     219,
-                    new Messages.MessageBatch
+                    new Messages.BrokerListResult
                     {
-                        Items = this.Notifications
+                        Notifications = this.Notifications
                     }
                 );
             }
@@ -181,11 +188,11 @@ namespace PlayerIOClient.Internal
                     inUse = true;
                     this.onSuccess = onSuccess;
 
-                    Channel.Call<Messages.MessageBatch, Handshake, PlayerIOError>(
+                    Channel.Call<Messages.BrokerListResult, Handshake, PlayerIOError>(
                         219,
-                        new Messages.MessageBatch
+                        new Messages.BrokerListResult
                         {
-                            Items = this.Notifications
+                            Notifications = this.Notifications
                         },
                         new Callback<Messages.Handshake>(success),
                         onError
@@ -253,7 +260,7 @@ namespace PlayerIOClient.Internal
                         // string LastVersion = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.LastVersion = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(1, "LastVersion");
+                            else throw new identifier973.identifier974(1, "LastVersion");
                             break;
 
                         // repeated Endpoint Endpoints = 2;
@@ -263,13 +270,13 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<Endpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<Endpoint>(new Endpoint()));
                             }
-                            else throw new ProtocolErrors.InvalidWireTypeException(2, "Endpoints");
+                            else throw new identifier973.identifier974(2, "Endpoints");
                             break;
 
                         // bool Enabled = 3;
                         case 3:
                             if (wireType == WireType.Varint) this.Enabled = reader.ReadBool();
-                            else throw new ProtocolErrors.InvalidWireTypeException(3, "Enabled");
+                            else throw new identifier973.identifier974(3, "Enabled");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -349,13 +356,13 @@ namespace PlayerIOClient.Internal
                         // string Type = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Type = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(1, "Type");
+                            else throw new identifier973.identifier974(1, "Type");
                             break;
 
                         // string Identifier = 2;
                         case 2:
                             if (wireType == WireType.LengthDelimited) this.Identifier = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(2, "Identifier");
+                            else throw new identifier973.identifier974(2, "Identifier");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -429,7 +436,7 @@ namespace PlayerIOClient.Internal
                         // string Version = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Version = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(1, "Version");
+                            else throw new identifier973.identifier974(1, "Version");
                             break;
 
                         // repeated RegisteredEndpoint Endpoints = 2;
@@ -439,7 +446,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<RegisteredEndpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<RegisteredEndpoint>(new RegisteredEndpoint()));
                             }
-                            else throw new ProtocolErrors.InvalidWireTypeException(2, "Endpoints");
+                            else throw new identifier973.identifier974(2, "Endpoints");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -577,7 +584,7 @@ namespace PlayerIOClient.Internal
                         // string LastVersion = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.LastVersion = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(1, "LastVersion");
+                            else throw new identifier973.identifier974(1, "LastVersion");
                             break;
 
                         // repeated Endpoint Endpoints = 2;
@@ -587,7 +594,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<Endpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<Endpoint>(new Endpoint()));
                             }
-                            else throw new ProtocolErrors.InvalidWireTypeException(2, "Endpoints");
+                            else throw new identifier973.identifier974(2, "Endpoints");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -667,7 +674,7 @@ namespace PlayerIOClient.Internal
                         // string Version = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Version = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(1, "Version");
+                            else throw new identifier973.identifier974(1, "Version");
                             break;
 
                         // repeated RegisteredEndpoint Endpoints = 2;
@@ -677,7 +684,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<RegisteredEndpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<RegisteredEndpoint>(new RegisteredEndpoint()));
                             }
-                            else throw new ProtocolErrors.InvalidWireTypeException(2, "Endpoints");
+                            else throw new identifier973.identifier974(2, "Endpoints");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -826,7 +833,7 @@ namespace PlayerIOClient.Internal
                         // string RequestType = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.RequestType = reader.ReadString();
-                            else throw new ProtocolErrors.InvalidWireTypeException(1, "RequestType");
+                            else throw new identifier973.identifier974(1, "RequestType");
                             break;
 
                         // repeated MessageField RequestData = 2;
@@ -836,7 +843,7 @@ namespace PlayerIOClient.Internal
                                 if (this.RequestData == null) { this.RequestData = new List<MessageField>(); }
                                 this.RequestData.Add(reader.ReadMessage<MessageField>(new MessageField()));
                             }
-                            else throw new ProtocolErrors.InvalidWireTypeException(2, "RequestData");
+                            else throw new identifier973.identifier974(2, "RequestData");
                             break;
 
                         // repeated string RequestRecipients = 3;
@@ -846,7 +853,7 @@ namespace PlayerIOClient.Internal
                                 if (this.RequestRecipients == null) { this.RequestRecipients = new List<string>(); }
                                 this.RequestRecipients.Add(reader.ReadString());
                             }
-                            else throw new ProtocolErrors.InvalidWireTypeException(3, "RequestRecipients");
+                            else throw new identifier973.identifier974(3, "RequestRecipients");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;

@@ -1,8 +1,11 @@
+using identifier76 = PlayerIOClient.Internal.Channel;
+using identifier958 = PlayerIOClient.Internal.MPB.WireType;
+using identifier979 = PlayerIOClient.Internal.MPB.SizeCalculator;
 using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier76 {
-        public partial class identifier467 : identifier954 {
+    public abstract partial class Channel {
+        public partial class AchievementProgressMax : identifier954 {
             public void Deserialize(identifier978 reader) {
                 int fieldNumber;
                 identifier958 wireType;
@@ -909,7 +912,7 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public partial class identifier499 : identifier954 {
+        public partial class ECommerce_CurrencyDumpResponse : identifier954 {
             public void Serialize(identifier980 writer, object sizeCacheId) {
             }
 

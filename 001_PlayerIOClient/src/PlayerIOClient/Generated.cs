@@ -1,6 +1,7 @@
+using Caller = PlayerIOClient.Internal.Channel;
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class Caller
+    public abstract partial class Channel
     {
         public abstract partial class CallerBase<T>
         {
@@ -9,7 +10,7 @@ namespace PlayerIOClient.Internal
         }
         
         
-        public class DataLoadRequest : PlayerIOClient.Internal.MPB.Message
+        public class DataLoadRequest : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _Key;
             
@@ -39,46 +40,46 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if ((this.Key != null))
                 {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.Key);
                 }
                 if ((this.Count != 0))
                 {
-                    writer.WriteTag(2, PlayerIOClient.Internal.MPB.BinaryFormat.Varint);
+                    writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.Varint);
                     writer.WriteUInt32(this.Count);
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.Key = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "Key");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Key");
                             }
                             break;
                         case 2:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.Varint))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.Varint))
                             {
                                 this.Count = reader.ReadUInt32();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(2, "Count");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Count");
                             }
                             break;
                         default:
@@ -101,11 +102,11 @@ namespace PlayerIOClient.Internal
                     int totalSize = 0;
                     if ((this.Key != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.Key)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.Key)));
                     }
                     if ((this.Count != 0))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(2) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetUInt32Size(this.Count)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(this.Count)));
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = totalSize;
@@ -114,16 +115,16 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class DataLoadResult : PlayerIOClient.Internal.MPB.Message
+        public class DataLoadResult : PlayerIOClient.Internal.MPB.identifier954
         {
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                     reader.Skip(fieldIndex, fieldFormat);
             }
@@ -186,7 +187,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class ObjectsLoadRequest : PlayerIOClient.Internal.MPB.Message
+        public class ObjectsLoadRequest : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _PartnerId;
             
@@ -202,31 +203,31 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if ((this.PartnerId != null))
                 {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.PartnerId);
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.PartnerId = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "PartnerId");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "PartnerId");
                             }
                             break;
                         default:
@@ -249,7 +250,7 @@ namespace PlayerIOClient.Internal
                     int totalSize = 0;
                     if ((this.PartnerId != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.PartnerId)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.PartnerId)));
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = totalSize;
@@ -258,16 +259,16 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class ObjectsLoadResult : PlayerIOClient.Internal.MPB.Message
+        public class ObjectsLoadResult : PlayerIOClient.Internal.MPB.identifier954
         {
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                     reader.Skip(fieldIndex, fieldFormat);
             }
@@ -328,7 +329,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class PrivacyGetRequest : PlayerIOClient.Internal.MPB.Message
+        public class PrivacyGetRequest : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _LastVersion;
             
@@ -344,31 +345,31 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if ((this.LastVersion != null))
                 {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.LastVersion);
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.LastVersion = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "LastVersion");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "LastVersion");
                             }
                             break;
                         default:
@@ -391,7 +392,7 @@ namespace PlayerIOClient.Internal
                     int totalSize = 0;
                     if ((this.LastVersion != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.LastVersion)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.LastVersion)));
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = totalSize;
@@ -400,7 +401,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class PrivacyGetResult : PlayerIOClient.Internal.MPB.Message
+        public class PrivacyGetResult : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _Version;
             
@@ -430,11 +431,11 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if ((this.Version != null))
                 {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.Version);
                 }
                 if (((this.Endpoints != null) 
@@ -444,33 +445,33 @@ namespace PlayerIOClient.Internal
                     {
                         if ((entry != null))
                         {
-                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(entry, sizeCacheId);
                         }
                     }
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.Version = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "Version");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Version");
                             }
                             break;
                         case 2:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 if ((this.Endpoints == null))
                                 {
@@ -480,7 +481,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(2, "Endpoints");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Endpoints");
                             }
                             break;
                         default:
@@ -503,7 +504,7 @@ namespace PlayerIOClient.Internal
                     int totalSize = 0;
                     if ((this.Version != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.Version)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.Version)));
                     }
                     if (((this.Endpoints != null) 
                                 && (0 < this.Endpoints.Count)))
@@ -512,7 +513,7 @@ namespace PlayerIOClient.Internal
                         {
                             if ((entry != null))
                             {
-                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(2) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetMessageSize(entry, sizeCacheId)));
+                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(entry, sizeCacheId)));
                             }
                         }
                     }
@@ -523,7 +524,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class ListRequest : PlayerIOClient.Internal.MPB.Message
+        public class ListRequest : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _Type;
             
@@ -581,16 +582,16 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if ((this.Type != null))
                 {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.Type);
                 }
                 if ((this.Identifier != null))
                 {
-                    writer.WriteTag(2, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.Identifier);
                 }
                 if (((this.Configuration != null) 
@@ -600,48 +601,48 @@ namespace PlayerIOClient.Internal
                     {
                         if ((entry != null))
                         {
-                            writer.WriteTag(3, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                            writer.WriteTag(3, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(entry, sizeCacheId);
                         }
                     }
                 }
                 if ((this.Enabled != false))
                 {
-                    writer.WriteTag(4, PlayerIOClient.Internal.MPB.BinaryFormat.Varint);
+                    writer.WriteTag(4, PlayerIOClient.Internal.MPB.WireType.Varint);
                     writer.WriteBool(this.Enabled);
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.Type = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "Type");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Type");
                             }
                             break;
                         case 2:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.Identifier = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(2, "Identifier");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Identifier");
                             }
                             break;
                         case 3:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 if ((this.Configuration == null))
                                 {
@@ -651,17 +652,17 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(3, "Configuration");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "Configuration");
                             }
                             break;
                         case 4:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.Varint))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.Varint))
                             {
                                 this.Enabled = reader.ReadBool();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(4, "Enabled");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(4, "Enabled");
                             }
                             break;
                         default:
@@ -684,11 +685,11 @@ namespace PlayerIOClient.Internal
                     int totalSize = 0;
                     if ((this.Type != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.Type)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.Type)));
                     }
                     if ((this.Identifier != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(2) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.Identifier)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.Identifier)));
                     }
                     if (((this.Configuration != null) 
                                 && (0 < this.Configuration.Count)))
@@ -697,13 +698,13 @@ namespace PlayerIOClient.Internal
                         {
                             if ((entry != null))
                             {
-                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(3) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetMessageSize(entry, sizeCacheId)));
+                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(3) + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(entry, sizeCacheId)));
                             }
                         }
                     }
                     if ((this.Enabled != false))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(4) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetBoolSize(this.Enabled)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(4) + PlayerIOClient.Internal.MPB.SizeCalculator.GetBoolSize(this.Enabled)));
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = totalSize;
@@ -753,7 +754,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class PrivacySetRequest : PlayerIOClient.Internal.MPB.Message
+        public class PrivacySetRequest : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _LastVersion;
             
@@ -783,11 +784,11 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if ((this.LastVersion != null))
                 {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.LastVersion);
                 }
                 if (((this.Endpoints != null) 
@@ -797,33 +798,33 @@ namespace PlayerIOClient.Internal
                     {
                         if ((entry != null))
                         {
-                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(entry, sizeCacheId);
                         }
                     }
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.LastVersion = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "LastVersion");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "LastVersion");
                             }
                             break;
                         case 2:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 if ((this.Endpoints == null))
                                 {
@@ -833,7 +834,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(2, "Endpoints");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Endpoints");
                             }
                             break;
                         default:
@@ -856,7 +857,7 @@ namespace PlayerIOClient.Internal
                     int totalSize = 0;
                     if ((this.LastVersion != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.LastVersion)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.LastVersion)));
                     }
                     if (((this.Endpoints != null) 
                                 && (0 < this.Endpoints.Count)))
@@ -865,7 +866,7 @@ namespace PlayerIOClient.Internal
                         {
                             if ((entry != null))
                             {
-                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(2) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetMessageSize(entry, sizeCacheId)));
+                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(entry, sizeCacheId)));
                             }
                         }
                     }
@@ -876,7 +877,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class PrivacySetResult : PlayerIOClient.Internal.MPB.Message
+        public class PrivacySetResult : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _Version;
             
@@ -906,11 +907,11 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if ((this.Version != null))
                 {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.Version);
                 }
                 if (((this.Endpoints != null) 
@@ -920,33 +921,33 @@ namespace PlayerIOClient.Internal
                     {
                         if ((entry != null))
                         {
-                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(entry, sizeCacheId);
                         }
                     }
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 this.Version = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "Version");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Version");
                             }
                             break;
                         case 2:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 if ((this.Endpoints == null))
                                 {
@@ -956,7 +957,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(2, "Endpoints");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Endpoints");
                             }
                             break;
                         default:
@@ -979,7 +980,7 @@ namespace PlayerIOClient.Internal
                     int totalSize = 0;
                     if ((this.Version != null))
                     {
-                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetStringSize(this.Version)));
+                        totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.Version)));
                     }
                     if (((this.Endpoints != null) 
                                 && (0 < this.Endpoints.Count)))
@@ -988,7 +989,7 @@ namespace PlayerIOClient.Internal
                         {
                             if ((entry != null))
                             {
-                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(2) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetMessageSize(entry, sizeCacheId)));
+                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(entry, sizeCacheId)));
                             }
                         }
                     }
@@ -1042,7 +1043,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class BrokerListResult : PlayerIOClient.Internal.MPB.Message
+        public class BrokerListResult : PlayerIOClient.Internal.MPB.identifier954
         {
             private System.Collections.Generic.List<Caller.NotificationRequest> _Notifications;
             
@@ -1058,7 +1059,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.OutputStream writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
             {
                 if (((this.Notifications != null) 
                             && (0 < this.Notifications.Count)))
@@ -1067,23 +1068,23 @@ namespace PlayerIOClient.Internal
                     {
                         if ((entry != null))
                         {
-                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited);
+                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(entry, sizeCacheId);
                         }
                     }
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.InputStream reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 int fieldIndex;
-                PlayerIOClient.Internal.MPB.BinaryFormat fieldFormat;
+                PlayerIOClient.Internal.MPB.WireType fieldFormat;
                 while (reader.ReadHeader(out fieldIndex, out fieldFormat))
                 {
                     switch (fieldIndex)
                     {
                         case 1:
-                            if ((fieldFormat == PlayerIOClient.Internal.MPB.BinaryFormat.LengthDelimited))
+                            if ((fieldFormat == PlayerIOClient.Internal.MPB.WireType.LengthDelimited))
                             {
                                 if ((this.Notifications == null))
                                 {
@@ -1093,7 +1094,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.Errors.InvalidFormatException(1, "Notifications");
+                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Notifications");
                             }
                             break;
                         default:
@@ -1121,7 +1122,7 @@ namespace PlayerIOClient.Internal
                         {
                             if ((entry != null))
                             {
-                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetTagSize(1) + PlayerIOClient.Internal.MPB.BinaryFormatUtil.GetMessageSize(entry, sizeCacheId)));
+                                totalSize = (totalSize + (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(entry, sizeCacheId)));
                             }
                         }
                     }
@@ -1132,7 +1133,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public partial class NotificationRequest : PlayerIOClient.Internal.MPB.Message
+        public partial class NotificationRequest : PlayerIOClient.Internal.MPB.identifier954
         {
             private string _Hostname;
             
@@ -1140,7 +1141,7 @@ namespace PlayerIOClient.Internal
             
             private System.Collections.Generic.List<Caller.KeyValuePair> _Configuration;
             
-            public string Hostname
+            public string Recipient
             {
                 get
                 {

@@ -1,15 +1,17 @@
+using identifier76 = PlayerIOClient.Internal.Channel;
+using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using LF = global::PlayerIOClient.Internal.MPB.identifier980;
 using FB = global::PlayerIOClient.Internal.MPB.identifier973;
 using pb = global::PlayerIOClient.Internal.MPB;
-using pbd = global::PlayerIOClient.Internal.MPB.identifier979;
+using pbd = global::PlayerIOClient.Internal.MPB.SizeCalculator;
 using scg = global::System.Collections.Generic;
 namespace PlayerIOClient.Internal {
   
-public abstract partial class identifier76 {
+public abstract partial class Channel {
   #region Generated abstract classes
   
   public abstract partial class ConnectCaller<T> {
-    public global::PlayerIOClient.Internal.identifier76 Channel;
+    public global::PlayerIOClient.Internal.Channel Channel;
     private Callback<T> onSuccess;
     public string GameId;
     public string ConnectionId;
@@ -21,15 +23,15 @@ public abstract partial class identifier76 {
     public scg::Dictionary<string, string> ClientInfo;
     public abstract T Convert(identifier90 output);
     public T Call() {
-      return Convert(Channel.Call<global::PlayerIOClient.Internal.identifier76.identifier78, global::PlayerIOClient.Internal.identifier76.identifier90, PlayerIOError>(10, new global::PlayerIOClient.Internal.identifier76.identifier78{
-        identifier79 = GameId, 
-        identifier80 = ConnectionId, 
-        identifier81 = UserId, 
-        identifier82 = Auth, 
-        identifier83 = PartnerId, 
-        identifier84 = PlayerInsightSegments, 
-        identifier85 = ClientAPI, 
-        identifier86 = identifier0.Convert(ClientInfo)
+      return Convert(Channel.Call<global::PlayerIOClient.Internal.Channel.ConnectArgs, global::PlayerIOClient.Internal.Channel.ConnectOutput, PlayerIOError>(10, new global::PlayerIOClient.Internal.Channel.ConnectArgs{
+        GameId = GameId, 
+        ConnectionId = ConnectionId, 
+        UserId = UserId, 
+        Auth = Auth, 
+        PartnerId = PartnerId, 
+        PlayerInsightSegments = PlayerInsightSegments, 
+        ClientAPI = ClientAPI, 
+        ClientInfo = identifier0.Convert(ClientInfo)
       }));
     }
 
@@ -37,15 +39,15 @@ public abstract partial class identifier76 {
       if (inUse) throw new System.Exception("Caller already in use");
       inUse = true;
       this.onSuccess = onSuccess;
-      Channel.Call<global::PlayerIOClient.Internal.identifier76.identifier78, global::PlayerIOClient.Internal.identifier76.identifier90, PlayerIOError>(10, new global::PlayerIOClient.Internal.identifier76.identifier78{
-        identifier79 = GameId, 
-        identifier80 = ConnectionId, 
-        identifier81 = UserId, 
-        identifier82 = Auth, 
-        identifier83 = PartnerId, 
-        identifier84 = PlayerInsightSegments, 
-        identifier85 = ClientAPI, 
-        identifier86 = identifier0.Convert(ClientInfo)
+      Channel.Call<global::PlayerIOClient.Internal.Channel.ConnectArgs, global::PlayerIOClient.Internal.Channel.ConnectOutput, PlayerIOError>(10, new global::PlayerIOClient.Internal.Channel.ConnectArgs{
+        GameId = GameId, 
+        ConnectionId = ConnectionId, 
+        UserId = UserId, 
+        Auth = Auth, 
+        PartnerId = PartnerId, 
+        PlayerInsightSegments = PlayerInsightSegments, 
+        ClientAPI = ClientAPI, 
+        ClientInfo = identifier0.Convert(ClientInfo)
       }, success, onError); 
     }
     
@@ -61,7 +63,7 @@ public abstract partial class identifier76 {
 
   #endregion
 }
-public abstract partial class identifier76 {
+public abstract partial class Channel {
   #region Generated protocol buffer message classes
   public class AuthenticateArgs : pb::identifier954 {
 
@@ -78,8 +80,8 @@ public abstract partial class identifier76 {
       set { connectionId = value; }
     }
 
-    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> authenticationArguments;
-    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> AuthenticationArguments {
+    private scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> authenticationArguments;
+    public scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> AuthenticationArguments {
       get { return authenticationArguments; }
       set { authenticationArguments = value; }
     }
@@ -96,8 +98,8 @@ public abstract partial class identifier76 {
       set { clientAPI = value; }
     }
     
-    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> clientInfo;
-    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> ClientInfo {
+    private scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> clientInfo;
+    public scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> ClientInfo {
       get { return clientInfo; }
       set { clientInfo = value; }
     }
@@ -113,19 +115,19 @@ public abstract partial class identifier76 {
 
     public void Serialize(LF writer, object sizeCacheId) {
       if (GameId != default(string)) {
-        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteTag(1, pb::WireType.LengthDelimited);
         writer.WriteString(GameId);
       }
 		
       if (ConnectionId != default(string)) {
-        writer.WriteTag(2, pb::identifier958.LengthDelimited);
+        writer.WriteTag(2, pb::WireType.LengthDelimited);
         writer.WriteString(ConnectionId);
       }
 		
       if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
         foreach (identifier87 element in AuthenticationArguments) {
           if(element != null) {
-	          writer.WriteTag(3, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(3, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
 	        }
         }
@@ -134,20 +136,20 @@ public abstract partial class identifier76 {
       if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
         foreach (string element in PlayerInsightSegments) {
           if(element != null) {
-	          writer.WriteTag(4, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(4, pb::WireType.LengthDelimited);
 	          writer.WriteString(element);
 	        }
         }
       }
 		
       if (ClientAPI != default(string)) {
-        writer.WriteTag(5, pb::identifier958.LengthDelimited);
+        writer.WriteTag(5, pb::WireType.LengthDelimited);
         writer.WriteString(ClientAPI);
       }
       if (ClientInfo != null && ClientInfo.Count > 0) {
         foreach (identifier87 element in ClientInfo) {
           if(element != null) {
-	          writer.WriteTag(6, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(6, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
 	        }
         }
@@ -156,7 +158,7 @@ public abstract partial class identifier76 {
       if (PlayCodes != null && PlayCodes.Count > 0) {
         foreach (string element in PlayCodes) {
           if(element != null) {
-	          writer.WriteTag(7, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(7, pb::WireType.LengthDelimited);
 	          writer.WriteString(element);
 	        }
         }
@@ -164,34 +166,34 @@ public abstract partial class identifier76 {
     }
     public void Deserialize(pb::identifier978 reader) {
     	int header;
-      pb::identifier958 wireType;
+      pb::WireType wireType;
       while (reader.ReadHeader(out header, out wireType)) {
         switch (header) {
           default:
             reader.Skip(header, wireType);
             break;
           case 1: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               GameId = reader.ReadString();
             } else throw new FB.identifier974(1, "GameId");
             break;
           }
           case 2: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               ConnectionId = reader.ReadString();
             } else throw new FB.identifier974(2, "ConnectionId");
             break;
           }
           case 3: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               if (AuthenticationArguments == null)
-                AuthenticationArguments = new scg::List<global::PlayerIOClient.Internal.identifier76.identifier87>();
+                AuthenticationArguments = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
               AuthenticationArguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
             } else throw new FB.identifier974(3, "AuthenticationArguments");
             break;
           }
           case 4: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               if (PlayerInsightSegments == null)
                 PlayerInsightSegments = new scg::List<string>();
               PlayerInsightSegments.Add(reader.ReadString());
@@ -199,21 +201,21 @@ public abstract partial class identifier76 {
             break;
           }
           case 5: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               ClientAPI = reader.ReadString();
             } else throw new FB.identifier974(5, "ClientAPI");
             break;
           }
           case 6: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               if (ClientInfo == null)
-                ClientInfo = new scg::List<global::PlayerIOClient.Internal.identifier76.identifier87>();
+                ClientInfo = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
               ClientInfo.Add(reader.ReadMessage<identifier87>(new identifier87()));
             } else throw new FB.identifier974(6, "ClientInfo");
             break;
           }
           case 7: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               if (PlayCodes == null)
                 PlayCodes = new scg::List<string>();
               PlayCodes.Add(reader.ReadString());
@@ -302,13 +304,13 @@ public abstract partial class identifier76 {
     }
     
     private identifier97 playerInsightState = null;
-    public identifier76.identifier97 PlayerInsightState {
+    public identifier76.PlayerInsightState PlayerInsightState {
       get { return playerInsightState; }
       set { playerInsightState = value; }
     }
     
-    private scg::List<global::PlayerIOClient.Internal.identifier76.AuthenticateStartDialog> startDialogs;
-    public scg::List<global::PlayerIOClient.Internal.identifier76.AuthenticateStartDialog> StartDialogs {
+    private scg::List<global::PlayerIOClient.Internal.Channel.AuthenticateStartDialog> startDialogs;
+    public scg::List<global::PlayerIOClient.Internal.Channel.AuthenticateStartDialog> StartDialogs {
       get { return startDialogs; }
       set { startDialogs = value; }
     }
@@ -330,44 +332,44 @@ public abstract partial class identifier76 {
 
     public void Serialize(LF writer, object sizeCacheId) {
       if (Token != default(string)) {
-        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteTag(1, pb::WireType.LengthDelimited);
         writer.WriteString(Token);
       }
 		
       if (UserId != default(string)) {
-        writer.WriteTag(2, pb::identifier958.LengthDelimited);
+        writer.WriteTag(2, pb::WireType.LengthDelimited);
         writer.WriteString(UserId);
       }
       if (ShowBranding != default(bool)) {
-        writer.WriteTag(3, pb::identifier958.Varint);
+        writer.WriteTag(3, pb::WireType.Varint);
         writer.WriteBool(ShowBranding);
       }
 		
       if (GameFSRedirectMap != default(string)) {
-        writer.WriteTag(4, pb::identifier958.LengthDelimited);
+        writer.WriteTag(4, pb::WireType.LengthDelimited);
         writer.WriteString(GameFSRedirectMap);
       }
       if (PlayerInsightState != null) {
-        writer.WriteTag(5, pb::identifier958.LengthDelimited);
+        writer.WriteTag(5, pb::WireType.LengthDelimited);
         writer.WriteMessage(PlayerInsightState, sizeCacheId);
       }
       if (StartDialogs != null && StartDialogs.Count > 0) {
         foreach (AuthenticateStartDialog element in StartDialogs) {
           if(element != null) {
-	          writer.WriteTag(6, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(6, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
 	        }
         }
       }
       if (IsSocialNetworkUser != default(bool)) {
-        writer.WriteTag(7, pb::identifier958.Varint);
+        writer.WriteTag(7, pb::WireType.Varint);
         writer.WriteBool(IsSocialNetworkUser);
       }
       
       if (NewPlayCodes != null && NewPlayCodes.Count > 0) {
         foreach (string element in NewPlayCodes) {
           if(element != null) {
-	          writer.WriteTag(8, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(8, pb::WireType.LengthDelimited);
 	          writer.WriteString(element);
 	        }
         }
@@ -375,58 +377,58 @@ public abstract partial class identifier76 {
     }
     public void Deserialize(pb::identifier978 reader) {
     	int header;
-      pb::identifier958 wireType;
+      pb::WireType wireType;
       while (reader.ReadHeader(out header, out wireType)) {
         switch (header) {
           default:
             reader.Skip(header, wireType);
             break;
           case 1: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               Token = reader.ReadString();
             } else throw new FB.identifier974(1, "Token");
             break;
           }
           case 2: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               UserId = reader.ReadString();
             } else throw new FB.identifier974(2, "UserId");
             break;
           }
           case 3: {
-            if (wireType == pb::identifier958.Varint) {
+            if (wireType == pb::WireType.Varint) {
               ShowBranding = reader.ReadBool();
             } else throw new FB.identifier974(3, "ShowBranding");
             break;
           }
           case 4: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               GameFSRedirectMap = reader.ReadString();
             } else throw new FB.identifier974(4, "GameFSRedirectMap");
             break;
           }
           case 5: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               PlayerInsightState = reader.ReadMessage<identifier97>(new identifier97());
             } else throw new FB.identifier974(5, "PlayerInsightState");
             break;
           }
           case 6: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               if (StartDialogs == null)
-                StartDialogs = new scg::List<global::PlayerIOClient.Internal.identifier76.AuthenticateStartDialog>();
+                StartDialogs = new scg::List<global::PlayerIOClient.Internal.Channel.AuthenticateStartDialog>();
               StartDialogs.Add(reader.ReadMessage<AuthenticateStartDialog>(new AuthenticateStartDialog()));
             } else throw new FB.identifier974(6, "StartDialogs");
             break;
           }
           case 7: {
-            if (wireType == pb::identifier958.Varint) {
+            if (wireType == pb::WireType.Varint) {
               IsSocialNetworkUser = reader.ReadBool();
             } else throw new FB.identifier974(7, "IsSocialNetworkUser");
             break;
           }
           case 8: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               if (NewPlayCodes == null)
                 NewPlayCodes = new scg::List<string>();
               NewPlayCodes.Add(reader.ReadString());
@@ -493,8 +495,8 @@ public abstract partial class identifier76 {
       set { name = value; }
     }
 
-    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> arguments;
-    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> Arguments {
+    private scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> arguments;
+    public scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> Arguments {
       get { return arguments; }
       set { arguments = value; }
     }
@@ -504,13 +506,13 @@ public abstract partial class identifier76 {
 
     public void Serialize(LF writer, object sizeCacheId) {
       if (Name != default(string)) {
-        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteTag(1, pb::WireType.LengthDelimited);
         writer.WriteString(Name);
       }
       if (Arguments != null && Arguments.Count > 0) {
         foreach (identifier87 element in Arguments) {
           if(element != null) {
-	          writer.WriteTag(2, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(2, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
 	        }
         }
@@ -518,22 +520,22 @@ public abstract partial class identifier76 {
     }
     public void Deserialize(pb::identifier978 reader) {
     	int header;
-      pb::identifier958 wireType;
+      pb::WireType wireType;
       while (reader.ReadHeader(out header, out wireType)) {
         switch (header) {
           default:
             reader.Skip(header, wireType);
             break;
           case 1: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               Name = reader.ReadString();
             } else throw new FB.identifier974(1, "Name");
             break;
           }
           case 2: {
-            if (wireType == pb::identifier958.LengthDelimited) {
+            if (wireType == pb::WireType.LengthDelimited) {
               if (Arguments == null)
-                Arguments = new scg::List<global::PlayerIOClient.Internal.identifier76.identifier87>();
+                Arguments = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
               Arguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
             } else throw new FB.identifier974(2, "Arguments");
             break;
@@ -565,7 +567,7 @@ public abstract partial class identifier76 {
   }
 
   public abstract partial class AuthenticateCaller<T> {
-    public global::PlayerIOClient.Internal.identifier76 Channel;
+    public global::PlayerIOClient.Internal.Channel Channel;
     private Callback<T> onSuccess;
     public string GameId;
     public string ConnectionId;
@@ -576,7 +578,7 @@ public abstract partial class identifier76 {
     public scg::List<string> PlayCodes;
     public abstract T Convert(AuthenticateOutput output);
     public T Call() {
-      return Convert(Channel.Call<global::PlayerIOClient.Internal.identifier76.AuthenticateArgs, global::PlayerIOClient.Internal.identifier76.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.identifier76.AuthenticateArgs{
+      return Convert(Channel.Call<global::PlayerIOClient.Internal.Channel.AuthenticateArgs, global::PlayerIOClient.Internal.Channel.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.Channel.AuthenticateArgs{
         GameId = GameId, 
         ConnectionId = ConnectionId, 
         AuthenticationArguments = identifier0.Convert(AuthenticationArguments), 
@@ -591,7 +593,7 @@ public abstract partial class identifier76 {
       if (inUse) throw new System.Exception("Caller already in use");
       inUse = true;
       this.onSuccess = onSuccess;
-      Channel.Call<global::PlayerIOClient.Internal.identifier76.AuthenticateArgs, global::PlayerIOClient.Internal.identifier76.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.identifier76.AuthenticateArgs{
+      Channel.Call<global::PlayerIOClient.Internal.Channel.AuthenticateArgs, global::PlayerIOClient.Internal.Channel.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.Channel.AuthenticateArgs{
         GameId = GameId, 
         ConnectionId = ConnectionId, 
         AuthenticationArguments = identifier0.Convert(AuthenticationArguments), 
@@ -614,7 +616,7 @@ public abstract partial class identifier76 {
 
   #endregion
 }
-public abstract partial class identifier76 {
+public abstract partial class Channel {
   #region Generated protocol buffer message classes
   public partial class identifier125 : pb::identifier954 {
 
@@ -637,8 +639,8 @@ public abstract partial class identifier76 {
       set { en = value; }
     }
     
-    private scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> eo;
-    public scg::List<global::PlayerIOClient.Internal.identifier76.identifier87> identifier129 {
+    private scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> eo;
+    public scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> identifier129 {
       get { return eo; }
       set { eo = value; }
     }
@@ -653,28 +655,28 @@ public abstract partial class identifier76 {
 
     public void Serialize(LF writer, object sizeCacheId) {
       if (identifier126 != default(string)) {
-        writer.WriteTag(1, pb::identifier958.LengthDelimited);
+        writer.WriteTag(1, pb::WireType.LengthDelimited);
         writer.WriteString(identifier126);
       }
 		
       if (identifier127 != default(string)) {
-        writer.WriteTag(2, pb::identifier958.LengthDelimited);
+        writer.WriteTag(2, pb::WireType.LengthDelimited);
         writer.WriteString(identifier127);
       }
       if (identifier128 != default(bool)) {
-        writer.WriteTag(3, pb::identifier958.Varint);
+        writer.WriteTag(3, pb::WireType.Varint);
         writer.WriteBool(identifier128);
       }
       if (identifier129 != null && identifier129.Count > 0) {
         foreach (identifier87 element in identifier129) {
           if(element != null) {
-	          writer.WriteTag(4, pb::identifier958.LengthDelimited);
+	          writer.WriteTag(4, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
 	        }
         }
       }
       if (identifier130 != default(bool)) {
-        writer.WriteTag(5, pb::identifier958.Varint);
+        writer.WriteTag(5, pb::WireType.Varint);
         writer.WriteBool(identifier130);
       }
     }

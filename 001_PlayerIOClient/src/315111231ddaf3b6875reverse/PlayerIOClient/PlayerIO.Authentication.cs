@@ -1,9 +1,13 @@
+using identifier76 = PlayerIOClient.Internal.Channel;
+using identifier958 = PlayerIOClient.Internal.MPB.WireType;
+using identifier979 = PlayerIOClient.Internal.MPB.SizeCalculator;
+using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using PlayerIOClient.Internal.MPB;
 using System;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier76
+	public abstract partial class Channel
 	{
 
 		public partial class identifier553 : identifier954
@@ -128,7 +132,7 @@ namespace PlayerIOClient.Internal
 								if (tag == identifier958.LengthDelimited)
 								{
 									if (identifier559 == null) identifier559 = new System.Collections.Generic.List<identifier87>();
-									identifier559.Add(reader.ReadMessage<identifier76.identifier87>(new identifier76.identifier87()));
+									identifier559.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
 								}
 								else
 								{
@@ -318,7 +322,7 @@ namespace PlayerIOClient.Internal
 							{
 								if (tag == identifier958.LengthDelimited)
 								{
-									identifier565 = reader.ReadMessage<identifier76.identifier97>(new identifier76.identifier97());
+									identifier565 = reader.ReadMessage<identifier76.PlayerInsightState>(new identifier76.PlayerInsightState());
 								}
 								else
 								{
@@ -685,7 +689,7 @@ namespace PlayerIOClient.Internal
 			string partialField3;
 			System.Collections.Generic.List<string> partialField4;
 			string partialField5;
-			System.Collections.Generic.List<identifier76.identifier87> partialField6;
+			System.Collections.Generic.List<identifier76.KeyValuePair> partialField6;
 			public string identifier576
 			{
 				get { return partialField1; }
@@ -711,7 +715,7 @@ namespace PlayerIOClient.Internal
 				get { return partialField5; }
 				set { partialField5 = value; }
 			}
-			public System.Collections.Generic.List<identifier76.identifier87> identifier581
+			public System.Collections.Generic.List<identifier76.KeyValuePair> identifier581
 			{
 				get { return partialField6; }
 				set { partialField6 = value; }
@@ -837,7 +841,7 @@ namespace PlayerIOClient.Internal
 								if (tag == identifier958.LengthDelimited)
 								{
 									if (identifier581 == null) identifier581 = new System.Collections.Generic.List<identifier87>();
-									identifier581.Add(reader.ReadMessage<identifier76.identifier87>(new identifier76.identifier87()));
+									identifier581.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
 								}
 								else
 								{
@@ -905,7 +909,7 @@ namespace PlayerIOClient.Internal
 		}
 
 
-		public partial class identifier582 : identifier954
+		public partial class Auth_newLoginCompleteMessage : identifier954
 		{
 			string partialField1;
 			string partialField2;
@@ -914,32 +918,32 @@ namespace PlayerIOClient.Internal
 			string partialField5;
 			string partialField6;
 			identifier97 partialField7;
-			public string identifier583
+			public string Token
 			{
 				get { return partialField1; }
 				set { partialField1 = value; }
 			}
-			public string identifier584
+			public string UserId
 			{
 				get { return partialField2; }
 				set { partialField2 = value; }
 			}
-			public bool identifier585
+			public bool ShowBranding
 			{
 				get { return partialField3; }
 				set { partialField3 = value; }
 			}
-			public string identifier586
+			public string GameFSRedirectMap
 			{
 				get { return partialField4; }
 				set { partialField4 = value; }
 			}
-			public string identifier587
+			public string FacebookUserId
 			{
 				get { return partialField5; }
 				set { partialField5 = value; }
 			}
-			public string identifier588
+			public string PartnerId
 			{
 				get { return partialField6; }
 				set { partialField6 = value; }

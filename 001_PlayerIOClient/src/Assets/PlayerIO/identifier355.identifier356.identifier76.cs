@@ -1,9 +1,13 @@
+using identifier76 = PlayerIOClient.Internal.Channel;
+using identifier958 = PlayerIOClient.Internal.MPB.WireType;
+using identifier979 = PlayerIOClient.Internal.MPB.SizeCalculator;
+using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using System;
 using System.Collections.Generic;
 using PlayerIOClient.Internal.MPB;
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier76
+    public abstract partial class Channel
     {
         public class identifier411
         {
@@ -17,9 +21,9 @@ namespace PlayerIOClient.Internal
             {
                 Channel.Call<identifier406, identifier410, PlayerIOError>(241, new identifier406
                 {
-                    identifier407 = RequestType,
-                    identifier408 = identifier0.Convert(RequestData),
-                    identifier409 = RequestRecipients
+                    RequestType = RequestType,
+                    RequestData = identifier0.Convert(RequestData),
+                    RequestRecipients = RequestRecipients
                 });
             }
 
@@ -31,9 +35,9 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call<identifier406, identifier410, PlayerIOError>(241, new identifier406
                     {
-                        identifier407 = RequestType,
-                        identifier408 = identifier0.Convert(RequestData),
-                        identifier409 = RequestRecipients
+                        RequestType = RequestType,
+                        RequestData = identifier0.Convert(RequestData),
+                        RequestRecipients = RequestRecipients
                     }, success, onError);
                 }
                 else
@@ -820,7 +824,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public partial class identifier436 : identifier954
+        public partial class UserAchievement : identifier954
         {
             private string firstText;
             private string secondText;
@@ -829,13 +833,13 @@ namespace PlayerIOClient.Internal
             private uint firstNumber;
             private uint secondNumber;
             private long longNumber;
-            public string identifier437 { get { return firstText; } set { firstText = value; } }
-            public string identifier438 { get { return secondText; } set { secondText = value; } }
-            public string identifier439 { get { return thirdText; } set { thirdText = value; } }
-            public string identifier440 { get { return fourthText; } set { fourthText = value; } }
-            public uint identifier441 { get { return firstNumber; } set { firstNumber = value; } }
-            public uint identifier442 { get { return secondNumber; } set { secondNumber = value; } }
-            public long identifier443 { get { return longNumber; } set { longNumber = value; } }
+            public string Identifier { get { return firstText; } set { firstText = value; } }
+            public string Title { get { return secondText; } set { secondText = value; } }
+            public string Description { get { return thirdText; } set { thirdText = value; } }
+            public string ImageUrl { get { return fourthText; } set { fourthText = value; } }
+            public uint ProgressGoal { get { return firstNumber; } set { firstNumber = value; } }
+            public uint Progress { get { return secondNumber; } set { secondNumber = value; } }
+            public long LastUpdated { get { return longNumber; } set { longNumber = value; } }
         }
     }
 }

@@ -1,3 +1,10 @@
+using Auth_loginPlayerOriginalRequest = PlayerIOClient.Internal.Channel.identifier575;
+using Auth_playerInsightState = PlayerIOClient.Internal.Channel.PlayerInsightState;
+using MessageProtocol = PlayerIOClient.Internal.MPB.identifier954;
+using Writer = PlayerIOClient.Internal.MPB.identifier980;
+using Reader = PlayerIOClient.Internal.MPB.identifier978;
+using SizeUtil = PlayerIOClient.Internal.MPB.SizeCalculator;
+using PropertyConvert = PlayerIOClient.Internal.ConvertUtil;
 using System;
 using System.Collections.Generic;
 using PlayerIOClient.Internal.MPB;
@@ -12,8 +19,8 @@ namespace PlayerIOClient.Internal {
 		/// The state of the player insight module for this user
 		/// </summary>
 		public Auth_playerInsightState PlayerInsightState {
-			get { return pw; }
-			set { pw = value; }
+			get { return partialField7; }
+			set { partialField7 = value; }
 		}
 
 		public void Serialize(Writer writer, object sizeCacheId) {
@@ -55,49 +62,49 @@ namespace PlayerIOClient.Internal {
 						if (tagType == WireType.LengthDelimited) {
 							Token = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(1, "Token");
+							throw new identifier973.identifier974(1, "Token");
 						}
 						break;
 					case 2:
 						if (tagType == WireType.LengthDelimited) {
 							UserId = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(2, "UserId");
+							throw new identifier973.identifier974(2, "UserId");
 						}
 						break;
 					case 3:
 						if (tagType == WireType.Varint) {
 							ShowBranding = reader.ReadBool();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(3, "ShowBranding");
+							throw new identifier973.identifier974(3, "ShowBranding");
 						}
 						break;
 					case 4:
 						if (tagType == WireType.LengthDelimited) {
 							GameFSRedirectMap = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(4, "GameFSRedirectMap");
+							throw new identifier973.identifier974(4, "GameFSRedirectMap");
 						}
 						break;
 					case 5:
 						if (tagType == WireType.LengthDelimited) {
 							FacebookUserId = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(5, "FacebookUserId");
+							throw new identifier973.identifier974(5, "FacebookUserId");
 						}
 						break;
 					case 6:
 						if (tagType == WireType.LengthDelimited) {
 							PartnerId = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(6, "PartnerId");
+							throw new identifier973.identifier974(6, "PartnerId");
 						}
 						break;
 					case 7:
 						if (tagType == WireType.LengthDelimited) {
 							PlayerInsightState = reader.ReadMessage(new Auth_playerInsightState());
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(7, "PlayerInsightState");
+							throw new identifier973.identifier974(7, "PlayerInsightState");
 						}
 						break;
 					default:
@@ -152,7 +159,7 @@ namespace PlayerIOClient.Internal {
 		public abstract T Convert(Auth_newLoginCompleteMessage output);
 
 		public T Call() {
-			return Convert(Channel.Call<Auth_loginPlayerOriginalRequest, Auth_newLoginCompleteMessage, PlayerIOError>(418, new Auth_loginPlayerOriginalRequest { GameId = GameId, AccessToken = AccessToken, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = PropertyConvert.Convert(ClientInfo) }));
+			return Convert(Channel.Call<Auth_loginPlayerOriginalRequest, Auth_newLoginCompleteMessage, PlayerIOError>(418, new Auth_loginPlayerOriginalRequest { identifier576 = GameId, identifier577 = AccessToken, identifier578 = PartnerId, identifier579 = PlayerInsightSegments, identifier580 = ClientAPI, identifier581 = PropertyConvert.Convert(ClientInfo) }));
 		}
 
 		private bool inUse = false;
@@ -161,7 +168,7 @@ namespace PlayerIOClient.Internal {
 			if (!inUse) {
 				inUse = true;
 				this.onSuccess = onSuccess;
-				Channel.Call<Auth_loginPlayerOriginalRequest, Auth_newLoginCompleteMessage, PlayerIOError>(418, new Auth_loginPlayerOriginalRequest { GameId = GameId, AccessToken = AccessToken, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = PropertyConvert.Convert(ClientInfo) }, success, onError);
+				Channel.Call<Auth_loginPlayerOriginalRequest, Auth_newLoginCompleteMessage, PlayerIOError>(418, new Auth_loginPlayerOriginalRequest { identifier576 = GameId, identifier577 = AccessToken, identifier578 = PartnerId, identifier579 = PlayerInsightSegments, identifier580 = ClientAPI, identifier581 = PropertyConvert.Convert(ClientInfo) }, success, onError);
 			} else {
 				throw new Exception("Caller already in use");
 			}
@@ -262,21 +269,21 @@ namespace PlayerIOClient.Internal {
 						if (tagType == WireType.LengthDelimited) {
 							GameId = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(1, "GameId");
+							throw new identifier973.identifier974(1, "GameId");
 						}
 						break;
 					case 2:
 						if (tagType == WireType.LengthDelimited) {
 							SteamAppId = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(2, "SteamAppId");
+							throw new identifier973.identifier974(2, "SteamAppId");
 						}
 						break;
 					case 3:
 						if (tagType == WireType.LengthDelimited) {
 							SteamSessionTicket = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(3, "SteamSessionTicket");
+							throw new identifier973.identifier974(3, "SteamSessionTicket");
 						}
 						break;
 					case 4:
@@ -286,14 +293,14 @@ namespace PlayerIOClient.Internal {
 							}
 							PlayerInsightSegments.Add(reader.ReadString());
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(4, "PlayerInsightSegments");
+							throw new identifier973.identifier974(4, "PlayerInsightSegments");
 						}
 						break;
 					case 5:
 						if (tagType == WireType.LengthDelimited) {
 							ClientAPI = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(5, "ClientAPI");
+							throw new identifier973.identifier974(5, "ClientAPI");
 						}
 						break;
 					case 6:
@@ -303,7 +310,7 @@ namespace PlayerIOClient.Internal {
 							}
 							ClientInfo.Add(reader.ReadMessage(new KeyValuePair()));
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(6, "ClientInfo");
+							throw new identifier973.identifier974(6, "ClientInfo");
 						}
 						break;
 					default:
@@ -397,42 +404,42 @@ namespace PlayerIOClient.Internal {
 						if (tagType == WireType.LengthDelimited) {
 							Token = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(1, "Token");
+							throw new identifier973.identifier974(1, "Token");
 						}
 						break;
 					case 2:
 						if (tagType == WireType.LengthDelimited) {
 							UserId = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(2, "UserId");
+							throw new identifier973.identifier974(2, "UserId");
 						}
 						break;
 					case 3:
 						if (tagType == WireType.Varint) {
 							ShowBranding = reader.ReadBool();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(3, "ShowBranding");
+							throw new identifier973.identifier974(3, "ShowBranding");
 						}
 						break;
 					case 4:
 						if (tagType == WireType.LengthDelimited) {
 							GameFSRedirectMap = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(4, "GameFSRedirectMap");
+							throw new identifier973.identifier974(4, "GameFSRedirectMap");
 						}
 						break;
 					case 5:
 						if (tagType == WireType.LengthDelimited) {
 							PartnerId = reader.ReadString();
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(5, "PartnerId");
+							throw new identifier973.identifier974(5, "PartnerId");
 						}
 						break;
 					case 6:
 						if (tagType == WireType.LengthDelimited) {
 							PlayerInsightState = reader.ReadMessage(new Auth_playerInsightState());
 						} else {
-							throw new ProtocolBufferException.InvalidFieldProtocolBufferException(6, "PlayerInsightState");
+							throw new identifier973.identifier974(6, "PlayerInsightState");
 						}
 						break;
 					default:
@@ -474,21 +481,21 @@ namespace PlayerIOClient.Internal {
 		}
 	}
 
-	public partial class Auth_userInfo : MessageProtocol {
-		public string Id;
-		public bool Enabled;
-		public List<int> Values;
-		public string Name;
-		public string Description;
-		public string Category;
-		public string Url;
-		public string Data;
-		public uint Count;
-		public uint Total;
-		public uint Progress;
-		public uint Goal;
-		public uint Created;
-		public uint Updated;
+	public partial class RegisterMatchMakeGameServerInput : MessageProtocol {
+		public string ClusterAccessKey;
+		public bool IsDevelopmentServer;
+		public List<int> Ports;
+		public string MachineName;
+		public string Version;
+		public string MachineId;
+		public string os;
+		public string cpu;
+		public uint cpuCores;
+		public uint cpuLogicalCores;
+		public uint cpuAddressWidth;
+		public uint cpuMaxClockSpeed;
+		public uint ramMegabytes;
+		public uint ramSpeed;
 	}
 	}
 }

@@ -1,8 +1,15 @@
+using Client_ClientInfo = PlayerIOClient.Internal.Channel.KeyValuePair;
+using Client_PlayerInsightState = PlayerIOClient.Internal.Channel.PlayerInsightState;
+using ECommerce_CurrencyDump = PlayerIOClient.Internal.Channel.identifier494;
+using ECommerce_EarnCurrencyEvent = PlayerIOClient.Internal.Channel.identifier496;
+using Client_SimpleRegister = PlayerIOClient.Internal.Channel.identifier521;
+using MessageBroker = PlayerIOClient.Internal.Channel;
+using Converter = PlayerIOClient.Internal.ConvertUtil;
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class MessageBroker
+    public abstract partial class Channel
     {
-        public partial class ECommerce_CurrencyDumpResponse : MPB.Message
+        public partial class ECommerce_CurrencyDumpResponse : MPB.identifier954
         {
             public int CalculateSize(object sizeCacheId)
             {
@@ -30,7 +37,7 @@ namespace PlayerIOClient.Internal
             {
                 Channel.Call<ECommerce_CurrencyDump, ECommerce_CurrencyDumpResponse, PlayerIOError>((int)311, new ECommerce_CurrencyDump()
                 {
-                    Events = Events,
+                    identifier495 = Events,
                 });
             }
             public void CallAsync(Callback onSuccess, Callback<PlayerIOError> onError)
@@ -41,7 +48,7 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call<ECommerce_CurrencyDump, ECommerce_CurrencyDumpResponse, PlayerIOError>((int)311, new ECommerce_CurrencyDump()
                     {
-                        Events = Events,
+                        identifier495 = Events,
                     }, new Callback<ECommerce_CurrencyDumpResponse>(success), onError);
                 }
                 else
@@ -58,7 +65,7 @@ namespace PlayerIOClient.Internal
             }
             private bool inUse = false;
         }
-        public class ECommerce_CurrencyPaymentInitiated : MPB.Message
+        public class ECommerce_CurrencyPaymentInitiated : MPB.identifier954
         {
             private string _Currency;
             private int _Amount;
@@ -72,7 +79,7 @@ namespace PlayerIOClient.Internal
                 get { return _Amount; }
                 set { _Amount = value; }
             }
-            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
+            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
             {
                 if (Currency != null)
                 {
@@ -85,7 +92,7 @@ namespace PlayerIOClient.Internal
                     writer.WriteInt32(Amount);
                 }
             }
-            public void Deserialize(MPB.Reader reader)
+            public void Deserialize(MPB.identifier978 reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -101,7 +108,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(1, "Currency");
+                                throw new MPB.identifier973.identifier974(1, "Currency");
                             }
                             break;
                         case 2:
@@ -112,7 +119,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(2, "Amount");
+                                throw new MPB.identifier973.identifier974(2, "Amount");
                             }
                             break;
                         default:
@@ -132,11 +139,11 @@ namespace PlayerIOClient.Internal
                     int size = 0;
                     if (Currency != null)
                     {
-                        size += MPB.Writer.GetTagSize(1) + MPB.Writer.GetStringSize(Currency);
+                        size += MPB.SizeCalculator.GetTagSize(1) + MPB.SizeCalculator.GetStringSize(Currency);
                     }
                     if (Amount != 0)
                     {
-                        size += MPB.Writer.GetTagSize(2) + MPB.Writer.GetInt32Size(Amount);
+                        size += MPB.SizeCalculator.GetTagSize(2) + MPB.SizeCalculator.GetInt32Size(Amount);
                     }
                     cachedSizeId = sizeCacheId;
                     cachedSize = (size);
@@ -146,12 +153,12 @@ namespace PlayerIOClient.Internal
             private object cachedSizeId = null;
             private int cachedSize = 0;
         }
-        public class ECommerce_CurrencyPaymentInitiatedResponse : MPB.Message
+        public class ECommerce_CurrencyPaymentInitiatedResponse : MPB.identifier954
         {
-            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
+            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
             {
             }
-            public void Deserialize(MPB.Reader reader)
+            public void Deserialize(MPB.identifier978 reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -215,7 +222,7 @@ namespace PlayerIOClient.Internal
             }
             private bool inUse = false;
         }
-        public class Client_Connect : MPB.Message
+        public class Client_Connect : MPB.identifier954
         {
             private string _GameId;
             private string _UsernameOrEmail;
@@ -271,7 +278,7 @@ namespace PlayerIOClient.Internal
                 get { return _ClientInfo; }
                 set { _ClientInfo = value; }
             }
-            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
+            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
             {
                 if (GameId != null)
                 {
@@ -316,7 +323,7 @@ namespace PlayerIOClient.Internal
                     }
                 }
             }
-            public void Deserialize(MPB.Reader reader)
+            public void Deserialize(MPB.identifier978 reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -332,7 +339,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(1, "GameId");
+                                throw new MPB.identifier973.identifier974(1, "GameId");
                             }
                             break;
                         case 2:
@@ -343,7 +350,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(2, "UsernameOrEmail");
+                                throw new MPB.identifier973.identifier974(2, "UsernameOrEmail");
                             }
                             break;
                         case 3:
@@ -354,7 +361,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(3, "Password");
+                                throw new MPB.identifier973.identifier974(3, "Password");
                             }
                             break;
                         case 4:
@@ -366,7 +373,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(4, "PlayerInsightSegments");
+                                throw new MPB.identifier973.identifier974(4, "PlayerInsightSegments");
                             }
                             break;
                         case 5:
@@ -377,7 +384,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(5, "ClientAPI");
+                                throw new MPB.identifier973.identifier974(5, "ClientAPI");
                             }
                             break;
                         case 6:
@@ -389,7 +396,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(6, "ClientInfo");
+                                throw new MPB.identifier973.identifier974(6, "ClientInfo");
                             }
                             break;
                         default:
@@ -409,15 +416,15 @@ namespace PlayerIOClient.Internal
                     int size = 0;
                     if (GameId != null)
                     {
-                        size += MPB.Writer.GetTagSize(1) + MPB.Writer.GetStringSize(GameId);
+                        size += MPB.SizeCalculator.GetTagSize(1) + MPB.SizeCalculator.GetStringSize(GameId);
                     }
                     if (UsernameOrEmail != null)
                     {
-                        size += MPB.Writer.GetTagSize(2) + MPB.Writer.GetStringSize(UsernameOrEmail);
+                        size += MPB.SizeCalculator.GetTagSize(2) + MPB.SizeCalculator.GetStringSize(UsernameOrEmail);
                     }
                     if (Password != null)
                     {
-                        size += MPB.Writer.GetTagSize(3) + MPB.Writer.GetStringSize(Password);
+                        size += MPB.SizeCalculator.GetTagSize(3) + MPB.SizeCalculator.GetStringSize(Password);
                     }
                     if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
                     {
@@ -425,13 +432,13 @@ namespace PlayerIOClient.Internal
                         {
                             if (element != null)
                             {
-                                size += MPB.Writer.GetTagSize(4) + MPB.Writer.GetStringSize(element);
+                                size += MPB.SizeCalculator.GetTagSize(4) + MPB.SizeCalculator.GetStringSize(element);
                             }
                         }
                     }
                     if (ClientAPI != null)
                     {
-                        size += MPB.Writer.GetTagSize(5) + MPB.Writer.GetStringSize(ClientAPI);
+                        size += MPB.SizeCalculator.GetTagSize(5) + MPB.SizeCalculator.GetStringSize(ClientAPI);
                     }
                     if (ClientInfo != null && ClientInfo.Count > 0)
                     {
@@ -439,7 +446,7 @@ namespace PlayerIOClient.Internal
                         {
                             if (element != null)
                             {
-                                size += MPB.Writer.GetTagSize(6) + MPB.Writer.GetMessageSize(element, sizeCacheId);
+                                size += MPB.SizeCalculator.GetTagSize(6) + MPB.SizeCalculator.GetMessageSize(element, sizeCacheId);
                             }
                         }
                     }
@@ -451,7 +458,7 @@ namespace PlayerIOClient.Internal
             private object cachedSizeId = null;
             private int cachedSize = 0;
         }
-        public class Client_ConnectResponse : MPB.Message
+        public class Client_ConnectResponse : MPB.identifier954
         {
             private string _Token;
             private string _UserId;
@@ -507,7 +514,7 @@ namespace PlayerIOClient.Internal
                 get { return _PlayerInsightState; }
                 set { _PlayerInsightState = value; }
             }
-            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
+            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
             {
                 if (Token != null)
                 {
@@ -540,7 +547,7 @@ namespace PlayerIOClient.Internal
                     writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
             }
-            public void Deserialize(MPB.Reader reader)
+            public void Deserialize(MPB.identifier978 reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -556,7 +563,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(1, "Token");
+                                throw new MPB.identifier973.identifier974(1, "Token");
                             }
                             break;
                         case 2:
@@ -567,7 +574,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(2, "UserId");
+                                throw new MPB.identifier973.identifier974(2, "UserId");
                             }
                             break;
                         case 3:
@@ -578,7 +585,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(3, "ShowBranding");
+                                throw new MPB.identifier973.identifier974(3, "ShowBranding");
                             }
                             break;
                         case 4:
@@ -589,7 +596,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(4, "GameFSRedirectMap");
+                                throw new MPB.identifier973.identifier974(4, "GameFSRedirectMap");
                             }
                             break;
                         case 5:
@@ -600,7 +607,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(5, "PartnerId");
+                                throw new MPB.identifier973.identifier974(5, "PartnerId");
                             }
                             break;
                         case 6:
@@ -611,7 +618,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.Exceptions.InvalidWireTypeForFieldException(6, "PlayerInsightState");
+                                throw new MPB.identifier973.identifier974(6, "PlayerInsightState");
                             }
                             break;
                         default:
@@ -631,27 +638,27 @@ namespace PlayerIOClient.Internal
                     int size = 0;
                     if (Token != null)
                     {
-                        size += MPB.Writer.GetTagSize(1) + MPB.Writer.GetStringSize(Token);
+                        size += MPB.SizeCalculator.GetTagSize(1) + MPB.SizeCalculator.GetStringSize(Token);
                     }
                     if (UserId != null)
                     {
-                        size += MPB.Writer.GetTagSize(2) + MPB.Writer.GetStringSize(UserId);
+                        size += MPB.SizeCalculator.GetTagSize(2) + MPB.SizeCalculator.GetStringSize(UserId);
                     }
                     if (ShowBranding != false)
                     {
-                        size += MPB.Writer.GetTagSize(3) + MPB.Writer.GetBoolSize(ShowBranding);
+                        size += MPB.SizeCalculator.GetTagSize(3) + MPB.SizeCalculator.GetBoolSize(ShowBranding);
                     }
                     if (GameFSRedirectMap != null)
                     {
-                        size += MPB.Writer.GetTagSize(4) + MPB.Writer.GetStringSize(GameFSRedirectMap);
+                        size += MPB.SizeCalculator.GetTagSize(4) + MPB.SizeCalculator.GetStringSize(GameFSRedirectMap);
                     }
                     if (PartnerId != null)
                     {
-                        size += MPB.Writer.GetTagSize(5) + MPB.Writer.GetStringSize(PartnerId);
+                        size += MPB.SizeCalculator.GetTagSize(5) + MPB.SizeCalculator.GetStringSize(PartnerId);
                     }
                     if (PlayerInsightState != null)
                     {
-                        size += MPB.Writer.GetTagSize(6) + MPB.Writer.GetMessageSize(PlayerInsightState, sizeCacheId);
+                        size += MPB.SizeCalculator.GetTagSize(6) + MPB.SizeCalculator.GetMessageSize(PlayerInsightState, sizeCacheId);
                     }
                     cachedSizeId = sizeCacheId;
                     cachedSize = (size);
@@ -733,7 +740,7 @@ namespace PlayerIOClient.Internal
             }
             private bool inUse = false;
         }
-        public partial class Client_SimpleRegister : MPB.Message
+        public partial class identifier521 : MPB.identifier954
         {
             private string _GameId;
             private string _Username;
@@ -746,96 +753,96 @@ namespace PlayerIOClient.Internal
             private System.Collections.Generic.List<string> _PlayerInsightSegments;
             private string _ClientAPI;
             private System.Collections.Generic.List<Client_ClientInfo> _ClientInfo;
-            public string GameId
+            public string identifier522
             {
                 get { return _GameId; }
                 set { _GameId = value; }
             }
-            public string Username
+            public string identifier523
             {
                 get { return _Username; }
                 set { _Username = value; }
             }
-            public string Password
+            public string identifier524
             {
                 get { return _Password; }
                 set { _Password = value; }
             }
-            public string Email
+            public string identifier525
             {
                 get { return _Email; }
                 set { _Email = value; }
             }
-            public string CaptchaKey
+            public string identifier526
             {
                 get { return _CaptchaKey; }
                 set { _CaptchaKey = value; }
             }
-            public string CaptchaValue
+            public string identifier527
             {
                 get { return _CaptchaValue; }
                 set { _CaptchaValue = value; }
             }
-            public System.Collections.Generic.List<Client_ClientInfo> ExtraData
+            public System.Collections.Generic.List<Client_ClientInfo> identifier528
             {
                 get { return _ExtraData; }
                 set { _ExtraData = value; }
             }
-            public string PartnerId
+            public string identifier529
             {
                 get { return _PartnerId; }
                 set { _PartnerId = value; }
             }
-            public System.Collections.Generic.List<string> PlayerInsightSegments
+            public System.Collections.Generic.List<string> identifier530
             {
                 get { return _PlayerInsightSegments; }
                 set { _PlayerInsightSegments = value; }
             }
-            public string ClientAPI
+            public string identifier531
             {
                 get { return _ClientAPI; }
                 set { _ClientAPI = value; }
             }
-            public System.Collections.Generic.List<Client_ClientInfo> ClientInfo
+            public System.Collections.Generic.List<Client_ClientInfo> identifier532
             {
                 get { return _ClientInfo; }
                 set { _ClientInfo = value; }
             }
-            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
+            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
             {
-                if (GameId != null)
+                if (identifier522 != null)
                 {
                     writer.WriteTag(1, MPB.WireType.LengthDelimited);
-                    writer.WriteString(GameId);
+                    writer.WriteString(identifier522);
                 }
-                if (Username != null)
+                if (identifier523 != null)
                 {
                     writer.WriteTag(2, MPB.WireType.LengthDelimited);
-                    writer.WriteString(Username);
+                    writer.WriteString(identifier523);
                 }
-                if (Password != null)
+                if (identifier524 != null)
                 {
                     writer.WriteTag(3, MPB.WireType.LengthDelimited);
-                    writer.WriteString(Password);
+                    writer.WriteString(identifier524);
                 }
-                if (Email != null)
+                if (identifier525 != null)
                 {
                     writer.WriteTag(4, MPB.WireType.LengthDelimited);
-                    writer.WriteString(Email);
+                    writer.WriteString(identifier525);
                 }
-                if (CaptchaKey != null)
+                if (identifier526 != null)
                 {
                     writer.WriteTag(6, MPB.WireType.LengthDelimited);
-                    writer.WriteString(CaptchaKey);
+                    writer.WriteString(identifier526);
                 }
-                if (CaptchaValue != null)
+                if (identifier527 != null)
                 {
                     writer.WriteTag(7, MPB.WireType.LengthDelimited);
-                    writer.WriteString(CaptchaValue);
+                    writer.WriteString(identifier527);
                 }
-                if (ExtraData != null && ExtraData.Count > 0)
+                if (identifier528 != null && identifier528.Count > 0)
                 {
-                    foreach (var element in ExtraData)
+                    foreach (var element in identifier528)
                     {
                         if (element != null)
                         {
@@ -844,14 +851,14 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (PartnerId != null)
+                if (identifier529 != null)
                 {
                     writer.WriteTag(8, MPB.WireType.LengthDelimited);
-                    writer.WriteString(PartnerId);
+                    writer.WriteString(identifier529);
                 }
-                if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
+                if (identifier530 != null && identifier530.Count > 0)
                 {
-                    foreach (var element in PlayerInsightSegments)
+                    foreach (var element in identifier530)
                     {
                         if (element != null)
                         {
@@ -860,14 +867,14 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (ClientAPI != null)
+                if (identifier531 != null)
                 {
                     writer.WriteTag(10, MPB.WireType.LengthDelimited);
-                    writer.WriteString(ClientAPI);
+                    writer.WriteString(identifier531);
                 }
-                if (ClientInfo != null && ClientInfo.Count > 0)
+                if (identifier532 != null && identifier532.Count > 0)
                 {
-                    foreach (var element in ClientInfo)
+                    foreach (var element in identifier532)
                     {
                         if (element != null)
                         {

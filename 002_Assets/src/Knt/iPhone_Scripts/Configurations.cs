@@ -23,6 +23,12 @@ public class Config : MonoBehaviour
 	public static readonly SecureInt Upgrade_ScoreMutliplier1 = (SecureInt)2;
 	public static readonly SecureInt Upgrade_HeartRegenRate1 = (SecureInt)5;
 	public static readonly SecureInt Upgrade_FeverDuration1 = (SecureInt)60;
+
+	// score values (a find is multiplied by the score multiplier; the fever bonus is scaled by the fever bar left)
+	public static readonly SecureInt CorrectItemScore = (SecureInt)100;
+	public static readonly SecureInt SpecialItemScore = (SecureInt)300;
+	public static readonly SecureInt FeverBonusScore = (SecureInt)100;
+	public static readonly SecureInt WrongItemScore = (SecureInt)(-50);
 	#endregion
 	
 	// KnT/TT Points Key

@@ -1,3 +1,9 @@
+using VaultArgs = PlayerIOClient.Internal.Channel.SaveInput;
+using ContainerProperty = PlayerIOClient.Internal.Channel.ObjectProperty;
+using NewVaultItem = PlayerIOClient.Internal.Channel.identifier328;
+using PushConnectionMessages3 = PlayerIOClient.Internal.Channel;
+using MessageBase = PlayerIOClient.Internal.MPB.identifier954;
+using ProtocolBufferUtils = PlayerIOClient.Internal.MPB.SizeCalculator;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -5,13 +11,13 @@ using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class PushConnectionMessages3
+    public abstract partial class Channel
     {
         #region Message portal
 
         public partial class VaultOutput : MessageBase
         {
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -26,7 +32,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "VaultContents");
+                                throw new identifier973.identifier974(1, "VaultContents");
                             }
                             break;
                         default:
@@ -80,7 +86,7 @@ namespace PlayerIOClient.Internal
                 set { this._Items = value; }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._Version != null)
                 {
@@ -105,7 +111,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -120,7 +126,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "Version");
+                                throw new identifier973.identifier974(1, "Version");
                             }
                             break;
                         case 2:
@@ -130,7 +136,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(2, "Coins");
+                                throw new identifier973.identifier974(2, "Coins");
                             }
                             break;
                         case 3:
@@ -144,7 +150,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(3, "Items");
+                                throw new identifier973.identifier974(3, "Items");
                             }
                             break;
                         default:
@@ -219,7 +225,7 @@ namespace PlayerIOClient.Internal
                 set { this._Properties = value; }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._Id != null)
                 {
@@ -249,7 +255,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -264,7 +270,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "Id");
+                                throw new identifier973.identifier974(1, "Id");
                             }
                             break;
                         case 2:
@@ -274,7 +280,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(2, "ItemKey");
+                                throw new identifier973.identifier974(2, "ItemKey");
                             }
                             break;
                         case 3:
@@ -284,7 +290,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(3, "PurchaseDate");
+                                throw new identifier973.identifier974(3, "PurchaseDate");
                             }
                             break;
                         case 4:
@@ -298,7 +304,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(4, "Properties");
+                                throw new identifier973.identifier974(4, "Properties");
                             }
                             break;
                         default:
@@ -394,7 +400,7 @@ namespace PlayerIOClient.Internal
 
             public List<string> Ids{get{return this._Ids;}set{this._Ids=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._Ids != null && this._Ids.Count > 0)
                 {
@@ -409,7 +415,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -428,7 +434,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "Ids");
+                                throw new identifier973.identifier974(1, "Ids");
                             }
                             break;
                         default:
@@ -470,7 +476,7 @@ namespace PlayerIOClient.Internal
 
             public VaultContents VaultContents{get{return this._VaultContents;}set{this._VaultContents=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._VaultContents != null)
                 {
@@ -479,7 +485,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -494,7 +500,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "VaultContents");
+                                throw new identifier973.identifier974(1, "VaultContents");
                             }
                             break;
                         default:
@@ -570,7 +576,7 @@ namespace PlayerIOClient.Internal
             public UInt32 Amount{get{return this._Amount;}set{this._Amount=value;}}
             public string Reason{get{return this._Reason;}set{this._Reason=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._Amount != default(UInt32))
                 {
@@ -584,7 +590,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -599,7 +605,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "Amount");
+                                throw new identifier973.identifier974(1, "Amount");
                             }
                             break;
                         case 2:
@@ -609,7 +615,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(2, "Reason");
+                                throw new identifier973.identifier974(2, "Reason");
                             }
                             break;
                         default:
@@ -649,7 +655,7 @@ namespace PlayerIOClient.Internal
 
             public VaultContents VaultContents{get{return this._VaultContents;}set{this._VaultContents=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._VaultContents != null)
                 {
@@ -658,7 +664,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -673,7 +679,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "VaultContents");
+                                throw new identifier973.identifier974(1, "VaultContents");
                             }
                             break;
                         default:
@@ -750,7 +756,7 @@ namespace PlayerIOClient.Internal
             public UInt32 Amount{get{return this._Amount;}set{this._Amount=value;}}
             public string Reason{get{return this._Reason;}set{this._Reason=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._Amount != default(UInt32))
                 {
@@ -764,7 +770,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -779,7 +785,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "Amount");
+                                throw new identifier973.identifier974(1, "Amount");
                             }
                             break;
                         case 2:
@@ -789,7 +795,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(2, "Reason");
+                                throw new identifier973.identifier974(2, "Reason");
                             }
                             break;
                         default:
@@ -829,7 +835,7 @@ namespace PlayerIOClient.Internal
 
             public VaultContents VaultContents{get{return this._VaultContents;}set{this._VaultContents=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._VaultContents != null)
                 {
@@ -838,7 +844,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.PBReader reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -853,7 +859,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.MessageBody(1, "VaultContents");
+                                throw new identifier973.identifier974(1, "VaultContents");
                             }
                             break;
                         default:
@@ -927,10 +933,10 @@ namespace PlayerIOClient.Internal
             private List<NewVaultItem> _Items;
             private bool _Boolean;
 
-            public List<NewVaultItem> Items{get{return this._Items;}set{this._Items=value;}}
-            public bool Boolean{get{return this._Boolean;}set{this._Boolean=value;}}
+            public List<NewVaultItem> identifier326{get{return this._Items;}set{this._Items=value;}}
+            public bool identifier327{get{return this._Boolean;}set{this._Boolean=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.PBWriter writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
             {
                 if(this._Items != null && this._Items.Count > 0)
                 {

@@ -1,3 +1,4 @@
+using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using System;
 using System.Collections.Generic;
 using PlayerIOClient.Internal;
@@ -5,15 +6,15 @@ using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier76
+    public abstract partial class Channel
     {
         #region NotificationsRegisterEndpoints
         public identifier376 NotificationsRegisterEndpoints(string lastVersion, List<identifier367> endpoints)
         {
             identifier376 identifier = Call<identifier373, identifier376, PlayerIOError>(216, new identifier373()
             {
-                identifier374 = lastVersion,
-                identifier375 = endpoints,
+                LastVersion = lastVersion,
+                Endpoints = endpoints,
             });
 
             return identifier;
@@ -24,8 +25,8 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier373, identifier376, PlayerIOError>(216, new identifier373()
             {
-                identifier374 = lastVersion,
-                identifier375 = endpoints,
+                LastVersion = lastVersion,
+                Endpoints = endpoints,
             }, (onSuccess == null ? null : new Callback<identifier376>(onSuccess)), onError);
         }
         #endregion
@@ -35,7 +36,7 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier380, identifier386, PlayerIOError>(219, new identifier380()
             {
-                identifier381 = notifications,
+                Notifications = notifications,
             });
 
         }
@@ -45,7 +46,7 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier380, identifier386, PlayerIOError>(219, new identifier380()
             {
-                identifier381 = notifications,
+                Notifications = notifications,
             }, (onSuccess == null ? null : new Callback<identifier386>(result => onSuccess())), onError);
         }
         #endregion
@@ -55,9 +56,9 @@ namespace PlayerIOClient.Internal
         {
             identifier395 identifier = Call<identifier388, identifier395, PlayerIOError>(222, new identifier388()
             {
-                identifier389 = lastVersion,
-                identifier390 = endpoints,
-                identifier391 = enabled,
+                LastVersion = lastVersion,
+                Endpoints = endpoints,
+                Enabled = enabled,
             });
 
             return identifier;
@@ -68,9 +69,9 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier388, identifier395, PlayerIOError>(222, new identifier388()
             {
-                identifier389 = lastVersion,
-                identifier390 = endpoints,
-                identifier391 = enabled,
+                LastVersion = lastVersion,
+                Endpoints = endpoints,
+                Enabled = enabled,
             }, (onSuccess == null ? null : new Callback<identifier395>(onSuccess)), onError);
         }
         #endregion
@@ -80,8 +81,8 @@ namespace PlayerIOClient.Internal
         {
             identifier402 identifier = Call<identifier399, identifier402, PlayerIOError>(225, new identifier399()
             {
-                identifier400 = lastVersion,
-                identifier401 = endpoints,
+                LastVersion = lastVersion,
+                Endpoints = endpoints,
             });
 
             return identifier;
@@ -92,8 +93,8 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier399, identifier402, PlayerIOError>(225, new identifier399()
             {
-                identifier400 = lastVersion,
-                identifier401 = endpoints,
+                LastVersion = lastVersion,
+                Endpoints = endpoints,
             }, (onSuccess == null ? null : new Callback<identifier402>(onSuccess)), onError);
         }
         #endregion
@@ -103,9 +104,9 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier406, identifier410, PlayerIOError>(241, new identifier406()
             {
-                identifier407 = requestType,
-                identifier408 = identifier0.Convert(requestData),
-                identifier409 = requestRecipients,
+                RequestType = requestType,
+                RequestData = identifier0.Convert(requestData),
+                RequestRecipients = requestRecipients,
             });
 
         }
@@ -115,9 +116,9 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier406, identifier410, PlayerIOError>(241, new identifier406()
             {
-                identifier407 = requestType,
-                identifier408 = identifier0.Convert(requestData),
-                identifier409 = requestRecipients,
+                RequestType = requestType,
+                RequestData = identifier0.Convert(requestData),
+                RequestRecipients = requestRecipients,
             }, (onSuccess == null ? null : new Callback<identifier410>(result => onSuccess())), onError);
         }
         #endregion
@@ -190,10 +191,10 @@ namespace PlayerIOClient.Internal
         {
             identifier447 identifier = Call<identifier445, identifier447, PlayerIOError>(274, new identifier445()
             {
-                identifier446 = userIds,
+                UserIds = userIds,
             });
 
-            return identifier.identifier448;
+            return identifier.Users;
         }
 
         public void AchievementsLoad(List<string> userIds,
@@ -201,8 +202,8 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier445, identifier447, PlayerIOError>(274, new identifier445()
             {
-                identifier446 = userIds,
-            }, (onSuccess == null ? null : new Callback<identifier447>(result => onSuccess(result.identifier448))), onError);
+                UserIds = userIds,
+            }, (onSuccess == null ? null : new Callback<identifier447>(result => onSuccess(result.Users))), onError);
         }
         #endregion
 
@@ -211,8 +212,8 @@ namespace PlayerIOClient.Internal
         {
             identifier456 identifier = Call<identifier453, identifier456, PlayerIOError>(277, new identifier453()
             {
-                identifier454 = achievementId,
-                identifier455 = progress,
+                AchievementId = achievementId,
+                Progress = progress,
             });
 
             return identifier;
@@ -223,8 +224,8 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier453, identifier456, PlayerIOError>(277, new identifier453()
             {
-                identifier454 = achievementId,
-                identifier455 = progress,
+                AchievementId = achievementId,
+                Progress = progress,
             }, (onSuccess == null ? null : new Callback<identifier456>(onSuccess)), onError);
         }
         #endregion
@@ -234,8 +235,8 @@ namespace PlayerIOClient.Internal
         {
             identifier463 identifier = Call<identifier460, identifier463, PlayerIOError>(280, new identifier460()
             {
-                identifier461 = achievementId,
-                identifier462 = progressDelta,
+                AchievementId = achievementId,
+                ProgressDelta = progressDelta,
             });
 
             return identifier;
@@ -246,8 +247,8 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier460, identifier463, PlayerIOError>(280, new identifier460()
             {
-                identifier461 = achievementId,
-                identifier462 = progressDelta,
+                AchievementId = achievementId,
+                ProgressDelta = progressDelta,
             }, (onSuccess == null ? null : new Callback<identifier463>(onSuccess)), onError);
         }
         #endregion
@@ -378,8 +379,8 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier501, identifier504, PlayerIOError>(314, new identifier501()
             {
-                identifier502 = currency,
-                identifier503 = amount,
+                Currency = currency,
+                Amount = amount,
             });
         }
 
@@ -388,8 +389,8 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier501, identifier504, PlayerIOError>(314, new identifier501()
             {
-                identifier502 = currency,
-                identifier503 = amount,
+                Currency = currency,
+                Amount = amount,
             }, (onSuccess == null ? null : new Callback<identifier504>(result => onSuccess())), onError);
         }
         #endregion
@@ -399,12 +400,12 @@ namespace PlayerIOClient.Internal
         {
             identifier513 identifier = Call<identifier506, identifier513, PlayerIOError>(400, new identifier506()
             {
-                identifier507 = gameId,
-                identifier508 = usernameOrEmail,
-                identifier509 = password,
-                identifier510 = playerInsightSegments,
-                identifier511 = clientAPI,
-                identifier512 = identifier0.Convert(clientInfo),
+                GameId = gameId,
+                UsernameOrEmail = usernameOrEmail,
+                Password = password,
+                PlayerInsightSegments = playerInsightSegments,
+                ClientAPI = clientAPI,
+                ClientInfo = identifier0.Convert(clientInfo),
             });
 
             return identifier;
@@ -415,12 +416,12 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier506, identifier513, PlayerIOError>(400, new identifier506()
             {
-                identifier507 = gameId,
-                identifier508 = usernameOrEmail,
-                identifier509 = password,
-                identifier510 = playerInsightSegments,
-                identifier511 = clientAPI,
-                identifier512 = identifier0.Convert(clientInfo),
+                GameId = gameId,
+                UsernameOrEmail = usernameOrEmail,
+                Password = password,
+                PlayerInsightSegments = playerInsightSegments,
+                ClientAPI = clientAPI,
+                ClientInfo = identifier0.Convert(clientInfo),
             }, (onSuccess == null ? null : new Callback<identifier513>(onSuccess)), onError);
         }
         #endregion
@@ -580,12 +581,12 @@ namespace PlayerIOClient.Internal
         {
             identifier598 identifier = Call<identifier591, identifier598, PlayerIOError>(421, new identifier591()
             {
-                identifier592 = gameId,
-                identifier593 = steamAppId,
-                identifier594 = steamSessionTicket,
-                identifier595 = playerInsightSegments,
-                identifier596 = clientAPI,
-                identifier597 = identifier0.Convert(clientInfo),
+                GameId = gameId,
+                SteamAppId = steamAppId,
+                SteamSessionTicket = steamSessionTicket,
+                PlayerInsightSegments = playerInsightSegments,
+                ClientAPI = clientAPI,
+                ClientInfo = identifier0.Convert(clientInfo),
             });
 
             return identifier;
@@ -596,12 +597,12 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier591, identifier598, PlayerIOError>(421, new identifier591()
             {
-                identifier592 = gameId,
-                identifier593 = steamAppId,
-                identifier594 = steamSessionTicket,
-                identifier595 = playerInsightSegments,
-                identifier596 = clientAPI,
-                identifier597 = identifier0.Convert(clientInfo),
+                GameId = gameId,
+                SteamAppId = steamAppId,
+                SteamSessionTicket = steamSessionTicket,
+                PlayerInsightSegments = playerInsightSegments,
+                ClientAPI = clientAPI,
+                ClientInfo = identifier0.Convert(clientInfo),
             }, (onSuccess == null ? null : new Callback<identifier598>(onSuccess)), onError);
         }
         #endregion
@@ -611,20 +612,20 @@ namespace PlayerIOClient.Internal
         {
             identifier621 identifier = Call<identifier606, identifier621, PlayerIOError>(504, new identifier606()
             {
-                identifier607 = clusterAccessKey,
-                identifier608 = isDevelopmentServer,
-                identifier609 = ports,
-                identifier610 = machineName,
-                identifier611 = version,
-                identifier612 = machineId,
-                identifier613 = os,
-                identifier614 = cpu,
-                identifier615 = cpuCores,
-                identifier616 = cpuLogicalCores,
-                identifier617 = cpuAddressWidth,
-                identifier618 = cpuMaxClockSpeed,
-                identifier619 = ramMegabytes,
-                identifier620 = ramSpeed,
+                ClusterAccessKey = clusterAccessKey,
+                IsDevelopmentServer = isDevelopmentServer,
+                Ports = ports,
+                MachineName = machineName,
+                Version = version,
+                MachineId = machineId,
+                os = os,
+                cpu = cpu,
+                cpuCores = cpuCores,
+                cpuLogicalCores = cpuLogicalCores,
+                cpuAddressWidth = cpuAddressWidth,
+                cpuMaxClockSpeed = cpuMaxClockSpeed,
+                ramMegabytes = ramMegabytes,
+                ramSpeed = ramSpeed,
             });
 
             return identifier;
@@ -635,20 +636,20 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier606, identifier621, PlayerIOError>(504, new identifier606()
             {
-                identifier607 = clusterAccessKey,
-                identifier608 = isDevelopmentServer,
-                identifier609 = ports,
-                identifier610 = machineName,
-                identifier611 = version,
-                identifier612 = machineId,
-                identifier613 = os,
-                identifier614 = cpu,
-                identifier615 = cpuCores,
-                identifier616 = cpuLogicalCores,
-                identifier617 = cpuAddressWidth,
-                identifier618 = cpuMaxClockSpeed,
-                identifier619 = ramMegabytes,
-                identifier620 = ramSpeed,
+                ClusterAccessKey = clusterAccessKey,
+                IsDevelopmentServer = isDevelopmentServer,
+                Ports = ports,
+                MachineName = machineName,
+                Version = version,
+                MachineId = machineId,
+                os = os,
+                cpu = cpu,
+                cpuCores = cpuCores,
+                cpuLogicalCores = cpuLogicalCores,
+                cpuAddressWidth = cpuAddressWidth,
+                cpuMaxClockSpeed = cpuMaxClockSpeed,
+                ramMegabytes = ramMegabytes,
+                ramSpeed = ramSpeed,
             }, (onSuccess == null ? null : new Callback<identifier621>(onSuccess)), onError);
         }
         #endregion
@@ -658,23 +659,23 @@ namespace PlayerIOClient.Internal
         {
             identifier681 identifier = Call<identifier640, identifier681, PlayerIOError>(510, new identifier640()
             {
-                identifier641 = serverId,
-                identifier642 = appDomains,
-                identifier643 = serverTypes,
-                identifier644 = machineCPU,
-                identifier645 = processCPU,
-                identifier646 = memoryUsage,
-                identifier647 = avaliableMemory,
-                identifier648 = freeMemory,
-                identifier649 = runningRooms,
-                identifier650 = usedResources,
-                identifier651 = aPIRequests,
-                identifier652 = aPIRequestsError,
-                identifier653 = aPIRequestsFailed,
-                identifier654 = aPIRequestsExecuting,
-                identifier655 = aPIRequestsQueued,
-                identifier656 = aPIRequestsTime,
-                identifier657 = serverUnixTimeUtc,
+                ServerId = serverId,
+                AppDomains = appDomains,
+                ServerTypes = serverTypes,
+                MachineCPU = machineCPU,
+                ProcessCPU = processCPU,
+                MemoryUsage = memoryUsage,
+                AvaliableMemory = avaliableMemory,
+                FreeMemory = freeMemory,
+                RunningRooms = runningRooms,
+                UsedResources = usedResources,
+                APIRequests = aPIRequests,
+                APIRequestsError = aPIRequestsError,
+                APIRequestsFailed = aPIRequestsFailed,
+                APIRequestsExecuting = aPIRequestsExecuting,
+                APIRequestsQueued = aPIRequestsQueued,
+                APIRequestsTime = aPIRequestsTime,
+                ServerUnixTimeUtc = serverUnixTimeUtc,
             });
 
             return identifier;
@@ -685,23 +686,23 @@ namespace PlayerIOClient.Internal
         {
             Call<identifier640, identifier681, PlayerIOError>(510, new identifier640()
             {
-                identifier641 = serverId,
-                identifier642 = appDomains,
-                identifier643 = serverTypes,
-                identifier644 = machineCPU,
-                identifier645 = processCPU,
-                identifier646 = memoryUsage,
-                identifier647 = avaliableMemory,
-                identifier648 = freeMemory,
-                identifier649 = runningRooms,
-                identifier650 = usedResources,
-                identifier651 = aPIRequests,
-                identifier652 = aPIRequestsError,
-                identifier653 = aPIRequestsFailed,
-                identifier654 = aPIRequestsExecuting,
-                identifier655 = aPIRequestsQueued,
-                identifier656 = aPIRequestsTime,
-                identifier657 = serverUnixTimeUtc,
+                ServerId = serverId,
+                AppDomains = appDomains,
+                ServerTypes = serverTypes,
+                MachineCPU = machineCPU,
+                ProcessCPU = processCPU,
+                MemoryUsage = memoryUsage,
+                AvaliableMemory = avaliableMemory,
+                FreeMemory = freeMemory,
+                RunningRooms = runningRooms,
+                UsedResources = usedResources,
+                APIRequests = aPIRequests,
+                APIRequestsError = aPIRequestsError,
+                APIRequestsFailed = aPIRequestsFailed,
+                APIRequestsExecuting = aPIRequestsExecuting,
+                APIRequestsQueued = aPIRequestsQueued,
+                APIRequestsTime = aPIRequestsTime,
+                ServerUnixTimeUtc = serverUnixTimeUtc,
             }, (onSuccess == null ? null : new Callback<identifier681>(onSuccess)), onError);
         }
         #endregion

@@ -1,3 +1,11 @@
+using Search = PlayerIOClient.Internal.Channel.identifier431;
+using SearchResult = PlayerIOClient.Internal.Channel.identifier433;
+using ConnectionService = PlayerIOClient.Internal.Channel;
+using MessageP54B = PlayerIOClient.Internal.MPB.identifier954;
+using MessageWriterP54B = PlayerIOClient.Internal.MPB.identifier980;
+using MessageReaderP54B = PlayerIOClient.Internal.MPB.identifier978;
+using WireTypeP54B = PlayerIOClient.Internal.MPB.WireType;
+using WireFormatP54B = PlayerIOClient.Internal.MPB.SizeCalculator;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
@@ -5,7 +13,7 @@ using System.Collections.Generic;
 using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOClient.Internal {
-	public abstract partial class ConnectionService {
+	public abstract partial class Channel {
 
 		#region Achievement: UserAchievement/1.ConvertToUserAchievement
 
@@ -25,13 +33,13 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "Identifier"); } Identifier = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(2, "Title"); } Title = reader.ReadString(); break;
-						case 3: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(3, "Description"); } Description = reader.ReadString(); break;
-						case 4: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(4, "ImageUrl"); } ImageUrl = reader.ReadString(); break;
-						case 5: if (wt != WireTypeP54B.Varint) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(5, "ProgressGoal"); } ProgressGoal = reader.ReadUInt32(); break;
-						case 6: if (wt != WireTypeP54B.Varint) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(6, "Progress"); } Progress = reader.ReadUInt32(); break;
-						case 7: if (wt != WireTypeP54B.Varint) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(7, "LastUpdated"); } LastUpdated = reader.ReadInt64(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "Identifier"); } Identifier = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(2, "Title"); } Title = reader.ReadString(); break;
+						case 3: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(3, "Description"); } Description = reader.ReadString(); break;
+						case 4: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(4, "ImageUrl"); } ImageUrl = reader.ReadString(); break;
+						case 5: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(5, "ProgressGoal"); } ProgressGoal = reader.ReadUInt32(); break;
+						case 6: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(6, "Progress"); } Progress = reader.ReadUInt32(); break;
+						case 7: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(7, "LastUpdated"); } LastUpdated = reader.ReadInt64(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -65,7 +73,7 @@ namespace PlayerIOClient.Internal {
 			public abstract T Convert(SearchResult output);
 
 			public T Call() {
-				return Convert(Channel.Call<Search, SearchResult, PlayerIOError>(271, new Search() { LastVersion = LastVersion }));
+				return Convert(Channel.Call<Search, SearchResult, PlayerIOError>(271, new Search() { identifier432 = LastVersion }));
 			}
 
 			bool inUse = false;
@@ -74,7 +82,7 @@ namespace PlayerIOClient.Internal {
 				if (!inUse) {
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<Search, SearchResult, PlayerIOError>(271, new Search() { LastVersion = LastVersion }, success, onError);
+					Channel.Call<Search, SearchResult, PlayerIOError>(271, new Search() { identifier432 = LastVersion }, success, onError);
 				} else {
 					throw new Exception("Caller already in use");
 				}
@@ -106,7 +114,7 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "UserIds"); } if (md == null) { md = new List<string>(); } md.Add(reader.ReadString()); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "UserIds"); } if (md == null) { md = new List<string>(); } md.Add(reader.ReadString()); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -146,7 +154,7 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "UserAchievements"); } if (me == null) { me = new List<UserAchievementsByUser>(); } me.Add(reader.ReadMessage<UserAchievementsByUser>(new UserAchievementsByUser())); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "UserAchievements"); } if (me == null) { me = new List<UserAchievementsByUser>(); } me.Add(reader.ReadMessage<UserAchievementsByUser>(new UserAchievementsByUser())); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -188,8 +196,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "UserId"); } mf = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(2, "Achievements"); } if (mg == null) { mg = new List<UserAchievement>(); } mg.Add(reader.ReadMessage<UserAchievement>(new UserAchievement())); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "UserId"); } mf = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(2, "Achievements"); } if (mg == null) { mg = new List<UserAchievement>(); } mg.Add(reader.ReadMessage<UserAchievement>(new UserAchievement())); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -261,8 +269,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "AchievementId"); } mf = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(2, "Progress"); } mg = reader.ReadInt32(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "AchievementId"); } mf = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "Progress"); } mg = reader.ReadInt32(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -297,8 +305,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "Achievement"); } mf = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(2, "CompletedNow"); } mg = reader.ReadBool(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "Achievement"); } mf = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "CompletedNow"); } mg = reader.ReadBool(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -367,8 +375,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "AchievementId"); } mf = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(2, "ProgressDelta"); } mg = reader.ReadInt32(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "AchievementId"); } mf = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "ProgressDelta"); } mg = reader.ReadInt32(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -403,8 +411,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(1, "Achievement"); } mn = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new ExceptionP54B.InvalidFieldTypeExceptionP54B(2, "CompletedNow"); } mo = reader.ReadBool(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "Achievement"); } mn = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "CompletedNow"); } mo = reader.ReadBool(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -460,12 +468,12 @@ namespace PlayerIOClient.Internal {
 		#region Achievement: AchievementProgressMax/1.ProvideAchievementProgressMax
 
 		public partial class AchievementProgressMax : MessageP54B {
-			private string mp; public string AchievementId { get { return mp; } set { mp = value; } }
-			private int mq; public int Progress { get { return mq; } set { mq = value; } }
+			private string mp; public string identifier468 { get { return mp; } set { mp = value; } }
+			private int mq; public int identifier469 { get { return mq; } set { mq = value; } }
 
 			public void Serialize(MessageWriterP54B writer, object sizeCacheId) {
-				if (AchievementId != null) { writer.WriteTag(1, WireTypeP54B.LengthDelimited); writer.WriteString(AchievementId); }
-				if (Progress != 0) { writer.WriteTag(2, WireTypeP54B.Varint); writer.WriteInt32(Progress); }
+				if (identifier468 != null) { writer.WriteTag(1, WireTypeP54B.LengthDelimited); writer.WriteString(identifier468); }
+				if (identifier469 != 0) { writer.WriteTag(2, WireTypeP54B.Varint); writer.WriteInt32(identifier469); }
 			}
 		}
 

@@ -66,29 +66,29 @@ public class StageData : MonoBehaviour {
 	{
 		StageList = new Dictionary<string, Stage>();
 		
-		Stage edoWonderland = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.edoWonderland,boardSize:4);
-		Stage asakusa = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.asakusa,boardSize:4);
-		Stage minimarket = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.minimarket,boardSize:2);
-		Stage karaokeRoom = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.karaokeRoom,boardSize:1);
-		Stage kamarKokoro = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.kamarKokoro,boardSize:3);
+		Stage edoWonderland = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.edoWonderland,numOfSpecialItem:4);
+		Stage asakusa = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.asakusa,numOfSpecialItem:4);
+		Stage minimarket = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.minimarket,numOfSpecialItem:2);
+		Stage karaokeRoom = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.karaokeRoom,numOfSpecialItem:1);
+		Stage kamarKokoro = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.kamarKokoro,numOfSpecialItem:3);
 		
-		Stage arcade = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.arcade,boardSize:2);
-		Stage shibuya = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.shibuya, boardSize:3);
-		Stage tokyoSkyline = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.tokyoSkyline, boardSize:4);
-		Stage tsukijiMarket = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.tsukijiMarket, boardSize:2);
-		Stage ramenShop = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.ramenShop, boardSize:5);
+		Stage arcade = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.arcade,numOfSpecialItem:2);
+		Stage shibuya = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.shibuya, numOfSpecialItem:3);
+		Stage tokyoSkyline = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.tokyoSkyline, numOfSpecialItem:4);
+		Stage tsukijiMarket = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.tsukijiMarket, numOfSpecialItem:2);
+		Stage ramenShop = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.ramenShop, numOfSpecialItem:5);
 		
-		Stage tomoVillage = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.tomoVillage, boardSize:3);
-		Stage zoo = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.zoo,boardSize:2);
-		Stage dapurTomo = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.dapurTomo,boardSize:4);
-		Stage agustusan = new Stage(isLocked:true,isNew:true,info:StageInfoData.Instance.agustusan,boardSize:3);
-		Stage wayangGolek = new Stage(isLocked:true,isNew:true, info:StageInfoData.Instance.wayangGolek,boardSize:5);
+		Stage tomoVillage = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.tomoVillage, numOfSpecialItem:3);
+		Stage zoo = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.zoo,numOfSpecialItem:2);
+		Stage dapurTomo = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.dapurTomo,numOfSpecialItem:4);
+		Stage agustusan = new Stage(isfree:true,isLocked:true,info:StageInfoData.Instance.agustusan,numOfSpecialItem:3);
+		Stage wayangGolek = new Stage(isfree:true,isLocked:true, info:StageInfoData.Instance.wayangGolek,numOfSpecialItem:5);
 		
-		Stage kamarTomo = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.kamarTomo,boardSize:3);
-		Stage traditionalMarket = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.traditionalMarket, boardSize:2);
-		Stage trafficInJakarta = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.trafficInJakarta, boardSize:3);
-		Stage traditionalGames = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.traditionalGames, boardSize:3);
-		Stage pasarMalam = new Stage(isLocked:false,isNew:true,info:StageInfoData.Instance.pasarMalam, boardSize:3);
+		Stage kamarTomo = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.kamarTomo,numOfSpecialItem:3);
+		Stage traditionalMarket = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.traditionalMarket, numOfSpecialItem:2);
+		Stage trafficInJakarta = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.trafficInJakarta, numOfSpecialItem:3);
+		Stage traditionalGames = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.traditionalGames, numOfSpecialItem:3);
+		Stage pasarMalam = new Stage(isfree:false,isLocked:true,info:StageInfoData.Instance.pasarMalam, numOfSpecialItem:3);
 		
 		firstKokoroStage = edoWonderland;
 		firstTomoStage = tomoVillage;

@@ -23,7 +23,7 @@ public class TTUIRequestReceive : MonoBehaviour {
 
     lblName.text   = request.Giver.Name;
     lblDesc.text   = "Just sent " + request.Quantity + " " + request.Item.Name + " to you!";
-    if (request.Sender.PhotoURL != string.Empty) {
+    if (request.Giver.PhotoURL != string.Empty) {
       imgPhoto.gameObject.AddComponent<DownloadTexture>().url = request.Giver.PhotoURL;
     }
   }

@@ -1,8 +1,9 @@
+using identifier76 = PlayerIOClient.Internal.Channel;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
-	public abstract partial class identifier76 {
-		public partial class identifier664 : PlayerIOClient.Internal.MPB.identifier954 {
+	public abstract partial class Channel {
+		public partial class GetServerStatsProxyUsedResources : PlayerIOClient.Internal.MPB.identifier954 {
 			public uint identifier676 {
 				get { return sw; }
 				set { sw = value; }
@@ -26,183 +27,183 @@ namespace PlayerIOClient.Internal {
 			
 			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
 				if (identifier665 != 0u) {
-					writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier665);
 				}
 				if (identifier666 != 0) {
-					writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteInt64(identifier666);
 				}
 				if (identifier667 != 0u) {
-					writer.WriteTag(3, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(3, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier667);
 				}
 				if (identifier668 != 0u) {
-					writer.WriteTag(4, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(4, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier668);
 				}
 				if (identifier669 != 0u) {
-					writer.WriteTag(10, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(10, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier669);
 				}
 				if (identifier670 != 0u) {
-					writer.WriteTag(11, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(11, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier670);
 				}
 				if (identifier671 != 0u) {
-					writer.WriteTag(5, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(5, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier671);
 				}
 				if (identifier672 != 0u) {
-					writer.WriteTag(6, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(6, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier672);
 				}
 				if (identifier673 != 0u) {
-					writer.WriteTag(14, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(14, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier673);
 				}
 				if (identifier674 != 0u) {
-					writer.WriteTag(15, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(15, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier674);
 				}
 				if (identifier675 != 0u) {
-					writer.WriteTag(16, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(16, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier675);
 				}
 				if (identifier676 != 0u) {
-					writer.WriteTag(17, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(17, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier676);
 				}
 				if (identifier677 != 0u) {
-					writer.WriteTag(7, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(7, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier677);
 				}
 				if (identifier678 != 0u) {
-					writer.WriteTag(8, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(8, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier678);
 				}
 				if (identifier679 != 0u) {
-					writer.WriteTag(12, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(12, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier679);
 				}
 				if (identifier680 != 0u) {
-					writer.WriteTag(9, PlayerIOClient.Internal.MPB.identifier958.Varint);
+					writer.WriteTag(9, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier680);
 				}
 			}
 			
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
 				int fieldNumber;
-				PlayerIOClient.Internal.MPB.identifier958 wireType;
+				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier665 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "GameId");
 						}
 						break;
 						case 2:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier666 = reader.ReadInt64();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "CodeTicks");
 						}
 						break;
 						case 3:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier667 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "ServerToClientBytesSent");
 						}
 						break;
 						case 4:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier668 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(4, "ServerToClientBytesReceived");
 						}
 						break;
 						case 10:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier669 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(10, "ServerToClientMessagesSent");
 						}
 						break;
 						case 11:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier670 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(11, "ServerToClientMessagesReceived");
 						}
 						break;
 						case 5:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier671 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(5, "ServerToWebserviceBytesSent");
 						}
 						break;
 						case 6:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier672 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(6, "ServerToWebserviceBytesReceived");
 						}
 						break;
 						case 14:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier673 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(14, "ServerToWebserviceRequests");
 						}
 						break;
 						case 15:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier674 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(15, "ServerToWebserviceRequestsError");
 						}
 						break;
 						case 16:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier675 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(16, "ServerToWebserviceRequestsFailed");
 						}
 						break;
 						case 17:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier676 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(17, "ServerToWebserviceRequestsTime");
 						}
 						break;
 						case 7:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier677 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(7, "ServerToExternalSiteBytesSent");
 						}
 						break;
 						case 8:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier678 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(8, "ServerToExternalSiteBytesReceived");
 						}
 						break;
 						case 12:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier679 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(12, "ServerToExternalSiteRequests");
 						}
 						break;
 						case 9:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.Varint) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier680 = reader.ReadUInt32();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(9, "ServerCPUAborts");
@@ -225,52 +226,52 @@ namespace PlayerIOClient.Internal {
 					cachedSizeId = sizeCacheId;
 					cachedSize = 0;
 					if (identifier665 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier665);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier665);
 					}
 					if (identifier666 != 0) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetInt64Size(identifier666);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetInt64Size(identifier666);
 					}
 					if (identifier667 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier667);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(3) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier667);
 					}
 					if (identifier668 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier668);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(4) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier668);
 					}
 					if (identifier669 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier669);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(10) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier669);
 					}
 					if (identifier670 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier670);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(11) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier670);
 					}
 					if (identifier671 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier671);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(5) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier671);
 					}
 					if (identifier672 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier672);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(6) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier672);
 					}
 					if (identifier673 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier673);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(14) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier673);
 					}
 					if (identifier674 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier674);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(15) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier674);
 					}
 					if (identifier675 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier675);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(16) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier675);
 					}
 					if (identifier676 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier676);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(17) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier676);
 					}
 					if (identifier677 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(7) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier677);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(7) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier677);
 					}
 					if (identifier678 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(8) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier678);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(8) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier678);
 					}
 					if (identifier679 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier679);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(12) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier679);
 					}
 					if (identifier680 != 0u) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(9) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier680);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(9) + PlayerIOClient.Internal.MPB.SizeCalculator.GetUInt32Size(identifier680);
 					}
 					return cachedSize;
 				}
@@ -290,13 +291,13 @@ namespace PlayerIOClient.Internal {
 			
 			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
 				if (identifier682 != null) {
-					writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier682);
 				}
 				if (identifier683 != null && identifier683.Count != 0) {
 					foreach (string entry in identifier683) {
 						if (entry != null) {
-							writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+							writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 							writer.WriteString(entry);
 						}
 					}
@@ -305,18 +306,18 @@ namespace PlayerIOClient.Internal {
 			
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
 				int fieldNumber;
-				PlayerIOClient.Internal.MPB.identifier958 wireType;
+				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier682 = reader.ReadString();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "State");
 						}
 						break;
 						case 2:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							if (identifier683 == null) {
 								identifier683 = new List<string>();
 							}
@@ -342,12 +343,12 @@ namespace PlayerIOClient.Internal {
 					cachedSizeId = sizeCacheId;
 					cachedSize = 0;
 					if (identifier682 != null) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier682);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(identifier682);
 					}
 					if (identifier683 != null && identifier683.Count != 0) {
 						foreach (string entry in identifier683) {
 							if (entry != null) {
-								cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(entry);
+								cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(entry);
 							}
 						}
 					}
@@ -366,8 +367,8 @@ namespace PlayerIOClient.Internal {
 			public int MemoryUsage;
 			public int AvaliableMemory;
 			public int FreeMemory;
-			public List<identifier76.identifier658> RunningRooms;
-			public List<identifier76.identifier664> UsedResources;
+			public List<identifier76.GetServerStatsProxyRunningRoom> RunningRooms;
+			public List<identifier76.GetServerStatsProxyUsedResources> UsedResources;
 			public uint APIRequests;
 			public uint APIRequestsError;
 			public uint APIRequestsFailed;
@@ -376,27 +377,27 @@ namespace PlayerIOClient.Internal {
 			public uint APIRequestsTime;
 			public long ServerUnixTimeUtc;
 			
-			public abstract T Convert(PlayerIOClient.Internal.identifier76.identifier681 output);
+			public abstract T Convert(PlayerIOClient.Internal.Channel.identifier681 output);
 			
 			public T Call() {
-				return Convert(Channel.Call<PlayerIOClient.Internal.identifier76.identifier640, PlayerIOClient.Internal.identifier76.identifier681, PlayerIOError>(510, new PlayerIOClient.Internal.identifier76.identifier640 {
-					identifier641 = ServerId,
-					identifier642 = AppDomains,
-					identifier643 = ServerTypes,
-					identifier644 = MachineCPU,
-					identifier645 = ProcessCPU,
-					identifier646 = MemoryUsage,
-					identifier647 = AvaliableMemory,
-					identifier648 = FreeMemory,
-					identifier649 = RunningRooms,
-					identifier650 = UsedResources,
-					identifier651 = APIRequests,
-					identifier652 = APIRequestsError,
-					identifier653 = APIRequestsFailed,
-					identifier654 = APIRequestsExecuting,
-					identifier655 = APIRequestsQueued,
-					identifier656 = APIRequestsTime,
-					identifier657 = ServerUnixTimeUtc
+				return Convert(Channel.Call<PlayerIOClient.Internal.Channel.GetServerStatsOutput, PlayerIOClient.Internal.Channel.identifier681, PlayerIOError>(510, new PlayerIOClient.Internal.Channel.GetServerStatsOutput {
+					ServerId = ServerId,
+					AppDomains = AppDomains,
+					ServerTypes = ServerTypes,
+					MachineCPU = MachineCPU,
+					ProcessCPU = ProcessCPU,
+					MemoryUsage = MemoryUsage,
+					AvaliableMemory = AvaliableMemory,
+					FreeMemory = FreeMemory,
+					RunningRooms = RunningRooms,
+					UsedResources = UsedResources,
+					APIRequests = APIRequests,
+					APIRequestsError = APIRequestsError,
+					APIRequestsFailed = APIRequestsFailed,
+					APIRequestsExecuting = APIRequestsExecuting,
+					APIRequestsQueued = APIRequestsQueued,
+					APIRequestsTime = APIRequestsTime,
+					ServerUnixTimeUtc = ServerUnixTimeUtc
 				}));
 			}
 			
@@ -406,31 +407,31 @@ namespace PlayerIOClient.Internal {
 				if (!inUse) {
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<PlayerIOClient.Internal.identifier76.identifier640, PlayerIOClient.Internal.identifier76.identifier681, PlayerIOError>(510, new PlayerIOClient.Internal.identifier76.identifier640 {
-						identifier641 = ServerId,
-						identifier642 = AppDomains,
-						identifier643 = ServerTypes,
-						identifier644 = MachineCPU,
-						identifier645 = ProcessCPU,
-						identifier646 = MemoryUsage,
-						identifier647 = AvaliableMemory,
-						identifier648 = FreeMemory,
-						identifier649 = RunningRooms,
-						identifier650 = UsedResources,
-						identifier651 = APIRequests,
-						identifier652 = APIRequestsError,
-						identifier653 = APIRequestsFailed,
-						identifier654 = APIRequestsExecuting,
-						identifier655 = APIRequestsQueued,
-						identifier656 = APIRequestsTime,
-						identifier657 = ServerUnixTimeUtc
+					Channel.Call<PlayerIOClient.Internal.Channel.GetServerStatsOutput, PlayerIOClient.Internal.Channel.identifier681, PlayerIOError>(510, new PlayerIOClient.Internal.Channel.GetServerStatsOutput {
+						ServerId = ServerId,
+						AppDomains = AppDomains,
+						ServerTypes = ServerTypes,
+						MachineCPU = MachineCPU,
+						ProcessCPU = ProcessCPU,
+						MemoryUsage = MemoryUsage,
+						AvaliableMemory = AvaliableMemory,
+						FreeMemory = FreeMemory,
+						RunningRooms = RunningRooms,
+						UsedResources = UsedResources,
+						APIRequests = APIRequests,
+						APIRequestsError = APIRequestsError,
+						APIRequestsFailed = APIRequestsFailed,
+						APIRequestsExecuting = APIRequestsExecuting,
+						APIRequestsQueued = APIRequestsQueued,
+						APIRequestsTime = APIRequestsTime,
+						ServerUnixTimeUtc = ServerUnixTimeUtc
 					}, success, onError);
 				} else {
 					throw new System.Exception("Caller already in use");
 				}	
 			}
 			
-			void success(PlayerIOClient.Internal.identifier76.identifier681 output) {
+			void success(PlayerIOClient.Internal.Channel.identifier681 output) {
 				var value = Convert(output);
 				if (onSuccess != null) {
 					onSuccess(value);
@@ -456,40 +457,40 @@ namespace PlayerIOClient.Internal {
 			
 			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
 				if (identifier686 != null) {
-					writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier686);
 				}
 				if (identifier687 != null) {
-					writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier687);
 				}
 				if (identifier688 != null) {
-					writer.WriteTag(3, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(3, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier688);
 				}
 			}
 			
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
 				int fieldNumber;
-				PlayerIOClient.Internal.MPB.identifier958 wireType;
+				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier686 = reader.ReadString();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ClusterAccessKey");
 						}
 						break;
 						case 2:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier687 = reader.ReadString();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "GameCodeId");
 						}
 						break;
 						case 3:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier688 = reader.ReadString();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "MachineId");
@@ -512,13 +513,13 @@ namespace PlayerIOClient.Internal {
 					cachedSizeId = sizeCacheId;
 					cachedSize = 0;
 					if (identifier686 != null) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier686);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(identifier686);
 					}
 					if (identifier687 != null) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier687);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(identifier687);
 					}
 					if (identifier688 != null) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier688);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(3) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(identifier688);
 					}
 					return cachedSize;
 				}
@@ -535,7 +536,7 @@ namespace PlayerIOClient.Internal {
 				if (identifier690 != null && identifier690.Count != 0) {
 					foreach (string entry in identifier690) {
 						if (entry != null) {
-							writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+							writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 							writer.WriteString(entry);
 						}
 					}
@@ -544,11 +545,11 @@ namespace PlayerIOClient.Internal {
 			
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
 				int fieldNumber;
-				PlayerIOClient.Internal.MPB.identifier958 wireType;
+				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							if (identifier690 == null) {
 								identifier690 = new List<string>();
 							}
@@ -576,7 +577,7 @@ namespace PlayerIOClient.Internal {
 					if (identifier690 != null && identifier690.Count != 0) {
 						foreach (string entry in identifier690) {
 							if (entry != null) {
-								cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(entry);
+								cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(entry);
 							}
 						}
 					}
@@ -591,10 +592,10 @@ namespace PlayerIOClient.Internal {
 			public string GameCodeId;
 			public string MachineId;
 			
-			public abstract T Convert(PlayerIOClient.Internal.identifier76.identifier689 output);
+			public abstract T Convert(PlayerIOClient.Internal.Channel.identifier689 output);
 			
 			public T Call() {
-				return Convert(Channel.Call<PlayerIOClient.Internal.identifier76.identifier685, PlayerIOClient.Internal.identifier76.identifier689, PlayerIOError>(513, new PlayerIOClient.Internal.identifier76.identifier685 {
+				return Convert(Channel.Call<PlayerIOClient.Internal.Channel.identifier685, PlayerIOClient.Internal.Channel.identifier689, PlayerIOError>(513, new PlayerIOClient.Internal.Channel.identifier685 {
 					identifier686 = ClusterAccessKey,
 					identifier687 = GameCodeId,
 					identifier688 = MachineId
@@ -607,7 +608,7 @@ namespace PlayerIOClient.Internal {
 				if (!inUse) {
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<PlayerIOClient.Internal.identifier76.identifier685, PlayerIOClient.Internal.identifier76.identifier689, PlayerIOError>(513, new PlayerIOClient.Internal.identifier76.identifier685 {
+					Channel.Call<PlayerIOClient.Internal.Channel.identifier685, PlayerIOClient.Internal.Channel.identifier689, PlayerIOError>(513, new PlayerIOClient.Internal.Channel.identifier685 {
 						identifier686 = ClusterAccessKey,
 						identifier687 = GameCodeId,
 						identifier688 = MachineId
@@ -617,7 +618,7 @@ namespace PlayerIOClient.Internal {
 				}	
 			}
 			
-			void success(PlayerIOClient.Internal.identifier76.identifier689 output) {
+			void success(PlayerIOClient.Internal.Channel.identifier689 output) {
 				var value = Convert(output);
 				if (onSuccess != null) {
 					onSuccess(value);
@@ -638,29 +639,29 @@ namespace PlayerIOClient.Internal {
 			
 			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
 				if (identifier693 != null) {
-					writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier693);
 				}
 				if (identifier694 != null) {
-					writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier694);
 				}
 			}
 			
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
 				int fieldNumber;
-				PlayerIOClient.Internal.MPB.identifier958 wireType;
+				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier693 = reader.ReadString();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Username");
 						}
 						break;
 						case 2:
-						if (wireType == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited) {
+						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier694 = reader.ReadString();
 						} else {
 							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Password");
@@ -683,10 +684,10 @@ namespace PlayerIOClient.Internal {
 					cachedSizeId = sizeCacheId;
 					cachedSize = 0;
 					if (identifier693 != null) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier693);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(identifier693);
 					}
 					if (identifier694 != null) {
-						cachedSize += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier694);
+						cachedSize += PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(identifier694);
 					}
 					return cachedSize;
 				}
@@ -706,11 +707,11 @@ namespace PlayerIOClient.Internal {
 			
 			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
 				if (identifier696 != null) {
-					writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier696);
 				}
 				if (identifier697 != null) {
-					writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+					writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier697);
 				}
 			}

@@ -1,8 +1,10 @@
+using identifier76 = PlayerIOClient.Internal.Channel;
+using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 namespace PlayerIOClient.Internal {
     
-    public abstract partial class identifier76 {
+    public abstract partial class Channel {
         
-        public partial class identifier325 : PlayerIOClient.Internal.MPB.identifier954 {
+        public partial class VaultItemsArgs : PlayerIOClient.Internal.MPB.identifier954 {
             
             private object cachedSizeId = null;
             
@@ -11,11 +13,11 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier326 == null)) {
                                     this.identifier326 = new System.Collections.Generic.List<identifier328>();
                                 }
@@ -25,7 +27,7 @@ namespace PlayerIOClient.Internal {
                             }
                             throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Items");
                         case 2:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.Varint)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.Varint)) {
                                 this.identifier327 = reader.ReadBool();
                                 continue;
                             }
@@ -46,14 +48,14 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier326.Count))) {
                     foreach (identifier328 message in this.identifier326) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
                 if (this.identifier327) {
-                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
-                                + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(this.identifier327));
+                    size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
+                                + PlayerIOClient.Internal.MPB.SizeCalculator.GetBoolSize(this.identifier327));
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = size;
@@ -93,14 +95,14 @@ namespace PlayerIOClient.Internal {
                         PlayerIOClient.Internal.MPB.identifier980 writer, 
                         object sizeCacheId) {
                 if ((this.identifier329 != null)) {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.identifier329);
                 }
                 if (((this.identifier330 != null) 
                             && (0 < this.identifier330.Count))) {
                     foreach (identifier198 message in this.identifier330) {
                         if ((message != null)) {
-                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
@@ -110,17 +112,17 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 this.identifier329 = reader.ReadString();
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ItemKey");
                         case 2:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier330 == null)) {
                                     this.identifier330 = new System.Collections.Generic.List<identifier198>();
                                 }
@@ -142,15 +144,15 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if ((this.identifier329 != null)) {
-                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(this.identifier329));
+                    size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.identifier329));
                 }
                 if (((this.identifier330 != null) 
                             && (0 < this.identifier330.Count))) {
                     foreach (identifier198 message in this.identifier330) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
@@ -181,7 +183,7 @@ namespace PlayerIOClient.Internal {
                         PlayerIOClient.Internal.MPB.identifier980 writer, 
                         object sizeCacheId) {
                 if ((this.identifier332 != null)) {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteMessage(this.identifier332, sizeCacheId);
                 }
             }
@@ -189,11 +191,11 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 this.identifier332 = reader.ReadMessage<identifier298>(new identifier298());
                                 continue;
                             }
@@ -211,8 +213,8 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if ((this.identifier332 != null)) {
-                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(this.identifier332, sizeCacheId));
+                    size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(this.identifier332, sizeCacheId));
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = size;
@@ -294,7 +296,7 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier335.Count))) {
                     foreach (identifier328 message in this.identifier335) {
                         if ((message != null)) {
-                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
@@ -304,11 +306,11 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier335 == null)) {
                                     this.identifier335 = new System.Collections.Generic.List<identifier328>();
                                 }
@@ -333,8 +335,8 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier335.Count))) {
                     foreach (identifier328 message in this.identifier335) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
@@ -365,7 +367,7 @@ namespace PlayerIOClient.Internal {
                         PlayerIOClient.Internal.MPB.identifier980 writer, 
                         object sizeCacheId) {
                 if ((this.identifier337 != null)) {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteMessage(this.identifier337, sizeCacheId);
                 }
             }
@@ -373,11 +375,11 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 this.identifier337 = reader.ReadMessage<identifier298>(new identifier298());
                                 continue;
                             }
@@ -395,8 +397,8 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if ((this.identifier337 != null)) {
-                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(this.identifier337, sizeCacheId));
+                    size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(this.identifier337, sizeCacheId));
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = size;
@@ -493,14 +495,14 @@ namespace PlayerIOClient.Internal {
                         PlayerIOClient.Internal.MPB.identifier980 writer, 
                         object sizeCacheId) {
                 if ((this.identifier340 != null)) {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.identifier340);
                 }
                 if (((this.identifier341 != null) 
                             && (0 < this.identifier341.Count))) {
                     foreach (identifier87 message in this.identifier341) {
                         if ((message != null)) {
-                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
@@ -509,7 +511,7 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier342.Count))) {
                     foreach (identifier328 message in this.identifier342) {
                         if ((message != null)) {
-                            writer.WriteTag(3, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteTag(3, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
@@ -519,17 +521,17 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 this.identifier340 = reader.ReadString();
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Provider");
                         case 2:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier341 == null)) {
                                     this.identifier341 = new System.Collections.Generic.List<identifier87>();
                                 }
@@ -539,7 +541,7 @@ namespace PlayerIOClient.Internal {
                             }
                             throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "PurchaseArguments");
                         case 3:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier342 == null)) {
                                     this.identifier342 = new System.Collections.Generic.List<identifier328>();
                                 }
@@ -561,15 +563,15 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if ((this.identifier340 != null)) {
-                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(this.identifier340));
+                    size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.identifier340));
                 }
                 if (((this.identifier341 != null) 
                             && (0 < this.identifier341.Count))) {
                     foreach (identifier87 message in this.identifier341) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
@@ -577,8 +579,8 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier342.Count))) {
                     foreach (identifier328 message in this.identifier342) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(3) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
@@ -612,7 +614,7 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier344.Count))) {
                     foreach (identifier87 message in this.identifier344) {
                         if ((message != null)) {
-                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
@@ -622,11 +624,11 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier344 == null)) {
                                     this.identifier344 = new System.Collections.Generic.List<identifier87>();
                                 }
@@ -651,8 +653,8 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier344.Count))) {
                     foreach (identifier87 message in this.identifier344) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
@@ -748,14 +750,14 @@ namespace PlayerIOClient.Internal {
                         PlayerIOClient.Internal.MPB.identifier980 writer, 
                         object sizeCacheId) {
                 if ((this.identifier347 != null)) {
-                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteString(this.identifier347);
                 }
                 if (((this.identifier348 != null) 
                             && (0 < this.identifier348.Count))) {
                     foreach (identifier87 message in this.identifier348) {
                         if ((message != null)) {
-                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
@@ -765,17 +767,17 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 this.identifier347 = reader.ReadString();
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Provider");
                         case 2:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier348 == null)) {
                                     this.identifier348 = new System.Collections.Generic.List<identifier87>();
                                 }
@@ -797,15 +799,15 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if ((this.identifier347 != null)) {
-                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(this.identifier347));
+                    size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                + PlayerIOClient.Internal.MPB.SizeCalculator.GetStringSize(this.identifier347));
                 }
                 if (((this.identifier348 != null) 
                             && (0 < this.identifier348.Count))) {
                     foreach (identifier87 message in this.identifier348) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
@@ -850,13 +852,13 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier350.Count))) {
                     foreach (identifier87 message in this.identifier350) {
                         if ((message != null)) {
-                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                            writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
                 }
                 if ((this.identifier351 != null)) {
-                    writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
+                    writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                     writer.WriteMessage(this.identifier351, sizeCacheId);
                 }
             }
@@ -864,11 +866,11 @@ namespace PlayerIOClient.Internal {
             public void Deserialize(
                         PlayerIOClient.Internal.MPB.identifier978 reader) {
                 int num;
-                PlayerIOClient.Internal.MPB.identifier958 type;
+                PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
                     switch (num) {
                         case 1:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier350 == null)) {
                                     this.identifier350 = new System.Collections.Generic.List<identifier87>();
                                 }
@@ -878,7 +880,7 @@ namespace PlayerIOClient.Internal {
                             }
                             throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ProviderResults");
                         case 2:
-                            if ((type == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)) {
+                            if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 this.identifier351 = reader.ReadMessage<identifier298>(new identifier298());
                                 continue;
                             }
@@ -899,14 +901,14 @@ namespace PlayerIOClient.Internal {
                             && (0 < this.identifier350.Count))) {
                     foreach (identifier87 message in this.identifier350) {
                         if ((message != null)) {
-                            size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) 
-                                        + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(message, sizeCacheId));
+                            size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
+                                        + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
                         }
                     }
                 }
                 if ((this.identifier351 != null)) {
-                    size += (PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) 
-                                + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(this.identifier351, sizeCacheId));
+                    size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
+                                + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(this.identifier351, sizeCacheId));
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = size;
@@ -914,7 +916,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public abstract partial class identifier352<T> {
+        public abstract partial class CallerBase<T> {
             
             public identifier76 Channel;
             

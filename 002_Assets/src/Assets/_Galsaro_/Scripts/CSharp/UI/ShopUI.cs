@@ -144,8 +144,8 @@ public class ShopUI : MonoBehaviour
             }
             else if (t.name.Equals("ItemPrice"))
             {
-                localPrice = UnibillController.items[token].localizedPriceString;
-                if (UnibillController.buyState == UnibillState.IDLE && localPrice != null)
+                localPrice = UnibillController.items[localPowerUp.order].localizedPriceString;
+                if (UnibillController.buyState == UnibillState.ready && localPrice != null)
                 {
                     t.gameObject.GetComponent<tk2dTextMesh>().text = localPrice;
                 }

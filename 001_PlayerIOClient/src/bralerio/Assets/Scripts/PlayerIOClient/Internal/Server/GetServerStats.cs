@@ -1,28 +1,29 @@
+using GetServerStatsProxyRoomData = PlayerIOClient.Internal.Channel.KeyValuePair;
 using System;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
-	public abstract partial class Messaging {
+	public abstract partial class Channel {
 
-		public abstract partial class GetServerStatsHelper<TOutput> {
+		public abstract partial class RegisterMatchMakeGameServerBase<T> {
 
 			private bool inUse = false;
 
 			/// <summary>
 			/// Calls the method
 			/// </summary>
-			public void CallAsync (Callback<TOutput> onSuccess, Callback<PlayerIOError> onError) {
+			public void CallAsync (Callback<T> onSuccess, Callback<PlayerIOError> onError) {
 				if (!inUse) {
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<GetServerStatsInput, GetServerStatsOutput, PlayerIOError>(504, new GetServerStatsInput() {ClusterAccessKey  = ClusterAccessKey, IsDevelopmentServer  = IsDevelopmentServer, Ports  = Ports, MachineName  = MachineName, Version  = Version, MachineId  = MachineId, os  = os, cpu  = cpu, cpuCores  = cpuCores, cpuLogicalCores  = cpuLogicalCores, cpuAddressWidth  = cpuAddressWidth, cpuMaxClockSpeed  = cpuMaxClockSpeed, ramMegabytes  = ramMegabytes, ramSpeed  = ramSpeed}, success, onError);
+					Channel.Call<RegisterMatchMakeGameServerInput, RegisterMatchMakeGameServerOutput, PlayerIOError>(504, new RegisterMatchMakeGameServerInput() {ClusterAccessKey  = ClusterAccessKey, IsDevelopmentServer  = IsDevelopmentServer, Ports  = Ports, MachineName  = MachineName, Version  = Version, MachineId  = MachineId, os  = os, cpu  = cpu, cpuCores  = cpuCores, cpuLogicalCores  = cpuLogicalCores, cpuAddressWidth  = cpuAddressWidth, cpuMaxClockSpeed  = cpuMaxClockSpeed, ramMegabytes  = ramMegabytes, ramSpeed  = ramSpeed}, success, onError);
 				} else {
 					throw new Exception ("Caller already in use");
 				}
 			}
 
-			private void success(GetServerStatsOutput output){
-				TOutput convert = Convert(output);
+			private void success(RegisterMatchMakeGameServerOutput output){
+				T convert = Convert(output);
 				if (onSuccess != null) {
 					onSuccess(convert);
 				}
@@ -30,7 +31,7 @@ namespace PlayerIOClient.Internal {
 		
 		}
 
-		public class GetServerStatsOutput : global::PlayerIOClient.Internal.MPB.Message {
+		public class GetServerStatsOutput : global::PlayerIOClient.Internal.MPB.identifier954 {
 		
 			private string serverId;
 
@@ -166,7 +167,7 @@ namespace PlayerIOClient.Internal {
 				set { serverUnixTimeUtc = value; }
 			}
 
-			public void Serialize(MPB.Writer writer, object sizeCacheId) {
+			public void Serialize(MPB.identifier980 writer, object sizeCacheId) {
 				if (ServerId != null) {
 					writer.WriteTag(2, MPB.WireType.LengthDelimited);
 					writer.WriteString(ServerId);
@@ -245,7 +246,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public void Deserialize(MPB.Reader reader) {
+			public void Deserialize(MPB.identifier978 reader) {
 				int field;
 				MPB.WireType type;
 				while(reader.ReadHeader(out field, out type)) {
@@ -254,56 +255,56 @@ namespace PlayerIOClient.Internal {
 							if (type == MPB.WireType.LengthDelimited) {
 								ServerId = reader.ReadString();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(2, "ServerId");
+								throw new MPB.identifier973.identifier974(2, "ServerId");
 							}
 							break;
 						case 3: 
 							if (type == MPB.WireType.Varint) {
 								AppDomains = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(3, "AppDomains");
+								throw new MPB.identifier973.identifier974(3, "AppDomains");
 							}
 							break;
 						case 4: 
 							if (type == MPB.WireType.Varint) {
 								ServerTypes = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(4, "ServerTypes");
+								throw new MPB.identifier973.identifier974(4, "ServerTypes");
 							}
 							break;
 						case 5: 
 							if (type == MPB.WireType.Varint) {
 								MachineCPU = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(5, "MachineCPU");
+								throw new MPB.identifier973.identifier974(5, "MachineCPU");
 							}
 							break;
 						case 6: 
 							if (type == MPB.WireType.Varint) {
 								ProcessCPU = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(6, "ProcessCPU");
+								throw new MPB.identifier973.identifier974(6, "ProcessCPU");
 							}
 							break;
 						case 7: 
 							if (type == MPB.WireType.Varint) {
 								MemoryUsage = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(7, "MemoryUsage");
+								throw new MPB.identifier973.identifier974(7, "MemoryUsage");
 							}
 							break;
 						case 8: 
 							if (type == MPB.WireType.Varint) {
 								AvaliableMemory = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(8, "AvaliableMemory");
+								throw new MPB.identifier973.identifier974(8, "AvaliableMemory");
 							}
 							break;
 						case 9: 
 							if (type == MPB.WireType.Varint) {
 								FreeMemory = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(9, "FreeMemory");
+								throw new MPB.identifier973.identifier974(9, "FreeMemory");
 							}
 							break;
 						case 11: 
@@ -313,7 +314,7 @@ namespace PlayerIOClient.Internal {
 								}
 								RunningRooms.Add(reader.ReadMessage<GetServerStatsProxyRunningRoom>(new GetServerStatsProxyRunningRoom()));
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(11, "RunningRooms");
+								throw new MPB.identifier973.identifier974(11, "RunningRooms");
 							}
 							break;
 						case 12: 
@@ -323,56 +324,56 @@ namespace PlayerIOClient.Internal {
 								}
 								UsedResources.Add(reader.ReadMessage<GetServerStatsProxyUsedResources>(new GetServerStatsProxyUsedResources()));
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(12, "UsedResources");
+								throw new MPB.identifier973.identifier974(12, "UsedResources");
 							}
 							break;
 						case 13: 
 							if (type == MPB.WireType.Varint) {
 								APIRequests = reader.ReadUInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(13, "APIRequests");
+								throw new MPB.identifier973.identifier974(13, "APIRequests");
 							}
 							break;
 						case 14: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsError = reader.ReadUInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(14, "APIRequestsError");
+								throw new MPB.identifier973.identifier974(14, "APIRequestsError");
 							}
 							break;
 						case 15: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsFailed = reader.ReadUInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(15, "APIRequestsFailed");
+								throw new MPB.identifier973.identifier974(15, "APIRequestsFailed");
 							}
 							break;
 						case 16: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsExecuting = reader.ReadUInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(16, "APIRequestsExecuting");
+								throw new MPB.identifier973.identifier974(16, "APIRequestsExecuting");
 							}
 							break;
 						case 17: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsQueued = reader.ReadUInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(17, "APIRequestsQueued");
+								throw new MPB.identifier973.identifier974(17, "APIRequestsQueued");
 							}
 							break;
 						case 18: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsTime = reader.ReadUInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(18, "APIRequestsTime");
+								throw new MPB.identifier973.identifier974(18, "APIRequestsTime");
 							}
 							break;
 						case 19: 
 							if (type == MPB.WireType.Varint) {
 								ServerUnixTimeUtc = reader.ReadInt64();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(19, "ServerUnixTimeUtc");
+								throw new MPB.identifier973.identifier974(19, "ServerUnixTimeUtc");
 							}
 							break;
 						default: 
@@ -459,7 +460,7 @@ namespace PlayerIOClient.Internal {
 			
 		}
 	
-		public class GetServerStatsProxyRunningRoom : global::PlayerIOClient.Internal.MPB.Message {
+		public class GetServerStatsProxyRunningRoom : global::PlayerIOClient.Internal.MPB.identifier954 {
 		
 			private string extendedRoomId;
 
@@ -500,7 +501,7 @@ namespace PlayerIOClient.Internal {
 				set { onlinePlayerTokens = value; }
 			}
 		
-			public void Serialize(MPB.Writer writer, object sizeCacheId) {
+			public void Serialize(MPB.identifier980 writer, object sizeCacheId) {
 				if (ExtendedRoomId != null) {
 					writer.WriteTag(1, MPB.WireType.LengthDelimited);
 					writer.WriteString(ExtendedRoomId);
@@ -533,7 +534,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public void Deserialize(MPB.Reader reader) {
+			public void Deserialize(MPB.identifier978 reader) {
 				int field;
 				MPB.WireType type;
 				while(reader.ReadHeader(out field, out type)) {
@@ -542,14 +543,14 @@ namespace PlayerIOClient.Internal {
 							if (type == MPB.WireType.LengthDelimited) {
 								ExtendedRoomId = reader.ReadString();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(1, "ExtendedRoomId");
+								throw new MPB.identifier973.identifier974(1, "ExtendedRoomId");
 							}
 							break;
 						case 2: 
 							if (type == MPB.WireType.Varint) {
 								OnlineCount = reader.ReadInt32();
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(2, "OnlineCount");
+								throw new MPB.identifier973.identifier974(2, "OnlineCount");
 							}
 							break;
 						case 3: 
@@ -559,7 +560,7 @@ namespace PlayerIOClient.Internal {
 								}
 								RoomData.Add(reader.ReadMessage<GetServerStatsProxyRoomData>(new GetServerStatsProxyRoomData()));
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(3, "RoomData");
+								throw new MPB.identifier973.identifier974(3, "RoomData");
 							}
 							break;
 						case 4: 
@@ -569,7 +570,7 @@ namespace PlayerIOClient.Internal {
 								}
 								OnlineUserIds.Add(reader.ReadUInt32());
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(4, "OnlineUserIds");
+								throw new MPB.identifier973.identifier974(4, "OnlineUserIds");
 							}
 							break;
 						case 5: 
@@ -579,7 +580,7 @@ namespace PlayerIOClient.Internal {
 								}
 								OnlinePlayerTokens.Add(reader.ReadString());
 							} else {
-								throw new MPB.Serializer.UnexpectedFieldTypeException(5, "OnlinePlayerTokens");
+								throw new MPB.identifier973.identifier974(5, "OnlinePlayerTokens");
 							}
 							break;
 						default: 
@@ -632,7 +633,7 @@ namespace PlayerIOClient.Internal {
 
 		}
 	
-		public partial class GetServerStatsProxyUsedResources : global::PlayerIOClient.Internal.MPB.Message {
+		public partial class GetServerStatsProxyUsedResources : global::PlayerIOClient.Internal.MPB.identifier954 {
 		
 			private uint stepBooster = 0;
 			private long stepCount = 0;
@@ -645,74 +646,74 @@ namespace PlayerIOClient.Internal {
 			private uint scrolls = 0;
 			private uint gems = 0;
 			private uint coins = 0;
-			private uint resource12 = 0;
-			private uint resource13 = 0;
-			private uint resource14 = 0;
-			private uint resource15 = 0;
-			private uint resource16 = 0;
+			private uint sw = 0;
+			private uint sy = 0;
+			private uint sz = 0;
+			private uint ta = 0;
+			private uint tb = 0;
 
 			///<summary>Used resource, item 1: stepBooster.</summary>
-			public uint StepBooster {
+			public uint identifier665 {
 				get { return stepBooster; }
 				set { stepBooster = value; }
 			}
 
 			///<summary>Used resource, item 2: stepCount.</summary>
-			public long StepCount {
+			public long identifier666 {
 				get { return stepCount; }
 				set { stepCount = value; }
 			}
 
 			///<summary>Used resource, item 3: pebbles.</summary>
-			public uint Pebbles {
+			public uint identifier667 {
 				get { return pebbles; }
 				set { pebbles = value; }
 			}
 
 			///<summary>Used resource, item 4: economyBonus.</summary>
-			public uint EconomyBonus {
+			public uint identifier668 {
 				get { return economyBonus; }
 				set { economyBonus = value; }
 			}
 
 			///<summary>Used resource, item 5: gold.</summary>
-			public uint Gold {
+			public uint identifier669 {
 				get { return gold; }
 				set { gold = value; }
 			}
 
 			///<summary>Used resource, item 6: diamonds.</summary>
-			public uint Diamonds {
+			public uint identifier670 {
 				get { return diamonds; }
 				set { diamonds = value; }
 			}
 
 			///<summary>Used resource, item 7: rubies.</summary>
-			public uint Rubies {
+			public uint identifier671 {
 				get { return rubies; }
 				set { rubies = value; }
 			}
 
 			///<summary>Used resource, item 8: trophies.</summary>
-			public uint Trophies {
+			public uint identifier672 {
 				get { return trophies; }
 				set { trophies = value; }
 			}
 
 			///<summary>Used resource, item 9: scrolls.</summary>
-			public uint Scrolls {
+			public uint identifier673 {
 				get { return scrolls; }
 				set { scrolls = value; }
 			}
 
 			///<summary>Used resource, item 10: gems.</summary>
-			public uint Gems {
+			public uint identifier674 {
 				get { return gems; }
 				set { gems = value; }
 			}
 
 			///<summary>Used resource, item 11: coins.</summary>
-			public uint Coins {
+			public uint identifier675 {
 				get { return coins; }
 				set { coins = value; }
 			}

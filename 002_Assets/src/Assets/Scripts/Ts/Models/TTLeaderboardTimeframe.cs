@@ -1,0 +1,7 @@
+// Sent to the server lower-cased as timeFrame=
+public enum TTLeaderboardTimeframe
+{
+	Daily,
+	Weekly,
+	AllTime
+}

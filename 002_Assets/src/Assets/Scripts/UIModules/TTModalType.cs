@@ -1,0 +1,11 @@
+public enum TTModalType
+{
+  ok,
+  okcancel
+}
+
+public enum TTModalResult
+{
+  ok,
+  cancel
+}

@@ -1,0 +1,30 @@
+// The player's scene table (Unity's scenes are not in the repository): one line per scene, naming the scene's
+// entry MonoBehaviours (resolved by name from the game's build; a type not built is skipped with a log line).
+// "Type+Other" puts the Other components (the ones the entry finds on its own object) beside it first;
+// "Type:field=Type;field=Type" fills those fields with that component: the scene's own entry of that type if
+// there is one, else a new placeholder object named after the field.
+using System;
+using System.Collections.Generic;
+
+namespace Player
+{
+    public static class Scenes
+    {
+        public static readonly Dictionary<string, string[]> Table = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "INTERSECTION", new[] { "AudioManager.Instance", "IntersectionController", "PopUpNewsGameData", "TTManager", "TTUIManager" } },
+            { "POPUPNEWS", new[] { "PopUpNewsController:myImagePopUpDownloader1=ImagePopUpDownloader;myImagePopUpDownloader2=ImagePopUpDownloader;myImagePopUpDownloader3=ImagePopUpDownloader;myImagePopUpDownloader4=ImagePopUpDownloader;uiLoading=UILoadingSpinningCircleController", "PopUpNewsGameData", "UILoadingSpinningCircleController" } },
+            { "MAINMENU", new[] { "AudioManager.Instance", "Manager", "NewMainMenuAnimation", "OptionManager", "OptionHomeButtonAnimation", "ExitConfirmationGeneral", "SocialButtonAnimation", "RayAnimation", "CloudAnimation+tk2dSprite", "ShiningBg", "PopUpEffect", "ButtonEffect+tk2dUIItem+tk2dSprite", "InMobiMainMenu", "TTUIManager" } },
+            { "SELECTSTAGE", new[] { "StageData.Instance", "CutSceneData.Instance", "AlbumData.Instance", "SelectChapterManager", "SelectChapterUI", "Timer", "UseHeartConfirmationBox", "NoHeartConfirmation", "NotificationBox", "PopUpEffect", "ButtonEffect+tk2dUIItem+tk2dSprite", "TTUIManager" } },
+            { "TUTORIAL", new[] { "HowToPlayManager" } },
+            { "CUTSCENE", new[] { "CutSceneManager" } },
+            { "LOADING", new[] { "LoadingUI:loadingBar=tk2dUIProgressBar" } },
+            { "GAMEPLAY", new[] { "_GameController", "ItemScrollingBar", "BonusBar", "PauseManager", "PausePopUp", "HintPopUp", "ExitConfirmationPopUp", "ScoreManager" } },
+            { "LEVELCOMPLETE", new[] { "LevelCompleteManager", "ScoreUpdateAnimation", "ButtonAnimation", "UseEnergyNextChapter", "NoHeartConfirmation", "NotificationBox", "ShiningBg", "InMobiLevelComplete", "TTUIManager" } },
+            { "SHOP", new[] { "GameData.Instance", "ShopData.Instance", "UnibillController", "ShopManager", "ShopUI", "ShopConfirmationManager", "ButtonEffect+tk2dUIItem+tk2dSprite" } },
+            { "SELECTALBUM", new[] { "AlbumData.Instance", "NewAlbumItemAnimation" } },
+            { "CREDIT", new[] { "CreditManager" } },
+            { "TESTUI", new[] { "TTManager", "TTUIManager", "TestUI" } },
+        };
+    }
+}

@@ -1,0 +1,168 @@
+// Stand-in for the Player.IO game service's connect methods: 10 Connect, 13 Authenticate and the
+// QuickConnect methods 400-418 (simple users, captcha, Kongregate, Facebook OAuth), plus the error answers.
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+using PlayerIOClient.Internal;
+using ConnectArgs = PlayerIOClient.Internal.Channel.ConnectArgs;
+using ConnectOutput = PlayerIOClient.Internal.Channel.ConnectOutput;
+using AuthenticateArgs = PlayerIOClient.Internal.Channel.AuthenticateArgs;
+using AuthenticateOutput = PlayerIOClient.Internal.Channel.AuthenticateOutput;
+using PlayerInsightState = PlayerIOClient.Internal.Channel.PlayerInsightState;
+using ErrorOutput = PlayerIOClient.Internal.Channel.ErrorOutput;
+using RegisterOutput = PlayerIOClient.Internal.Channel.RegisterOutput;
+using SimpleConnectArgs = PlayerIOClient.Internal.Channel.Client_Connect;
+using SimpleConnectOutput = PlayerIOClient.Internal.Channel.Client_ConnectResponse;
+using SimpleRegisterArgs = PlayerIOClient.Internal.Channel.Client_SimpleRegister;
+using SimpleRegisterOutput = PlayerIOClient.Internal.Channel.SimpleRegisterOutput;
+using SimpleRecoverPasswordArgs = PlayerIOClient.Internal.Channel.identifier548;
+using SimpleRecoverPasswordOutput = PlayerIOClient.Internal.Channel.identifier551;
+using KongregateConnectArgs = PlayerIOClient.Internal.Channel.identifier553;
+using KongregateConnectOutput = PlayerIOClient.Internal.Channel.KongregateConnectOutput;
+using SimpleGetCaptchaArgs = PlayerIOClient.Internal.Channel.identifier567;
+using SimpleGetCaptchaOutput = PlayerIOClient.Internal.Channel.SimpleGetCaptchaOutput;
+using FacebookOAuthConnectArgs = PlayerIOClient.Internal.Channel.Auth_loginPlayerOriginalRequest;
+using FacebookOAuthConnectOutput = PlayerIOClient.Internal.Channel.Auth_newLoginCompleteMessage;
+
+namespace PlayerIOServiceStandIn
+{
+    public partial class GameService
+    {
+        private IMessageAlias ErrorMessage(ApiError e)
+        {
+            if (e.Registration)
+                return new RegisterOutput { ErrorCode = e.Code, Message = e.Message, UsernameError = e.UsernameError, PasswordError = e.PasswordError, EmailError = e.EmailError, CaptchaError = e.CaptchaError };
+            return new ErrorOutput { ErrorCode = e.Code, Message = e.Message };
+        }
+
+        private PlayerInsightState insight(string gameId)
+        {
+            return new PlayerInsightState { PlayersOnline = SessionCount(gameId) };
+        }
+
+        [ApiMethod(10)]
+        private ConnectOutput Connect(ConnectArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            checkAuth(game, args.ConnectionId, args.UserId, args.Auth);
+            Session s = NewSession(game.Id, args.UserId);
+            return new ConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PartnerId = args.PartnerId, PlayerInsightState = insight(game.Id) };
+        }
+
+        [ApiMethod(13)]
+        private AuthenticateOutput Authenticate(AuthenticateArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            string userId = null, auth = null;
+            if (args.AuthenticationArguments != null)
+                foreach (var kv in args.AuthenticationArguments)
+                {
+                    if (kv.Key == "userId") userId = kv.Value;
+                    else if (kv.Key == "auth") auth = kv.Value;
+                }
+            if (string.IsNullOrEmpty(userId)) throw new ApiError(InvalidAuth, "The connection " + args.ConnectionId + " needs a userId argument");
+            checkAuth(game, args.ConnectionId, userId, auth);
+            Session s = NewSession(game.Id, userId);
+            return new AuthenticateOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insight(game.Id), IsSocialNetworkUser = false, NewPlayCodes = args.PlayCodes };
+        }
+
+        // a connection with a shared secret wants auth = "<unix time>:<hex HMAC-SHA1(secret, "<unix time>:<userId>")>" (PlayerIO.CalcAuth)
+        private static void checkAuth(Game game, string connectionId, string userId, string auth)
+        {
+            string secret;
+            if (connectionId == null || !game.Connections.TryGetValue(connectionId, out secret))
+                throw new ApiError(UnknownConnection, "Unknown connection: " + connectionId);
+            if (secret == "") return;
+            int colon = auth == null ? -1 : auth.IndexOf(':');
+            if (colon < 0) throw new ApiError(InvalidAuth, "The connection " + connectionId + " needs an auth value");
+            string time = auth.Substring(0, colon);
+            string expected = BitConverter.ToString(new HMACSHA1(Encoding.UTF8.GetBytes(secret)).ComputeHash(Encoding.UTF8.GetBytes(time + ":" + userId))).Replace("-", "").ToLowerInvariant();
+            if (auth.Substring(colon + 1) != expected) throw new ApiError(InvalidAuth, "The auth value is not valid for the user " + userId);
+        }
+
+        private SimpleUser findSimpleUser(Game game, string usernameOrEmail)
+        {
+            return game.SimpleUsers.Find(u => u.Username == usernameOrEmail || (u.Email != null && u.Email == usernameOrEmail));
+        }
+
+        [ApiMethod(400)]
+        private SimpleConnectOutput SimpleConnect(SimpleConnectArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            SimpleUser user = findSimpleUser(game, args.UsernameOrEmail);
+            if (user == null) throw new ApiError(UnknownUser, "Unknown user: " + args.UsernameOrEmail);
+            if (user.Password != args.Password) throw new ApiError(InvalidPassword, "Invalid password for the user " + args.UsernameOrEmail);
+            Session s = NewSession(game.Id, user.UserId);
+            return new SimpleConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insight(game.Id) };
+        }
+
+        [ApiMethod(403)]
+        private SimpleRegisterOutput SimpleRegister(SimpleRegisterArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            string usernameError = string.IsNullOrEmpty(args.Username) ? "A username is required" : findSimpleUser(game, args.Username) != null ? "The username is already taken" : null;
+            string passwordError = string.IsNullOrEmpty(args.Password) ? "A password is required" : null;
+            string emailError = !string.IsNullOrEmpty(args.Email) && findSimpleUser(game, args.Email) != null ? "The email is already used" : null;
+            string captchaError = null;
+            if (!string.IsNullOrEmpty(args.CaptchaKey))
+            {
+                string answer;
+                if (!game.Captchas.TryGetValue(args.CaptchaKey, out answer) || answer != args.CaptchaValue) captchaError = "The captcha value is wrong";
+                game.Captchas.Remove(args.CaptchaKey);
+            }
+            if (usernameError != null || passwordError != null || emailError != null || captchaError != null)
+                throw new ApiError(InvalidRegistrationData, "The registration data is not valid", usernameError, passwordError, emailError, captchaError);
+            var user = new SimpleUser { UserId = "simple" + (game.SimpleUsers.Count + 1), Username = args.Username, Password = args.Password, Email = args.Email };
+            game.SimpleUsers.Add(user);
+            Session s = NewSession(game.Id, user.UserId);
+            return new SimpleRegisterOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PartnerId = args.PartnerId, PlayerInsightState = insight(game.Id) };
+        }
+
+        [ApiMethod(406)]
+        private SimpleRecoverPasswordOutput SimpleRecoverPassword(SimpleRecoverPasswordArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            SimpleUser user = findSimpleUser(game, args.UsernameOrEmail);
+            if (user == null || string.IsNullOrEmpty(user.Email)) throw new ApiError(UnknownUser, "No user with an email address is known as " + args.UsernameOrEmail);
+            return new SimpleRecoverPasswordOutput();
+        }
+
+        [ApiMethod(412)]
+        private KongregateConnectOutput KongregateConnect(KongregateConnectArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            string token;
+            if (args.UserId == null || !game.Kongregate.TryGetValue(args.UserId, out token) || token != args.GameAuthToken)
+                throw new ApiError(InvalidAuth, "The Kongregate user could not be authenticated");
+            Session s = NewSession(game.Id, "kong" + args.UserId);
+            return new KongregateConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insight(game.Id) };
+        }
+
+        [ApiMethod(415)]
+        private SimpleGetCaptchaOutput SimpleGetCaptcha(SimpleGetCaptchaArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            string key = Guid.NewGuid().ToString("N");
+            game.Captchas[key] = new Random().Next(1000, 10000).ToString();
+            return new SimpleGetCaptchaOutput { CaptchaKey = key, CaptchaImageUrl = BaseUrl + "/images/captcha-" + key + ".png" };
+        }
+
+        /// <summary>The answer of a captcha (what its image would show).</summary>
+        public string CaptchaAnswer(string gameId, string captchaKey)
+        {
+            lock (sync) return GetGame(gameId).Captchas[captchaKey];
+        }
+
+        [ApiMethod(418)]
+        private FacebookOAuthConnectOutput FacebookOAuthConnect(FacebookOAuthConnectArgs args)
+        {
+            Game game = GetGame(args.GameId);
+            string fbUserId;
+            if (args.AccessToken == null || !game.Facebook.TryGetValue(args.AccessToken, out fbUserId))
+                throw new ApiError(InvalidAuth, "The Facebook access token is not valid");
+            Session s = NewSession(game.Id, "fb" + fbUserId);
+            return new FacebookOAuthConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", FacebookUserId = fbUserId, PartnerId = args.PartnerId, PlayerInsightState = insight(game.Id) };
+        }
+    }
+}
