@@ -25,6 +25,7 @@ namespace Player
             Directory.CreateDirectory(Application.persistentDataPath);
             Application.SceneBuilder = Build;
             TTSocial.Start(Application.persistentDataPath);
+            PlayerIOServices.Start();
             Application.LoadLevel(scene);
             Engine.Frame();
         }
@@ -67,6 +68,7 @@ namespace Player
         // NGUI's host contract: OnPress(true), OnPress(false), then OnClick; else a GUI.Button with that label.
         static string Click(string name)
         {
+            name = name.Replace("\\n", "\n"); // a typed \n stands for a line break in a button's label
             GameObject target = GameObject.Find(name);
             if (target != null)
             {

@@ -1,6 +1,6 @@
-// The player's part in the Player.IO game service stand-in (stubs/PlayerIOService): starts it once and points the
-// client library at it (plain http, the API host's URL prefix redirected to the stand-in's loopback port).
-// PLAYERIO_SERVICE=off leaves the stand-in stopped, so the game sees the service as unreachable.
+// The player's part in the Player.IO game service stand-in (stubs/PlayerIOService): starts it and points the client
+// library at it (plain http, the API host's URL prefix redirected to the stand-in's loopback port).
+// With Offline set (PLAYERIO_SERVICE=off) the stand-in is left stopped, so the game finds the service unreachable.
 using System;
 using PlayerIOServiceStandIn;
 
@@ -8,20 +8,20 @@ namespace Player
 {
     public static class PlayerIOServices
     {
+        public static bool Offline = Environment.GetEnvironmentVariable("PLAYERIO_SERVICE") == "off";
+
         public static GameService Service { get; private set; }
 
         public static void Start()
         {
             PlayerIOClient.PlayerIO.UseSecureApiRequests = false;
-            if (Service != null) return;
-            Service = GameService.Start();
+            if (Service == null) Service = GameService.Start();
             Service.Redirect();
-            if (Environment.GetEnvironmentVariable("PLAYERIO_SERVICE") == "off") Stop();
-        }
-
-        public static void Stop()
-        {
-            if (Service != null) Service.Stop();
+            if (Offline)
+            {
+                Service.Stop();
+                Service = null;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
-// The player's start: parses --scene NAME (default INTERSECTION) and --data FOLDER (default ./player-data),
+// The player's start: parses --scene NAME (default INTERSECTION), --data FOLDER (default ./player-data) and
+// --fb-user ID (the local Facebook user that signs in),
 // starts the host and reads commands, one a line, from standard input until `quit` or the end of input.
 using System;
 using UnityEngine;
@@ -14,6 +15,7 @@ namespace Player
             {
                 if (args[i] == "--scene") scene = args[++i];
                 else if (args[i] == "--data") data = args[++i];
+                else if (args[i] == "--fb-user") FB.NextLoginUserId = args[++i]; // which local Facebook user signs in
             }
             Host.Start(data, scene);
             string line;

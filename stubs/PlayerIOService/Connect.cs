@@ -5,34 +5,35 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using PlayerIOClient.Internal;
+using PlayerIOClient.Internal.MPB;
 using ConnectArgs = PlayerIOClient.Internal.Channel.ConnectArgs;
 using ConnectOutput = PlayerIOClient.Internal.Channel.ConnectOutput;
 using AuthenticateArgs = PlayerIOClient.Internal.Channel.AuthenticateArgs;
 using AuthenticateOutput = PlayerIOClient.Internal.Channel.AuthenticateOutput;
 using PlayerInsightState = PlayerIOClient.Internal.Channel.PlayerInsightState;
 using ErrorOutput = PlayerIOClient.Internal.Channel.ErrorOutput;
-using RegisterOutput = PlayerIOClient.Internal.Channel.RegisterOutput;
+using RegisterOutput = PlayerIOClient.Internal.Channel.identifier540;
 using SimpleConnectArgs = PlayerIOClient.Internal.Channel.Client_Connect;
 using SimpleConnectOutput = PlayerIOClient.Internal.Channel.Client_ConnectResponse;
-using SimpleRegisterArgs = PlayerIOClient.Internal.Channel.Client_SimpleRegister;
-using SimpleRegisterOutput = PlayerIOClient.Internal.Channel.SimpleRegisterOutput;
+using SimpleRegisterArgs = PlayerIOClient.Internal.Channel.identifier521;
+using SimpleRegisterOutput = PlayerIOClient.Internal.Channel.identifier533;
 using SimpleRecoverPasswordArgs = PlayerIOClient.Internal.Channel.identifier548;
 using SimpleRecoverPasswordOutput = PlayerIOClient.Internal.Channel.identifier551;
 using KongregateConnectArgs = PlayerIOClient.Internal.Channel.identifier553;
-using KongregateConnectOutput = PlayerIOClient.Internal.Channel.KongregateConnectOutput;
+using KongregateConnectOutput = PlayerIOClient.Internal.Channel.identifier560;
 using SimpleGetCaptchaArgs = PlayerIOClient.Internal.Channel.identifier567;
-using SimpleGetCaptchaOutput = PlayerIOClient.Internal.Channel.SimpleGetCaptchaOutput;
-using FacebookOAuthConnectArgs = PlayerIOClient.Internal.Channel.Auth_loginPlayerOriginalRequest;
+using SimpleGetCaptchaOutput = PlayerIOClient.Internal.Channel.identifier571;
+using FacebookOAuthConnectArgs = PlayerIOClient.Internal.Channel.identifier575;
 using FacebookOAuthConnectOutput = PlayerIOClient.Internal.Channel.Auth_newLoginCompleteMessage;
 
 namespace PlayerIOServiceStandIn
 {
     public partial class GameService
     {
-        private IMessageAlias ErrorMessage(ApiError e)
+        private identifier954 ErrorMessage(ApiError e)
         {
             if (e.Registration)
-                return new RegisterOutput { ErrorCode = e.Code, Message = e.Message, UsernameError = e.UsernameError, PasswordError = e.PasswordError, EmailError = e.EmailError, CaptchaError = e.CaptchaError };
+                return new RegisterOutput { identifier541 = e.Code, identifier542 = e.Message, identifier543 = e.UsernameError, identifier544 = e.PasswordError, identifier545 = e.EmailError, identifier546 = e.CaptchaError };
             return new ErrorOutput { ErrorCode = e.Code, Message = e.Message };
         }
 
@@ -100,52 +101,52 @@ namespace PlayerIOServiceStandIn
         [ApiMethod(403)]
         private SimpleRegisterOutput SimpleRegister(SimpleRegisterArgs args)
         {
-            Game game = GetGame(args.GameId);
-            string usernameError = string.IsNullOrEmpty(args.Username) ? "A username is required" : findSimpleUser(game, args.Username) != null ? "The username is already taken" : null;
-            string passwordError = string.IsNullOrEmpty(args.Password) ? "A password is required" : null;
-            string emailError = !string.IsNullOrEmpty(args.Email) && findSimpleUser(game, args.Email) != null ? "The email is already used" : null;
+            Game game = GetGame(args.identifier522);
+            string usernameError = string.IsNullOrEmpty(args.identifier523) ? "A username is required" : findSimpleUser(game, args.identifier523) != null ? "The username is already taken" : null;
+            string passwordError = string.IsNullOrEmpty(args.identifier524) ? "A password is required" : null;
+            string emailError = !string.IsNullOrEmpty(args.identifier525) && findSimpleUser(game, args.identifier525) != null ? "The email is already used" : null;
             string captchaError = null;
-            if (!string.IsNullOrEmpty(args.CaptchaKey))
+            if (!string.IsNullOrEmpty(args.identifier526))
             {
                 string answer;
-                if (!game.Captchas.TryGetValue(args.CaptchaKey, out answer) || answer != args.CaptchaValue) captchaError = "The captcha value is wrong";
-                game.Captchas.Remove(args.CaptchaKey);
+                if (!game.Captchas.TryGetValue(args.identifier526, out answer) || answer != args.identifier527) captchaError = "The captcha value is wrong";
+                game.Captchas.Remove(args.identifier526);
             }
             if (usernameError != null || passwordError != null || emailError != null || captchaError != null)
                 throw new ApiError(InvalidRegistrationData, "The registration data is not valid", usernameError, passwordError, emailError, captchaError);
-            var user = new SimpleUser { UserId = "simple" + (game.SimpleUsers.Count + 1), Username = args.Username, Password = args.Password, Email = args.Email };
+            var user = new SimpleUser { UserId = "simple" + (game.SimpleUsers.Count + 1), Username = args.identifier523, Password = args.identifier524, Email = args.identifier525 };
             game.SimpleUsers.Add(user);
             Session s = NewSession(game.Id, user.UserId);
-            return new SimpleRegisterOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PartnerId = args.PartnerId, PlayerInsightState = insight(game.Id) };
+            return new SimpleRegisterOutput { identifier534 = s.Token, identifier535 = s.UserId, identifier536 = false, identifier537 = "", identifier538 = args.identifier529, identifier539 = insight(game.Id) };
         }
 
         [ApiMethod(406)]
         private SimpleRecoverPasswordOutput SimpleRecoverPassword(SimpleRecoverPasswordArgs args)
         {
-            Game game = GetGame(args.GameId);
-            SimpleUser user = findSimpleUser(game, args.UsernameOrEmail);
-            if (user == null || string.IsNullOrEmpty(user.Email)) throw new ApiError(UnknownUser, "No user with an email address is known as " + args.UsernameOrEmail);
+            Game game = GetGame(args.identifier549);
+            SimpleUser user = findSimpleUser(game, args.identifier550);
+            if (user == null || string.IsNullOrEmpty(user.Email)) throw new ApiError(UnknownUser, "No user with an email address is known as " + args.identifier550);
             return new SimpleRecoverPasswordOutput();
         }
 
         [ApiMethod(412)]
         private KongregateConnectOutput KongregateConnect(KongregateConnectArgs args)
         {
-            Game game = GetGame(args.GameId);
+            Game game = GetGame(args.identifier554);
             string token;
-            if (args.UserId == null || !game.Kongregate.TryGetValue(args.UserId, out token) || token != args.GameAuthToken)
+            if (args.identifier555 == null || !game.Kongregate.TryGetValue(args.identifier555, out token) || token != args.identifier556)
                 throw new ApiError(InvalidAuth, "The Kongregate user could not be authenticated");
-            Session s = NewSession(game.Id, "kong" + args.UserId);
-            return new KongregateConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insight(game.Id) };
+            Session s = NewSession(game.Id, "kong" + args.identifier555);
+            return new KongregateConnectOutput { identifier561 = s.Token, identifier562 = s.UserId, identifier563 = false, identifier564 = "", identifier565 = insight(game.Id) };
         }
 
         [ApiMethod(415)]
         private SimpleGetCaptchaOutput SimpleGetCaptcha(SimpleGetCaptchaArgs args)
         {
-            Game game = GetGame(args.GameId);
+            Game game = GetGame(args.identifier568);
             string key = Guid.NewGuid().ToString("N");
             game.Captchas[key] = new Random().Next(1000, 10000).ToString();
-            return new SimpleGetCaptchaOutput { CaptchaKey = key, CaptchaImageUrl = BaseUrl + "/images/captcha-" + key + ".png" };
+            return new SimpleGetCaptchaOutput { identifier572 = key, identifier573 = BaseUrl + "/images/captcha-" + key + ".png" };
         }
 
         /// <summary>The answer of a captcha (what its image would show).</summary>
@@ -157,12 +158,12 @@ namespace PlayerIOServiceStandIn
         [ApiMethod(418)]
         private FacebookOAuthConnectOutput FacebookOAuthConnect(FacebookOAuthConnectArgs args)
         {
-            Game game = GetGame(args.GameId);
+            Game game = GetGame(args.identifier576);
             string fbUserId;
-            if (args.AccessToken == null || !game.Facebook.TryGetValue(args.AccessToken, out fbUserId))
+            if (args.identifier577 == null || !game.Facebook.TryGetValue(args.identifier577, out fbUserId))
                 throw new ApiError(InvalidAuth, "The Facebook access token is not valid");
             Session s = NewSession(game.Id, "fb" + fbUserId);
-            return new FacebookOAuthConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", FacebookUserId = fbUserId, PartnerId = args.PartnerId, PlayerInsightState = insight(game.Id) };
+            return new FacebookOAuthConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", FacebookUserId = fbUserId, PartnerId = args.identifier578, PlayerInsightState = insight(game.Id) };
         }
     }
 }

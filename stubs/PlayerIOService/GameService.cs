@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using PlayerIOClient.Internal;
+using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOServiceStandIn
 {
@@ -192,7 +193,7 @@ namespace PlayerIOServiceStandIn
                 }
                 catch (TargetInvocationException e) { throw e.InnerException; }
                 reply.WriteByte(1);
-                byte[] bytes = Serializer.Serialize((IMessage)output);
+                byte[] bytes = Serializer.Serialize((identifier954)output);
                 reply.Write(bytes, 0, bytes.Length);
             }
             catch (ApiError e)

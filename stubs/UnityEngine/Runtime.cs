@@ -367,7 +367,17 @@ namespace UnityEngine
             return clicks.Remove(text);
         }
 
-        public static void Label(Rect position, string text) { }
+        static readonly Dictionary<string, string> labels = new Dictionary<string, string>();
+
+        // the player shows a label's text when it changes
+        public static void Label(Rect position, string text)
+        {
+            string where = position.x + "," + position.y;
+            string shown;
+            if (labels.TryGetValue(where, out shown) && shown == text) return;
+            labels[where] = text;
+            Console.WriteLine("[label] " + text);
+        }
     }
 
     // Java objects exist only on Android; on this desktop player the bridge holds nothing and calls return defaults.

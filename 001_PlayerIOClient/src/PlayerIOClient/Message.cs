@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace PlayerIOClient
 {
@@ -32,13 +30,9 @@ namespace PlayerIOClient
             return message;
         }
 
-        /// <summary>Adds a value to the end of the message.</summary>
+        /// <summary>Adds a value to the end of the message (sending it fails for other types than those above).</summary>
         public void Add(object value)
         {
-            if (!(value is string || value is int || value is uint || value is long || value is ulong || value is float || value is double || value is bool || value is byte[]))
-            {
-                throw new ArgumentException("Messages can not contain values of type " + (value == null ? "null" : value.GetType().Name));
-            }
             values.Add(value);
         }
 

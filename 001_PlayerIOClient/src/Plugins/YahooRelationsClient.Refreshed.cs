@@ -31,10 +31,10 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		internal void Refreshed(Channel.SocialRefreshOutput content)
+		internal void Refreshed(Channel.identifier709 content)
 		{
-			friendProfiles = CollectionUtil.ConvertToArray(content.Friends, profile => (YahooProfile)new YahooProfileImpl(profile));
-			blockedUserIds = content.Blocked ?? new List<string>();
+			friendProfiles = CollectionUtil.ConvertToArray(content.identifier711, profile => (YahooProfile)new YahooProfileImpl(profile));
+			blockedUserIds = content.identifier712 ?? new List<string>();
 		}
 	}
 

@@ -43,20 +43,17 @@ public static class FB
 	public static string AccessToken { get; private set; }
 	public static DateTime AccessTokenExpiresAt { get; private set; }
 
+	// as the SDK does on a device, a sign-in is kept in the data folder until logout
 	public static void Init(Facebook.InitDelegate onInitComplete)
 	{
+		if (File.Exists(SessionFile())) SignIn(File.ReadAllText(SessionFile()));
 		Later(() => { if (onInitComplete != null) onInitComplete(); });
 	}
 
 	public static void Login(string scope = "", Facebook.FacebookDelegate callback = null)
 	{
-		JsonData users = SeedUsers();
-		signedInUser = users[0];
-		for (int i = 0; i < users.Count; i++)
-			if ((string)users[i]["id"] == NextLoginUserId) signedInUser = users[i];
-		UserId = (string)signedInUser["id"];
-		AccessToken = Guid.NewGuid().ToString("N");
-		AccessTokenExpiresAt = DateTime.UtcNow.AddDays(60);
+		SignIn(NextLoginUserId);
+		File.WriteAllText(SessionFile(), UserId);
 		string text = JsonMapper.ToJson(new Dictionary<string, object> { { "is_logged_in", true }, { "user_id", UserId }, { "access_token", AccessToken } });
 		Answer(callback, text, null);
 	}
@@ -66,6 +63,23 @@ public static class FB
 		signedInUser = null;
 		UserId = "";
 		AccessToken = "";
+		File.Delete(SessionFile());
+	}
+
+	static void SignIn(string userId)
+	{
+		JsonData users = SeedUsers();
+		signedInUser = users[0];
+		for (int i = 0; i < users.Count; i++)
+			if ((string)users[i]["id"] == userId) signedInUser = users[i];
+		UserId = (string)signedInUser["id"];
+		AccessToken = Guid.NewGuid().ToString("N");
+		AccessTokenExpiresAt = DateTime.UtcNow.AddDays(60);
+	}
+
+	static string SessionFile()
+	{
+		return Path.Combine(Application.persistentDataPath, "facebook-session.txt");
 	}
 
 	public static void API(string query, Facebook.HttpMethod method, Facebook.FacebookDelegate callback = null, Dictionary<string, string> formData = null)

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using PlayerIOClient.Internal;
+
+namespace PlayerIOClient.Internal.Protocol
+{
+    //The names unity-client/.../BigDB.cs gives the API channel's BigDB callers
+    public abstract class CreateObjectsMessage<T> : Channel.identifier225<T> { }
+    public abstract class LoadObjectsMessage<T> : Channel.identifier233<T> { }
+    public abstract class LoadMyPlayerObjectMessage<T> : Channel.LoadMyPlayerObjectCommand<T> { }
+    public abstract class LoadSingleMessage<T> : Channel.LoadMatchingObjectsCaller<T> { }
+    public abstract class IndexLoadMessage<T> : Channel.GetRangeCommand<T> { }
+    public class DeleteObjectsMessage : Channel.DeleteMultipleObjectsCaller { }
+    public class IndexRangeDelete : Channel.DeleteRangeCommand { }
+
+    //...and the names it reads the BigDB messages' fields under
+    internal static class BigDBMessageNames
+    {
+        extension(Channel.ValueObject v)
+        {
+            public Channel.ValueType Type { get { return v.ValueType; } set { v.ValueType = value; } }
+            public string StringValue { get { return v.String; } set { v.String = value; } }
+            public int IntValue { get { return v.Int; } set { v.Int = value; } }
+            public uint UIntValue { get { return v.UInt; } set { v.UInt = value; } }
+            public long LongValue { get { return v.Long; } set { v.Long = value; } }
+            public bool BoolValue { get { return v.Bool; } set { v.Bool = value; } }
+            public float FloatValue { get { return v.Float; } set { v.Float = value; } }
+            public double DoubleValue { get { return v.Double; } set { v.Double = value; } }
+            public byte[] ByteArrayValue { get { return v.ByteArray; } set { v.ByteArray = value; } }
+            public long DateTimeValue { get { return v.DateTime; } set { v.DateTime = value; } }
+            public List<Channel.ObjectProperty> Properties { get { return v.ObjectProperties; } set { v.ObjectProperties = value; } }
+        }
+
+        extension(Channel.identifier214 p)
+        {
+            public int Id { get { return p.identifier215; } set { p.identifier215 = value; } }
+            public Channel.ValueObject Value { get { return p.identifier216; } set { p.identifier216 = value; } }
+        }
+
+        extension(Channel.identifier217 o)
+        {
+            public List<Channel.identifier219> Objects { get { return o.identifier218; } set { o.identifier218 = value; } }
+        }
+
+        extension(Channel.identifier219 o)
+        {
+            public string Key { get { return o.identifier220; } set { o.identifier220 = value; } }
+            public string Version { get { return o.identifier221; } set { o.identifier221 = value; } }
+            public List<Channel.ObjectProperty> Properties { get { return o.identifier222; } set { o.identifier222 = value; } }
+            public uint Creator { get { return o.identifier223; } set { o.identifier223 = value; } }
+        }
+
+        extension(Channel.identifier228 o)
+        {
+            public string Type { get { return o.identifier229; } set { o.identifier229 = value; } }
+            public List<string> Keys { get { return o.identifier230; } set { o.identifier230 = value; } }
+        }
+
+        extension(Channel.identifier231 o)
+        {
+            public List<Channel.identifier219> Objects { get { return o.identifier232; } set { o.identifier232 = value; } }
+        }
+
+        extension(Channel.NewBigDBObject o)
+        {
+            public string Type { get { return o.Table; } set { o.Table = value; } }
+        }
+
+        extension(Channel.BigDBChangeSet o)
+        {
+            public string Type { get { return o.Table; } set { o.Table = value; } }
+            public string Version { get { return o.OnlyIfVersion; } set { o.OnlyIfVersion = value; } }
+            public List<Channel.ObjectProperty> Properties { get { return o.Changes; } set { o.Changes = value; } }
+        }
+
+        extension(Channel.LoadMyPlayerObjectOutput o)
+        {
+            public Channel.identifier219 Value { get { return o.PlayerObject; } set { o.PlayerObject = value; } }
+        }
+
+        extension(Channel.LoadMatchingObjectsOutputMessage o)
+        {
+            public List<Channel.identifier219> Outputs { get { return o.Objects; } set { o.Objects = value; } }
+        }
+
+        extension(Channel.BigDBLockType)
+        {
+            //saves lock every object they change
+            public static Channel.BigDBLockType Forever { get { return Channel.BigDBLockType.LockAll; } }
+        }
+    }
+}

@@ -1,0 +1,328 @@
+// The game's jobs (issue 3), each run from the player's scenes on a fresh data folder: routing, main menu, options,
+// select stage and hearts, cut scene/loading, a stage played through Stages and ScoreManager, level complete,
+// album data, shop, credits and tutorial. A stage's prefab is a blank placeholder in the player, so the stage test
+// builds the stage's tagged objects and items itself, as the prefab would carry them.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Player;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class GameJobsTests
+{
+    static string Fresh()
+    {
+        return Path.Combine(Path.GetTempPath(), "knt-game-" + Guid.NewGuid().ToString("N"));
+    }
+
+    // What the game logs while the action runs (the engine stand-in logs to standard output).
+    static string Log(Action action)
+    {
+        TextWriter before = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(before); }
+        return log.ToString();
+    }
+
+    // The player's click, on an object whose name other objects of the scene share.
+    static void Click(Component button)
+    {
+        button.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        button.gameObject.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+        button.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+    }
+
+    static void Tap(tk2dCamera camera, Vector3 world)
+    {
+        Vector3 screen = camera.ScreenCamera.WorldToScreenPoint(world);
+        Host.Command(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", screen.x, screen.y));
+    }
+
+    // The prefab's touch area under a list row (a stage icon or a shop item), tapped through the screen's camera.
+    static void TapRow(string rowName, tk2dCamera camera, float x)
+    {
+        var area = new GameObject("_StageIcon");
+        area.transform.parent = GameObject.Find(rowName).transform;
+        area.transform.position = new Vector3(x, -3f, 0f);
+        area.AddComponent<BoxCollider2D>();
+        Tap(camera, area.transform.position);
+        Object.Destroy(area);
+        Host.Run(0.1f);
+    }
+
+    [Fact]
+    public void IntersectionGoesToMainMenuWhenNewsIsOffForToday()
+    {
+        string data = Fresh();
+        Host.Start(data);
+        Host.Run(0.5f);
+        PopUpNewsGameData.Instance.isCheckedDontShowToday = true;
+        EventsManager.DataSaveData();
+
+        string log = Log(() => { Host.Start(data); Host.Run(0.5f); });
+        Assert.Contains("same day", log);
+        Assert.Equal("MAINMENU", Host.LoadedScene);
+    }
+
+    [Fact]
+    public void MainMenuRoutesPlayShopAlbumAndEscape()
+    {
+        string data = Fresh();
+        Host.Start(data, "MAINMENU");
+        Host.Command("click btnPlay");
+        Host.Run(0.2f);
+        Assert.Equal("TUTORIAL", Host.LoadedScene);
+
+        foreach (var (button, scene) in new[] { ("btnPlay", "SELECTSTAGE"), ("btnShop", "SHOP"), ("btnAlbum", "LOADING") })
+        {
+            Host.Start(data, "MAINMENU");
+            Host.Command("click " + button);
+            Host.Run(0.01f);
+            Assert.Equal(scene, Host.LoadedScene);
+        }
+        Host.Run(0.5f);
+        Assert.Equal("SELECTALBUM", Host.LoadedScene);
+
+        Host.Start(data, "MAINMENU");
+        Host.Command("key Escape");
+        Assert.True(Object.FindObjectOfType<Manager>().exitConfirmation.activeSelf);
+    }
+
+    [Fact]
+    public void OptionsKeepMusicAndSoundAcrossRunsAndRoute()
+    {
+        string data = Fresh();
+        Host.Start(data, "MAINMENU");
+        Host.Command("click chkMusic");
+        Host.Command("click chkSound");
+        Assert.Equal(0f, AudioController.GetCategoryVolume("Music"));
+
+        Host.Start(data, "MAINMENU");
+        Assert.False(AudioManager.Instance.isMusicOn);
+        Assert.False(AudioManager.Instance.isSoundOn);
+        Assert.False(GameData.Instance.isMusicOn);
+        Host.Command("click chkMusic");
+        Host.Command("click chkSound");
+
+        Host.Start(data, "MAINMENU");
+        Assert.True(AudioManager.Instance.isMusicOn);
+        Assert.True(AudioManager.Instance.isSoundOn);
+
+        foreach (var (button, scene) in new[] { ("btnCredit", "CREDIT"), ("btnNews", "POPUPNEWS"), ("btnTutorial", "TUTORIAL") })
+        {
+            Host.Start(data, "MAINMENU");
+            Host.Command("click " + button);
+            Host.Run(0.1f);
+            Assert.Equal(scene, Host.LoadedScene);
+        }
+
+        // Home closes the options: Escape then asks to leave the game again
+        Host.Start(data, "MAINMENU");
+        Host.Command("click btnOption");
+        Host.Command("click btnHome");
+        Host.Command("key Escape");
+        Assert.True(Object.FindObjectOfType<Manager>().exitConfirmation.activeSelf);
+    }
+
+    [Fact]
+    public void SelectStageTakesAHeartAndGoesThroughCutSceneAndLoading()
+    {
+        string data = Fresh();
+        Host.Start(data, "SELECTSTAGE");
+        Host.Run(0.2f);
+        var select = Object.FindObjectOfType<SelectChapterManager>();
+        Assert.True(AudioController.IsPlaying("main-menu"));
+
+        TapRow("KnT_Kokoro_Stage6", select.mainCam, 2f);
+        Assert.True(select.PaidItemNotificationBox.activeSelf);
+        Assert.False(select.UseHeartConfirmationBox.activeSelf);
+
+        TapRow("KnT_Kokoro_Stage1", select.mainCam, -2f);
+        Assert.True(select.UseHeartConfirmationBox.activeSelf);
+        Host.Command("click btnPlay");
+        Host.Run(0.1f);
+        Assert.Equal(4, (int)GameData.Instance.heart);
+        Assert.True(TimeSystem.Instance.isrunning);
+        Assert.Equal("CUTSCENE", Host.LoadedScene);
+
+        Host.Run(1f);
+        Host.Command("click btnPlayKokoro");
+        Host.Run(0.01f);
+        Assert.Equal("LOADING", Host.LoadedScene);
+        Host.Run(0.5f);
+        Assert.Equal("GAMEPLAY", Host.LoadedScene);
+        var pause = Object.FindObjectOfType<PauseManager>();
+        Host.Command("click btnPause");
+        Click(pause.pauseBox.GetComponent<PausePopUp>().btnQuit);
+        Click(pause.exitConfirmationBox.GetComponent<ExitConfirmationPopUp>().btnQuit);
+        Host.Run(0.1f);
+        Assert.Equal("SELECTSTAGE", Host.LoadedScene);
+
+        // no heart left: the no-heart dialog; a heart comes back once the regen time has gone by since the last use
+        GameData.Instance.heart = 0;
+        select = Object.FindObjectOfType<SelectChapterManager>();
+        string log = Log(() =>
+        {
+            TapRow("KnT_Kokoro_Stage1", select.mainCam, -2f);
+            Click(select.NoHeartConfirmationBox.GetComponent<NoHeartConfirmation>().btnWatchVideo);
+        });
+        Assert.True(select.NoHeartConfirmationBox.activeSelf);
+        Assert.Contains("Video is not available", log);
+
+        ES2.Save(DateTime.Now.AddMinutes(-(int)GameData.Instance.heartRegenRate).ToString(), "KnT_Time_LastTime");
+        Host.Start(data, "SELECTSTAGE");
+        Host.Run(0.2f);
+        Assert.Equal(5, (int)GameData.Instance.heart);
+    }
+
+    [Fact]
+    public void StagePlayedThroughScoresPausesHintsAndCompletes()
+    {
+        string data = Fresh();
+        Host.Start(data, "SELECTSTAGE");
+        Host.Run(0.2f);
+        TapRow("KnT_Kokoro_Stage1", Object.FindObjectOfType<SelectChapterManager>().mainCam, 0f);
+        Host.Command("click btnPlay");
+        Host.Run(0.1f);
+        Host.Command("click btnPlayKokoro");
+        Host.Run(0.5f);
+        Assert.Equal("GAMEPLAY", Host.LoadedScene);
+
+        // what the stage prefab and the gameplay scene carry: tagged cameras, particles and score texts, the items
+        Func<string, GameObject> tagged = tag => { var g = new GameObject(tag); g.tag = tag; return g; };
+        tk2dCamera mainCam = tagged("MainCamera").AddComponent<tk2dCamera>();
+        tagged("UICam").AddComponent<tk2dCamera>();
+        foreach (string tag in new[] { "CorrectParticle", "WrongParticle", "SpecialParticle", "HintParticle" })
+            tagged(tag).AddComponent<ParticleSystem>();
+        foreach (string tag in new[] { "CorrectScoreText", "WrongScoreText" })
+        {
+            GameObject text = tagged(tag);
+            text.AddComponent<tk2dTextMesh>();
+            text.AddComponent<ScoreNotif>();
+        }
+        var bar = Object.FindObjectOfType<ItemScrollingBar>();
+        bar.iconList = Enumerable.Range(0, 5).Select(i => new GameObject("icon" + i).AddComponent<tk2dSprite>()).ToArray();
+        bar.itemFoundSignList = Enumerable.Range(0, 5).Select(i => new GameObject("found" + i)).ToArray();
+        GameObject[] items = Enumerable.Range(0, 5).Select(i => new GameObject("item" + i)).ToArray();
+        foreach (GameObject item in items)
+        {
+            item.AddComponent<tk2dSprite>();
+            item.transform.position = new Vector3(Array.IndexOf(items, item) * 2f - 4f, 1f, 0f);
+        }
+        items[4].tag = "KnT_SpecialItem";
+        var stageObject = new GameObject("Stage");
+        stageObject.SetActive(false);
+        var stage = stageObject.AddComponent<Stages>();
+        stage.items = items;
+        stage.specialItemList = new[] { items[4] };
+        stageObject.SetActive(true);
+        Host.Run(0.2f);
+
+        ScoreManager score = ScoreManager.Instance;
+        Tap(mainCam, new Vector3(0f, -3f, 0f));
+        Assert.Equal((int)Config.WrongItemScore, (int)score.lastActionScore);
+        Assert.True(BonusBar.timeLeft < BonusBar.time - 2f);
+        Host.Run(5.1f);
+
+        // pause: taps do nothing until the game goes on
+        var pause = Object.FindObjectOfType<PauseManager>();
+        Host.Command("click btnPause");
+        Assert.True(pause.pauseBox.activeSelf);
+        Tap(mainCam, items[0].transform.position);
+        Assert.Equal(5, stage.missingItemListMap.Count);
+        Click(pause.pauseBox.GetComponent<PausePopUp>().btnQuit);
+        Assert.True(pause.exitConfirmationBox.activeSelf);
+        Click(pause.exitConfirmationBox.GetComponent<ExitConfirmationPopUp>().btnBack);
+        Click(pause.pauseBox.GetComponent<PausePopUp>().btnBack);
+        Host.Run(0.1f);
+        Assert.False(_GameController.isPause);
+
+        // hint: one hint used, its particle shown on a missing item
+        Host.Command("click btnHint");
+        Host.Command("click btnUseHint");
+        Host.Run(0.5f);
+        Assert.Equal((int)Config.DefaultHint - 1, (int)GameData.Instance.hint);
+        Assert.True(GameObject.FindGameObjectWithTag("HintParticle").GetComponent<ParticleSystem>().isPlaying);
+
+        int total = score.ScorePerSession;
+        foreach (GameObject item in items)
+        {
+            Tap(mainCam, item.transform.position);
+            Assert.True(score.lastActionScore > (item == items[4] ? Config.SpecialItemScore : Config.CorrectItemScore) - 1);
+            total += score.lastActionScore;
+            Assert.Equal(total, (int)score.ScorePerSession);
+            Host.Run(5.1f);
+        }
+        Assert.True(ES2.Load<bool>("KnT_Kokoro_Stage1_Album_SpecialItem0_ItemFound"));
+        Assert.True(ES2.Load<bool>("KnT_Kokoro_Stage1_Album_SpecialItem0_ItemNew"));
+
+        string log = Log(() => Host.Run(0.6f));
+        Assert.Equal("LEVELCOMPLETE", Host.LoadedScene);
+        Assert.Contains("showing previously downloaded popup ad", log);
+        Assert.DoesNotContain("Exception", log);
+        Assert.Equal(total, (int)GameData.Instance.score);
+        Assert.Equal(0, (int)score.ScorePerSession);
+        Assert.False(StageData.Instance.StageList["KnT_Kokoro_Stage2"].isLocked);
+    }
+
+    [Fact]
+    public void AlbumLoadsEveryStageSpecialItem()
+    {
+        Host.Start(Fresh(), "SELECTALBUM");
+        Host.Run(0.1f);
+        int specialItems = StageData.Instance.StageList.Values.Sum(s => s.numOfSpecialItem);
+        Assert.Equal(20, StageData.Instance.StageList.Count);
+        Assert.Equal(specialItems, AlbumData.Instance.kokoroItem.Count + AlbumData.Instance.tomoItem.Count);
+        Assert.False(AlbumData.Instance.kokoroItem["KnT_Kokoro_Stage10_Album_SpecialItem4"].isFound);
+    }
+
+    [Fact]
+    public void ShopShowsCatalogPricesAndAppliesOnlyPaidPurchases()
+    {
+        string data = Fresh();
+        Host.Start(data, "SHOP");
+        Host.Run(0.2f);
+        var shop = Object.FindObjectOfType<ShopManager>();
+        TapRow("KnT_Shop_DoublePoints", shop.mainCam, 0f);
+        var confirm = shop.confirmationBox.GetComponent<ShopConfirmationManager>();
+        Assert.True(shop.confirmationBox.activeSelf);
+        Assert.Equal(UnibillController.items[6].localizedPriceString, confirm.txtPrice.text);
+        Assert.Equal("KnT_Shop_DoublePoints", UnibillController.items[6].Id);
+
+        Click(confirm.btnBuy);
+        Assert.False(ShopData.Instance.shopItemData["KnT_Shop_DoublePoints"].isBought);
+        Assert.Equal(1, (int)GameData.Instance.scoreMultiplier);
+
+        Unibiller.CompleteNextPurchases = 1;
+        Click(confirm.btnBuy);
+        Assert.True(ShopData.Instance.shopItemData["KnT_Shop_DoublePoints"].isBought);
+        Assert.Equal(2, (int)GameData.Instance.scoreMultiplier);
+    }
+
+    [Fact]
+    public void CreditsGoHomeAndTutorialPagesLeadToSelectStage()
+    {
+        string data = Fresh();
+        Host.Start(data, "CREDIT");
+        Host.Command("key Escape");
+        Host.Run(0.1f);
+        Assert.Equal("MAINMENU", Host.LoadedScene);
+
+        Host.Start(data, "TUTORIAL");
+        var tutorial = Object.FindObjectOfType<HowToPlayManager>();
+        int pages = tutorial.objList.Count;
+        Assert.True(pages > 1);
+        Assert.True(tutorial.objList[0].activeSelf);
+        for (int i = 1; i < pages; i++) Host.Command("click btnNext");
+        Assert.True(tutorial.objList[pages - 1].activeSelf);
+        Assert.False(tutorial.objList[0].activeSelf);
+        Host.Command("click btnNext");
+        Host.Run(0.1f);
+        Assert.Equal("SELECTSTAGE", Host.LoadedScene);
+    }
+}

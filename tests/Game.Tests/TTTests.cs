@@ -1,0 +1,141 @@
+// The TT social layer: TestUI's buttons through TTManager, the Facebook stand-in and the Kinvey stand-in.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Player;
+using UnityEngine;
+using Xunit;
+
+public class TTTests
+{
+    const string Kokoro = "100000000000002";
+
+    static string NewData()
+    {
+        FB.NextLoginUserId = null;
+        string data = Path.Combine(Path.GetTempPath(), "knt-tt-" + Guid.NewGuid().ToString("N"));
+        Host.Start(data, "TESTUI");
+        Host.Run(0.5f);
+        return data;
+    }
+
+    // Runs frames until the condition holds (the web calls take real time).
+    static void RunUntil(Func<bool> condition)
+    {
+        var watch = Stopwatch.StartNew();
+        while (!condition() && watch.Elapsed.TotalSeconds < 20) Engine.Frame();
+        Assert.True(condition());
+    }
+
+    static void Click(string name)
+    {
+        RunUntil(() => GameObject.Find(name) != null || GUI.ButtonsShown.Contains(name));
+        Host.Command("click " + name);
+    }
+
+    static bool Shown(string name) { return GameObject.Find(name) != null; }
+
+    static void Login(string facebookId = null)
+    {
+        FB.NextLoginUserId = facebookId;
+        Click("Login with Facebook");
+        Click("BtnLogin");
+        RunUntil(() => TTLoginManager.User != null && Shown("TestUI"));
+    }
+
+    static void Logout()
+    {
+        Click("Login with Facebook");
+        Click("BtnLogin");
+        RunUntil(() => TTLoginManager.User == null && Shown("TestUI"));
+    }
+
+    [Fact]
+    public void LoginCreatesUserIsLoadedNextRunAndLogoutClearsIt()
+    {
+        string data = NewData();
+        Login();
+        Assert.Equal("Tomo Pratama", TTLoginManager.User.Name);
+        Assert.Equal("53c0a7f2e4b0c1d2e3f40001", TTLoginManager.User.ObjectID);
+        Assert.True(PlayerPrefs.HasKey("TTUserData") && PlayerPrefs.HasKey("TTSessionToken"));
+
+        Host.Start(data, "TESTUI");
+        RunUntil(() => TTManager.IsFacebookLoggedIn);
+        Assert.Equal("53c0a7f2e4b0c1d2e3f40001", TTLoginManager.User.ObjectID);
+
+        Logout();
+        Assert.False(PlayerPrefs.HasKey("TTUserData") || PlayerPrefs.HasKey("TTSessionToken"));
+    }
+
+    [Fact]
+    public void LeaderboardListsSeededChallengeAndSubmittedScoresAndMatchScoreEndsTheMatch()
+    {
+        NewData();
+        Login();
+        Click("Show Leaderboard");
+        RunUntil(() => Shown("MatchAsk(Clone)") && Shown("Score(Clone)"));
+        Assert.Equal("35,000", GameObject.Find("MatchAsk(Clone)").transform.Find("LblScore").GetComponent<UILabel>().text);
+        Click("BtnClose");
+
+        Click("Submit Score");
+        RunUntil(() => Shown("TestUI"));
+        Click("Show Leaderboard");
+        RunUntil(() => Shown("Score(Clone)"));
+        Assert.Equal("40,000", GameObject.Find("Score(Clone)").transform.Find("LblScore").GetComponent<UILabel>().text);
+        Click("BtnClose");
+
+        TTMatch match = null;
+        Click("Submit Match Score");
+        RunUntil(() => Shown("TestUI"));
+        TTLeaderboardManager.RetrieveMatch("52f1fe934971b80c3901bc34", (m) => match = m);
+        RunUntil(() => match != null);
+        Assert.Equal(TTMatchStatus.ENDED, match.Status);
+        Assert.Equal(40000, match.DefenderScore);
+        Assert.Equal(TTLoginManager.User.ObjectID, match.Winner);
+    }
+
+    [Fact]
+    public void ItemRequestAcceptedByTheFriendIsReceived()
+    {
+        NewData();
+        Login();
+        Click("Check Notifications");
+        RunUntil(() => Shown("NotificationAsk(Clone)") && Shown("RequestAsk(Clone)"));
+        Click("BtnClose");
+        Click("Show Request\nNotifications");
+        Click("BtnRequest");
+        RunUntil(() => !Shown("Loading"));
+        Click("BtnClose");
+        Logout();
+
+        Login(Kokoro);
+        Click("Check Notifications");
+        Click("BtnAccept");
+        RunUntil(() => !Shown("RequestAsk(Clone)"));
+        Click("BtnClose");
+        Logout();
+
+        Login();
+        TTInventory received = null;
+        TTManager.ReceiveItemDelegate onReceived = (item, quantity) => received = quantity == 100 ? item : null;
+        TTManager.ItemReceived += onReceived;
+        Click("Show Request\nNotifications");
+        Click("BtnRedeem");
+        RunUntil(() => received != null);
+        TTManager.ItemReceived -= onReceived;
+        Assert.Equal("5331426bf8112912030b03b8", received.ObjectID);
+    }
+
+    [Fact]
+    public void RequestWithoutLoginAsksForLoginFirst()
+    {
+        NewData();
+        Click("Show Request");
+        RunUntil(() => Shown("BtnLogin"));
+        Assert.Equal("Login to Facebook", GameObject.Find("BtnLogin").transform.Find("Label").GetComponent<UILabel>().text);
+        Click("BtnCancel");
+        RunUntil(() => Shown("TestUI"));
+        Assert.False(Shown("Request"));
+    }
+}
