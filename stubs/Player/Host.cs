@@ -153,16 +153,36 @@ namespace Player
                 if (f.GetValue(entry) != null) continue;
                 Type type = f.FieldType;
                 string typeName;
-                if (overrides.TryGetValue(f.Name, out typeName))
+                int count;
+                if (overrides.TryGetValue(f.Name, out typeName) && int.TryParse(typeName, out count) && (type.IsArray || IsList(type)))
+                {
+                    // "field=N": N placeholders of the element type, hidden until the script shows them (pages, icons)
+                    Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
+                    var list = (System.Collections.IList)(type.IsArray ? Array.CreateInstance(element, count) : Activator.CreateInstance(type));
+                    for (int i = 0; i < count; i++)
+                    {
+                        object item = Link(Placeholder(f.Name + i, element, entry.transform), element);
+                        ((item as GameObject) ?? ((Component)item).gameObject).SetActive(false);
+                        if (type.IsArray) list[i] = item; else list.Add(item);
+                    }
+                    f.SetValue(entry, list);
+                    continue;
+                }
+                if (typeName != null)
                 {
                     Component inScene = sceneEntries.FirstOrDefault(c => c.GetType().Name == typeName);
                     if (inScene != null) { f.SetValue(entry, Link(inScene, type)); continue; }
-                    type = Find(typeName);
+                    type = Find(typeName.Split('+')[0]);
                     if (type == null) { Debug.Log("[player] no type " + typeName + " for " + f.Name); continue; }
                 }
                 else if (!IsEngineOrPackage(type) && !type.IsArray && !IsList(type)) continue;
                 object value = Placeholder(f.Name, type, entry.transform);
                 if (value != null) f.SetValue(entry, Link(value, f.FieldType));
+                // "field=Type+Other": the placeholder carries the Other components too (a button with its sprite)
+                if (typeName != null && value is Component withOthers)
+                    foreach (string other in typeName.Split('+').Skip(1)) withOthers.gameObject.AddComponent(Find(other));
+                // a GameObject field given one of the game's scripts is a panel the scene shows itself: it starts hidden
+                if (typeName != null && f.FieldType == typeof(GameObject) && type.Assembly == game) ((Component)value).gameObject.SetActive(false);
             }
         }
 

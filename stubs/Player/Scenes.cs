@@ -2,7 +2,9 @@
 // entry MonoBehaviours (resolved by name from the game's build; a type not built is skipped with a log line).
 // "Type+Other" puts the Other components (the ones the entry finds on its own object) beside it first;
 // "Type:field=Type;field=Type" fills those fields with that component: the scene's own entry of that type if
-// there is one, else a new placeholder object named after the field.
+// there is one, else a new placeholder object named after the field; "field=Type+Other" gives that placeholder the
+// Other components too; a GameObject field given one of the game's scripts is a panel (a pop-up the script shows
+// with SetActive(true)) and starts hidden; "field=N" fills an array or list field with N hidden placeholders.
 using System;
 using System.Collections.Generic;
 

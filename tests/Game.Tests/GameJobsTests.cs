@@ -205,9 +205,6 @@ public class GameJobsTests
             text.AddComponent<tk2dTextMesh>();
             text.AddComponent<ScoreNotif>();
         }
-        var bar = Object.FindObjectOfType<ItemScrollingBar>();
-        bar.iconList = Enumerable.Range(0, 5).Select(i => new GameObject("icon" + i).AddComponent<tk2dSprite>()).ToArray();
-        bar.itemFoundSignList = Enumerable.Range(0, 5).Select(i => new GameObject("found" + i)).ToArray();
         GameObject[] items = Enumerable.Range(0, 5).Select(i => new GameObject("item" + i)).ToArray();
         foreach (GameObject item in items)
         {
@@ -253,7 +250,8 @@ public class GameJobsTests
         foreach (GameObject item in items)
         {
             Tap(mainCam, item.transform.position);
-            Assert.True(score.lastActionScore > (item == items[4] ? Config.SpecialItemScore : Config.CorrectItemScore) - 1);
+            int least = item == items[4] ? Config.SpecialItemScore : Config.CorrectItemScore;
+            Assert.InRange((int)score.lastActionScore, least, least + (int)Config.FeverBonusScore);
             total += score.lastActionScore;
             Assert.Equal(total, (int)score.ScorePerSession);
             Host.Run(5.1f);
