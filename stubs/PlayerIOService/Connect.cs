@@ -37,35 +37,39 @@ namespace PlayerIOServiceStandIn
             return new ErrorOutput { ErrorCode = e.Code, Message = e.Message };
         }
 
-        private PlayerInsightState insight(string gameId)
-        {
-            return new PlayerInsightState { PlayersOnline = SessionCount(gameId) };
-        }
-
         [ApiMethod(10)]
         private ConnectOutput Connect(ConnectArgs args)
         {
             Game game = GetGame(args.GameId);
             checkAuth(game, args.ConnectionId, args.UserId, args.Auth);
             Session s = NewSession(game.Id, args.UserId);
-            return new ConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PartnerId = args.PartnerId, PlayerInsightState = insight(game.Id) };
+            setSegments(s, args.PlayerInsightSegments);
+            return new ConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PartnerId = args.PartnerId, PlayerInsightState = insightState(s) };
         }
 
         [ApiMethod(13)]
         private AuthenticateOutput Authenticate(AuthenticateArgs args)
         {
             Game game = GetGame(args.GameId);
-            string userId = null, auth = null;
+            string userId = null, auth = null, userToken = null;
             if (args.AuthenticationArguments != null)
                 foreach (var kv in args.AuthenticationArguments)
                 {
                     if (kv.Key == "userId") userId = kv.Value;
                     else if (kv.Key == "auth") auth = kv.Value;
+                    else if (kv.Key == "userToken") userToken = kv.Value;
                 }
-            if (string.IsNullOrEmpty(userId)) throw new ApiError(InvalidAuth, "The connection " + args.ConnectionId + " needs a userId argument");
-            checkAuth(game, args.ConnectionId, userId, auth);
+            // a Yahoo login sends the user token Yahoo handed out; any other login names the user and proves it with auth
+            string yahooUserId = YahooUserForToken(game.Id, userToken);
+            if (yahooUserId != null) userId = yahooUserId;
+            else
+            {
+                if (string.IsNullOrEmpty(userId)) throw new ApiError(InvalidAuth, "The connection " + args.ConnectionId + " needs a userId argument");
+                checkAuth(game, args.ConnectionId, userId, auth);
+            }
             Session s = NewSession(game.Id, userId);
-            return new AuthenticateOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insight(game.Id), IsSocialNetworkUser = false, NewPlayCodes = args.PlayCodes };
+            setSegments(s, args.PlayerInsightSegments);
+            return new AuthenticateOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insightState(s), IsSocialNetworkUser = yahooUserId != null, NewPlayCodes = args.PlayCodes };
         }
 
         // a connection with a shared secret wants auth = "<unix time>:<hex HMAC-SHA1(secret, "<unix time>:<userId>")>" (PlayerIO.CalcAuth)
@@ -95,7 +99,7 @@ namespace PlayerIOServiceStandIn
             if (user == null) throw new ApiError(UnknownUser, "Unknown user: " + args.UsernameOrEmail);
             if (user.Password != args.Password) throw new ApiError(InvalidPassword, "Invalid password for the user " + args.UsernameOrEmail);
             Session s = NewSession(game.Id, user.UserId);
-            return new SimpleConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insight(game.Id) };
+            return new SimpleConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", PlayerInsightState = insightState(s) };
         }
 
         [ApiMethod(403)]
@@ -117,7 +121,7 @@ namespace PlayerIOServiceStandIn
             var user = new SimpleUser { UserId = "simple" + (game.SimpleUsers.Count + 1), Username = args.identifier523, Password = args.identifier524, Email = args.identifier525 };
             game.SimpleUsers.Add(user);
             Session s = NewSession(game.Id, user.UserId);
-            return new SimpleRegisterOutput { identifier534 = s.Token, identifier535 = s.UserId, identifier536 = false, identifier537 = "", identifier538 = args.identifier529, identifier539 = insight(game.Id) };
+            return new SimpleRegisterOutput { identifier534 = s.Token, identifier535 = s.UserId, identifier536 = false, identifier537 = "", identifier538 = args.identifier529, identifier539 = insightState(s) };
         }
 
         [ApiMethod(406)]
@@ -137,7 +141,7 @@ namespace PlayerIOServiceStandIn
             if (args.identifier555 == null || !game.Kongregate.TryGetValue(args.identifier555, out token) || token != args.identifier556)
                 throw new ApiError(InvalidAuth, "The Kongregate user could not be authenticated");
             Session s = NewSession(game.Id, "kong" + args.identifier555);
-            return new KongregateConnectOutput { identifier561 = s.Token, identifier562 = s.UserId, identifier563 = false, identifier564 = "", identifier565 = insight(game.Id) };
+            return new KongregateConnectOutput { identifier561 = s.Token, identifier562 = s.UserId, identifier563 = false, identifier564 = "", identifier565 = insightState(s) };
         }
 
         [ApiMethod(415)]
@@ -163,7 +167,7 @@ namespace PlayerIOServiceStandIn
             if (args.identifier577 == null || !game.Facebook.TryGetValue(args.identifier577, out fbUserId))
                 throw new ApiError(InvalidAuth, "The Facebook access token is not valid");
             Session s = NewSession(game.Id, "fb" + fbUserId);
-            return new FacebookOAuthConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", FacebookUserId = fbUserId, PartnerId = args.identifier578, PlayerInsightState = insight(game.Id) };
+            return new FacebookOAuthConnectOutput { Token = s.Token, UserId = s.UserId, ShowBranding = false, GameFSRedirectMap = "", FacebookUserId = fbUserId, PartnerId = args.identifier578, PlayerInsightState = insightState(s) };
         }
     }
 }

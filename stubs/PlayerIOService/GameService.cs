@@ -110,6 +110,7 @@ namespace PlayerIOServiceStandIn
         {
             if (listener.IsListening) listener.Stop();
             listener.Close();
+            if (roomServer != null) roomServer.Stop();
         }
 
         public void Dispose() { Stop(); }

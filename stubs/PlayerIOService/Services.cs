@@ -398,17 +398,22 @@ namespace PlayerIOServiceStandIn
         }
 
         // a segment is "group:segment"; setting one replaces the user's segment of that group
-        [ApiMethod(304)]
-        private PlayerInsightSetSegmentsOutput PlayerInsightSetSegments(PlayerInsightSetSegmentsArgs args, Session session)
+        private void setSegments(Session session, List<string> segments)
         {
             ServiceUser user = serviceUser(session.GameId, session.UserId);
-            if (args.identifier485 != null)
-                foreach (string segment in args.identifier485)
+            if (segments != null)
+                foreach (string segment in segments)
                 {
                     int colon = segment.IndexOf(':');
                     if (colon < 0) user.Segments[segment] = "";
                     else user.Segments[segment.Substring(0, colon)] = segment.Substring(colon + 1);
                 }
+        }
+
+        [ApiMethod(304)]
+        private PlayerInsightSetSegmentsOutput PlayerInsightSetSegments(PlayerInsightSetSegmentsArgs args, Session session)
+        {
+            setSegments(session, args.identifier485);
             return new PlayerInsightSetSegmentsOutput { identifier487 = insightState(session) };
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using PlayerIOClient;
 using PlayerIOServiceStandIn;
 using Xunit;
@@ -11,40 +10,8 @@ using Xunit;
 namespace PlayerIO.Tests
 {
     // The client's public API (connect, authenticate, QuickConnect, BigDB) against the game service stand-in.
-    public class ClientApiTests : IDisposable
+    public class ClientApiTests : ServiceTest
     {
-        const string GameId = "YOUR_PLAYERIO_GAME_ID";
-        readonly GameService service = GameService.Start();
-
-        public ClientApiTests()
-        {
-            service.Redirect();
-            PlayerIOClient.PlayerIO.UseSecureApiRequests = false;
-        }
-
-        public void Dispose() { service.Stop(); }
-
-        // runs engine frames until the call answers; the library calls back on the main thread from its coroutine
-        static T Run<T>(Action<Callback<T>, Callback<PlayerIOError>> call)
-        {
-            bool done = false; T result = default(T); PlayerIOError error = null;
-            call(v => { result = v; done = true; }, e => { error = e; done = true; });
-            for (int i = 0; i < 300 && !done; i++) UnityEngine.Engine.Frame();
-            if (error != null) throw error;
-            Assert.True(done, "no answer");
-            return result;
-        }
-
-        static void Run(Action<Callback, Callback<PlayerIOError>> call)
-        {
-            Run<bool>((ok, err) => call(() => ok(true), err));
-        }
-
-        Client Connect(string userId)
-        {
-            return Run<Client>((ok, err) => PlayerIOClient.PlayerIO.Connect(GameId, "public", userId, null, null, null, ok, err));
-        }
-
         [Fact]
         public void ConnectLoadsTheNewsObject()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using PlayerIOClient;
 using PlayerIOServiceStandIn;
 using Xunit;
@@ -8,48 +7,8 @@ using Xunit;
 namespace PlayerIO.Tests
 {
     // Rooms (client.Multiplayer) and the live room connection, against the service and room server stand-ins.
-    public class MultiplayerTests : IDisposable
+    public class MultiplayerTests : ServiceTest
     {
-        const string GameId = "YOUR_PLAYERIO_GAME_ID";
-        readonly GameService service = GameService.Start();
-
-        public MultiplayerTests()
-        {
-            service.Redirect();
-            PlayerIOClient.PlayerIO.UseSecureApiRequests = false;
-        }
-
-        public void Dispose()
-        {
-            service.RoomServer.Stop();
-            service.Stop();
-        }
-
-        // runs engine frames until the condition holds; socket events reach the main thread through the library's queue
-        static void Until(Func<bool> condition)
-        {
-            for (int i = 0; i < 500 && !condition(); i++)
-            {
-                UnityEngine.Engine.Frame();
-                Thread.Sleep(5);
-            }
-            Assert.True(condition(), "timed out");
-        }
-
-        static T Run<T>(Action<Callback<T>, Callback<PlayerIOError>> call)
-        {
-            bool done = false; T result = default(T); PlayerIOError error = null;
-            call(v => { result = v; done = true; }, e => { error = e; done = true; });
-            Until(() => done);
-            if (error != null) throw error;
-            return result;
-        }
-
-        Client Connect(string userId)
-        {
-            return Run<Client>((ok, err) => PlayerIOClient.PlayerIO.Connect(GameId, "public", userId, null, null, null, ok, err));
-        }
-
         [Fact]
         public void RoomIsListedJoinedAndPassesMessages()
         {

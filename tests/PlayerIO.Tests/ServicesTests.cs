@@ -8,43 +8,11 @@ namespace PlayerIO.Tests
 {
     // The services a connected Client hands on (achievements, game requests, notifications, PlayerInsight,
     // error log, PartnerPay, Yahoo) against the game service stand-in.
-    public class ServicesTests : IDisposable
+    public class ServicesTests : ServiceTest
     {
-        const string GameId = "YOUR_PLAYERIO_GAME_ID";
-        readonly GameService service = GameService.Start();
-
-        public ServicesTests()
-        {
-            service.Redirect();
-            PlayerIOClient.PlayerIO.UseSecureApiRequests = false;
-        }
-
-        public void Dispose() { service.Stop(); }
-
-        // runs engine frames until the call answers; the library calls back on the main thread from its coroutine
-        static T Run<T>(Action<Callback<T>, Callback<PlayerIOError>> call)
-        {
-            bool done = false; T result = default(T); PlayerIOError error = null;
-            call(v => { result = v; done = true; }, e => { error = e; done = true; });
-            for (int i = 0; i < 300 && !done; i++) UnityEngine.Engine.Frame();
-            if (error != null) throw error;
-            Assert.True(done, "no answer");
-            return result;
-        }
-
-        static void Run(Action<Callback, Callback<PlayerIOError>> call)
-        {
-            Run<bool>((ok, err) => call(() => ok(true), err));
-        }
-
         static void Frames(int n)
         {
             for (int i = 0; i < n; i++) UnityEngine.Engine.Frame();
-        }
-
-        Client Connect(string userId)
-        {
-            return Run<Client>((ok, err) => PlayerIOClient.PlayerIO.Connect(GameId, "public", userId, null, null, null, ok, err));
         }
 
         static void AssertNotLoaded(ErrorCode code, Func<object> getter)
@@ -122,8 +90,9 @@ namespace PlayerIO.Tests
         [Fact]
         public void PlayerInsightReadsBackTheSegmentsSetAndTracksEvents()
         {
-            PlayerInsight insight = Connect("insightful").PlayerInsight;
-            Run((ok, err) => insight.SetSegments(new[] { "level:5", "gender:female" }, ok, err));
+            PlayerInsight insight = Run<Client>((ok, err) => PlayerIOClient.PlayerIO.Connect(GameId, "public", "insightful", null, null, new[] { "gender:female" }, ok, err)).PlayerInsight;
+            Assert.Equal("female", insight.GetSegment("gender"));
+            Run((ok, err) => insight.SetSegments(new[] { "level:5" }, ok, err));
             Run((ok, err) => insight.SetSegments(new[] { "level:6" }, ok, err));
             Run(insight.Refresh);
             Assert.Equal("6", insight.GetSegment("level"));
@@ -142,16 +111,39 @@ namespace PlayerIO.Tests
             log.WriteError("Crash");
             log.WriteError("Thrown", new InvalidOperationException("bad state"));
             log.WriteError("Full", "details", "stack", new Dictionary<string, string> { { "k", "v" } });
-            for (int i = 0; i < 300 && service.ErrorLogEntries().Count < 3; i++) Frames(1);
+            Until(() => service.ErrorLogEntries().Count == 3);
             List<string> entries = service.ErrorLogEntries();
             entries.Sort(StringComparer.Ordinal);
             Assert.Equal(new[] { "Unity3D Client: Crash", "Unity3D Client: Full (details)", "Unity3D Client: Thrown (bad state)" }, entries);
         }
 
         [Fact]
-        public void ClientWithoutYahooGetsYahooNotAvailable()
+        public void PartnerPayTriggersAndTagsReachTheService()
+        {
+            PartnerPay partnerPay = Run<Client>((ok, err) => PlayerIOClient.PlayerIO.Connect(GameId, "public", "partnered", null, "partner1", null, ok, err)).PartnerPay;
+            Assert.Equal("partner1", partnerPay.CurrentPartner);
+            Run((ok, err) => partnerPay.Trigger("coins", 3, ok, err));
+            Run((ok, err) => partnerPay.SetTag("partner2", ok, err));
+            Assert.Equal("partner2", partnerPay.CurrentPartner);
+            ServiceUser user = service.ServiceUserOf(GameId, "partnered");
+            Assert.Equal(3u, user.PartnerTriggers["coins"]);
+            Assert.Equal("partner2", user.PartnerTag);
+        }
+
+        [Fact]
+        public void YahooIsOnlyForAYahooUserWhoseRefreshLoadsProfileAndRelations()
         {
             Assert.Equal(ErrorCode.YahooNotAvailable, Assert.Throws<PlayerIOError>(() => Connect("plain").Yahoo).ErrorCode);
+            var args = new Dictionary<string, string> { { "userToken", "yahoo1" } };
+            Yahoo yahoo = Run<Client>((ok, err) => PlayerIOClient.PlayerIO.Authenticate(GameId, "public", args, null, ok, err)).Yahoo;
+            AssertNotLoaded(ErrorCode.YahooNotLoaded, () => yahoo.Profiles.MyProfile);
+            Run(yahoo.Refresh);
+            Assert.Equal("Yahoo One", yahoo.Profiles.MyProfile.DisplayName);
+            Assert.Equal("yahoo2", Assert.Single(yahoo.Relations.Friends).UserId);
+            Assert.True(yahoo.Relations.IsBlocked("yahoo3"));
+            YahooProfile[] profiles = Run<YahooProfile[]>((ok, err) => yahoo.Profiles.LoadProfiles(new[] { "yahoo3", "nosuch" }, ok, err));
+            Assert.Equal("DE", profiles[0].CountryCode);
+            Assert.Null(profiles[1]);
         }
     }
 }

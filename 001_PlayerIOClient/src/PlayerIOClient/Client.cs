@@ -15,6 +15,7 @@ namespace PlayerIOClient
         private GameRequests gameRequests;
         private Achievements achievements;
         private Yahoo yahoo;
+        private PartnerPay partnerPay;
 
         public abstract string ConnectUserId { get; }
         public abstract bool ShowBranding { get; }
@@ -30,6 +31,7 @@ namespace PlayerIOClient
         protected abstract GameRequests CreateGameRequests();
         protected abstract Achievements CreateAchievements();
         protected abstract Yahoo CreateYahoo();
+        protected abstract PartnerPay CreatePartnerPay();
 
         public Multiplayer Multiplayer { get { return multiplayer ?? (multiplayer = CreateMultiplayer()); } }
         public BigDB BigDB { get { return bigDB ?? (bigDB = CreateBigDB()); } }
@@ -41,5 +43,6 @@ namespace PlayerIOClient
         public GameRequests GameRequests { get { return gameRequests ?? (gameRequests = CreateGameRequests()); } }
         public Achievements Achievements { get { return achievements ?? (achievements = CreateAchievements()); } }
         public Yahoo Yahoo { get { return yahoo ?? (yahoo = CreateYahoo()); } }
+        public PartnerPay PartnerPay { get { return partnerPay ?? (partnerPay = CreatePartnerPay()); } }
     }
 }
