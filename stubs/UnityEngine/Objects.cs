@@ -19,6 +19,15 @@ namespace UnityEngine
         public UnityException(string message, Exception innerException) : base(message, innerException) { }
     }
 
+    // Unity's RequireComponent: AddComponent adds the required component first when the object has none.
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public Type m_Type0;
+
+        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+    }
+
     public class Object
     {
         static int nextId = 1;
@@ -190,6 +199,8 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType)
         {
+            foreach (RequireComponent required in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(required.m_Type0) == null) AddComponent(required.m_Type0);
             var c = (Component)Activator.CreateInstance(componentType, true);
             c.owner = this;
             components.Add(c);

@@ -1,18 +1,14 @@
 // Stand-in for 2D Toolkit's tk2dBaseSprite and tk2dSprite: which sprite of which collection is shown, with tint and scale.
 using UnityEngine;
 
+// a sprite draws through a MeshRenderer, there as soon as the sprite is added (as 2D Toolkit requires it)
+[RequireComponent(typeof(MeshRenderer))]
 public class tk2dBaseSprite : MonoBehaviour
 {
 	public tk2dSpriteCollectionData Collection;
 	public int spriteId;
 	public Color color = new Color(1f, 1f, 1f, 1f);
 	public Vector3 scale = new Vector3(1f, 1f, 1f);
-
-	// a sprite draws through a MeshRenderer (2D Toolkit requires one on the object)
-	void Awake()
-	{
-		if (GetComponent<Renderer>() == null) gameObject.AddComponent<MeshRenderer>();
-	}
 
 	public bool SetSprite(string spriteName)
 	{
