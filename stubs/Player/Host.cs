@@ -30,11 +30,21 @@ namespace Player
             Engine.Frame();
         }
 
+        // The typed player runs frames in real time, as a device does (web calls on worker threads keep pace);
+        // tests run them as fast as they can.
+        public static bool RealTime;
+
         // Runs frames for that much game time (stops early when the game quits).
         public static void Run(float seconds)
         {
             int frames = (int)Math.Ceiling(seconds / Engine.Step - 1e-4);
-            for (int i = 0; i < frames && !Application.HasQuit; i++) Engine.Frame();
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            for (int i = 0; i < frames && !Application.HasQuit; i++)
+            {
+                Engine.Frame();
+                int ahead = (int)((i + 1) * Engine.Step * 1000 - clock.ElapsedMilliseconds);
+                if (RealTime && ahead > 0) System.Threading.Thread.Sleep(ahead);
+            }
         }
 
         // Carries out one typed command and returns what it prints.

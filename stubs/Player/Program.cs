@@ -17,6 +17,7 @@ namespace Player
                 else if (args[i] == "--data") data = args[++i];
                 else if (args[i] == "--fb-user") FB.NextLoginUserId = args[++i]; // which local Facebook user signs in
             }
+            Host.RealTime = true;
             Host.Start(data, scene);
             string line;
             while (!Application.HasQuit && (line = Console.ReadLine()) != null)
