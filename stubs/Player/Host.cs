@@ -25,6 +25,7 @@ namespace Player
             Directory.CreateDirectory(Application.persistentDataPath);
             Application.SceneBuilder = Build;
             TTSocial.Start(Application.persistentDataPath);
+            ListRows.Start();
             PlayerIOServices.Start();
             Application.LoadLevel(scene);
             Engine.Frame();
@@ -61,6 +62,7 @@ namespace Player
                 case "click": return Click(arg);
                 case "tap":
                     string[] xy = arg.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                    if (xy.Length == 1 && (xy = ScreenPoint(arg)) == null) return "no object " + arg + " or no main camera";
                     Gesture.ShortTap(new Vector2(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture)));
                     Engine.Frame();
                     return "tapped " + xy[0] + " " + xy[1];
@@ -94,6 +96,15 @@ namespace Player
                 return "clicked button " + name;
             }
             return "no object " + name;
+        }
+
+        // `tap NAME`: the screen point of that active object's position through the scene's main camera.
+        static string[] ScreenPoint(string name)
+        {
+            GameObject target = GameObject.Find(name);
+            if (target == null || Camera.main == null) return null;
+            Vector3 screen = Camera.main.WorldToScreenPoint(target.transform.position);
+            return new[] { screen.x.ToString(System.Globalization.CultureInfo.InvariantCulture), screen.y.ToString(System.Globalization.CultureInfo.InvariantCulture) };
         }
 
         static string Describe()

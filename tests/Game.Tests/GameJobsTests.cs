@@ -43,18 +43,6 @@ public class GameJobsTests
         Host.Command(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", screen.x, screen.y));
     }
 
-    // The prefab's touch area under a list row (a stage icon or a shop item), tapped through the screen's camera.
-    static void TapRow(string rowName, tk2dCamera camera, float x)
-    {
-        var area = new GameObject("_StageIcon");
-        area.transform.parent = GameObject.Find(rowName).transform;
-        area.transform.position = new Vector3(x, -3f, 0f);
-        area.AddComponent<BoxCollider2D>();
-        Tap(camera, area.transform.position);
-        Object.Destroy(area);
-        Host.Run(0.1f);
-    }
-
     [Fact]
     public void IntersectionGoesToMainMenuWhenNewsIsOffForToday()
     {
@@ -138,11 +126,11 @@ public class GameJobsTests
         var select = Object.FindObjectOfType<SelectChapterManager>();
         Assert.True(AudioController.IsPlaying("main-menu"));
 
-        TapRow("KnT_Kokoro_Stage6", select.mainCam, 2f);
+        Host.Command("tap KnT_Kokoro_Stage6");
         Assert.True(select.PaidItemNotificationBox.activeSelf);
         Assert.False(select.UseHeartConfirmationBox.activeSelf);
 
-        TapRow("KnT_Kokoro_Stage1", select.mainCam, -2f);
+        Host.Command("tap KnT_Kokoro_Stage1");
         Assert.True(select.UseHeartConfirmationBox.activeSelf);
         Host.Command("click btnPlay");
         Host.Run(0.1f);
@@ -168,7 +156,7 @@ public class GameJobsTests
         select = Object.FindObjectOfType<SelectChapterManager>();
         string log = Log(() =>
         {
-            TapRow("KnT_Kokoro_Stage1", select.mainCam, -2f);
+            Host.Command("tap KnT_Kokoro_Stage1");
             Click(select.NoHeartConfirmationBox.GetComponent<NoHeartConfirmation>().btnWatchVideo);
         });
         Assert.True(select.NoHeartConfirmationBox.activeSelf);
@@ -186,7 +174,7 @@ public class GameJobsTests
         string data = Fresh();
         Host.Start(data, "SELECTSTAGE");
         Host.Run(0.2f);
-        TapRow("KnT_Kokoro_Stage1", Object.FindObjectOfType<SelectChapterManager>().mainCam, 0f);
+        Host.Command("tap KnT_Kokoro_Stage1");
         Host.Command("click btnPlay");
         Host.Run(0.1f);
         Host.Command("click btnPlayKokoro");
@@ -286,7 +274,7 @@ public class GameJobsTests
         Host.Start(data, "SHOP");
         Host.Run(0.2f);
         var shop = Object.FindObjectOfType<ShopManager>();
-        TapRow("KnT_Shop_DoublePoints", shop.mainCam, 0f);
+        Host.Command("tap KnT_Shop_DoublePoints");
         var confirm = shop.confirmationBox.GetComponent<ShopConfirmationManager>();
         Assert.True(shop.confirmationBox.activeSelf);
         Assert.Equal(UnibillController.items[6].localizedPriceString, confirm.txtPrice.text);
