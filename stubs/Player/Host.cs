@@ -163,12 +163,17 @@ namespace Player
                 }
                 built.Add((obj, obj.AddComponent(type), overrides));
             }
-            foreach (var b in built) Fill(b.entry, b.overrides, built.Select(x => x.entry).ToList());
+            var sceneEntries = built.Select(x => x.entry).ToList();
+            foreach (var b in built) Fill(b.entry, b.overrides, sceneEntries);
             foreach (var b in built) b.obj.SetActive(true);
         }
 
         static void Fill(Component entry, Dictionary<string, string> overrides, List<Component> sceneEntries)
         {
+            string parts; // the script's prefab parts (Scenes.Parts), unless the scene line says otherwise
+            if (Scenes.Parts.TryGetValue(entry.GetType().Name, out parts))
+                foreach (string[] part in parts.Split(';').Select(o => o.Split('=')))
+                    if (!overrides.ContainsKey(part[0])) overrides[part[0]] = part[1];
             foreach (FieldInfo f in entry.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 if (f.GetValue(entry) != null) continue;
@@ -191,7 +196,7 @@ namespace Player
                 }
                 if (typeName != null)
                 {
-                    Component inScene = sceneEntries.FirstOrDefault(c => c.GetType().Name == typeName);
+                    Component inScene = sceneEntries.FirstOrDefault(c => c.GetType().Name == typeName.Split('+')[0]);
                     if (inScene != null) { f.SetValue(entry, Link(inScene, type)); continue; }
                     type = Find(typeName.Split('+')[0]);
                     if (type == null) { Debug.Log("[player] no type " + typeName + " for " + f.Name); continue; }
@@ -201,9 +206,14 @@ namespace Player
                 if (value != null) f.SetValue(entry, Link(value, f.FieldType));
                 // "field=Type+Other": the placeholder carries the Other components too (a button with its sprite)
                 if (typeName != null && value is Component withOthers)
-                    foreach (string other in typeName.Split('+').Skip(1)) withOthers.gameObject.AddComponent(Find(other));
-                // a GameObject field given one of the game's scripts is a panel the scene shows itself: it starts hidden
-                if (typeName != null && f.FieldType == typeof(GameObject) && type.Assembly == game) ((Component)value).gameObject.SetActive(false);
+                    foreach (string other in typeName.Split('+').Skip(1)) Add(withOthers.gameObject, Find(other));
+                // a GameObject field given one of the game's scripts is a panel the scene shows itself: it starts hidden;
+                // the scene has one such panel, which another field naming that script gets too
+                if (typeName != null && f.FieldType == typeof(GameObject) && type.Assembly == game)
+                {
+                    ((Component)value).gameObject.SetActive(false);
+                    sceneEntries.Add((Component)value);
+                }
             }
         }
 
@@ -248,9 +258,7 @@ namespace Player
             {
                 GameObject obj = Child(name, parent);
                 if (typeof(Transform) == type) return obj.transform;
-                Component c = obj.AddComponent(type);
-                if (type.Assembly == game) Fill(c, new Dictionary<string, string>(), new List<Component>());
-                return c;
+                return Add(obj, type);
             }
             if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(2, 2) { name = name };
             if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
@@ -260,6 +268,14 @@ namespace Player
                 return o;
             }
             return null;
+        }
+
+        // A component on a placeholder; one of the game's scripts gets its own fields filled (PopUpEffect's container).
+        static Component Add(GameObject obj, Type type)
+        {
+            Component c = obj.AddComponent(type);
+            if (type.Assembly == game) Fill(c, new Dictionary<string, string>(), new List<Component>());
+            return c;
         }
 
         // A placeholder object under the (still inactive) entry: it wakes with the entry.

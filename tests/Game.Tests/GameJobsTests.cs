@@ -86,6 +86,8 @@ public class GameJobsTests
     {
         string data = Fresh();
         Host.Start(data, "MAINMENU");
+        Host.Command("click btnOption");
+        Host.Run(0.1f);
         Host.Command("click chkMusic");
         Host.Command("click chkSound");
         Assert.Equal(0f, AudioController.GetCategoryVolume("Music"));
@@ -94,6 +96,8 @@ public class GameJobsTests
         Assert.False(AudioManager.Instance.isMusicOn);
         Assert.False(AudioManager.Instance.isSoundOn);
         Assert.False(GameData.Instance.isMusicOn);
+        Host.Command("click btnOption");
+        Host.Run(0.1f);
         Host.Command("click chkMusic");
         Host.Command("click chkSound");
 
@@ -104,6 +108,7 @@ public class GameJobsTests
         foreach (var (button, scene) in new[] { ("btnCredit", "CREDIT"), ("btnNews", "POPUPNEWS"), ("btnTutorial", "TUTORIAL") })
         {
             Host.Start(data, "MAINMENU");
+            Host.Command("click btnOption");
             Host.Command("click " + button);
             Host.Run(0.1f);
             Assert.Equal(scene, Host.LoadedScene);
@@ -113,6 +118,7 @@ public class GameJobsTests
         Host.Start(data, "MAINMENU");
         Host.Command("click btnOption");
         Host.Command("click btnHome");
+        Host.Run(0.5f);
         Host.Command("key Escape");
         Assert.True(Object.FindObjectOfType<Manager>().exitConfirmation.activeSelf);
     }

@@ -6,8 +6,11 @@ using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
 
+// the game's Unibill names the state of a biller that initialised "ready" (ShopUI once read it as IDLE);
+// a biller that has not reported, or failed to, is not ready
 public enum UnibillState
 {
+	CRITICAL_ERROR,
 	ready
 }
 
