@@ -96,17 +96,25 @@ public class TTTests
     }
 
     [Fact]
-    public void ItemRequestAcceptedByTheFriendIsReceived()
+    public void HeartAskedFromTheNoHeartBoxAndGivenByTheFriendAddsAHeart()
     {
-        NewData();
+        string data = NewData();
         Login();
         Click("Check Notifications");
         RunUntil(() => Shown("NotificationAsk(Clone)") && Shown("RequestAsk(Clone)"));
-        Click("BtnClose");
-        Click("Show Request\nNotifications");
+        // out of hearts in select stage, the no-heart box's Facebook button hides it and lists the heart's requests
+        Action noHeartBox = () =>
+        {
+            Host.Start(data, "SELECTSTAGE");
+            GameData.Instance.heart = 0;
+            Host.Command("tap KnT_Kokoro_Stage1");
+            Click("btnFb");
+            RunUntil(() => !Shown("NoHeartConfirmationBox"));
+        };
+        noHeartBox();
         Click("BtnRequest");
         RunUntil(() => !Shown("Loading"));
-        Click("BtnClose");
+        Host.Start(data, "TESTUI");
         Logout();
 
         Login(Kokoro);
@@ -117,14 +125,9 @@ public class TTTests
         Logout();
 
         Login();
-        TTInventory received = null;
-        TTManager.ReceiveItemDelegate onReceived = (item, quantity) => received = quantity == 100 ? item : null;
-        TTManager.ItemReceived += onReceived;
-        Click("Show Request\nNotifications");
+        noHeartBox();
         Click("BtnRedeem");
-        RunUntil(() => received != null);
-        TTManager.ItemReceived -= onReceived;
-        Assert.Equal("5331426bf8112912030b03b8", received.ObjectID);
+        RunUntil(() => GameData.Instance.heart == 1);
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public class NoHeartConfirmation : MonoBehaviour {
     {
         noVideoConfirmation.SetActive(false);
         additionalCollider.SetActive(false);
+		TTManager.ItemReceived += OnItemReceived;
     }
 
     void OnEnable()
@@ -36,7 +37,6 @@ public class NoHeartConfirmation : MonoBehaviour {
 		VungleAdAgent.OnAdStarted += MuteSound;
 		VungleAdAgent.OnAdEnded += UnMuteSound;
 		VungleAdAgent.OnAdViewed += IncreaseHeart;
-		TTManager.ItemReceived += OnItemReceived;
     }
 
 
@@ -52,6 +52,11 @@ public class NoHeartConfirmation : MonoBehaviour {
         VungleAdAgent.OnAdStarted -= MuteSound;
 		VungleAdAgent.OnAdEnded -= UnMuteSound;
 		VungleAdAgent.OnAdViewed -= IncreaseHeart;
+    }
+
+    // the item comes in through the request panel, after Fb has hidden the box
+    void OnDestroy()
+    {
 		TTManager.ItemReceived -= OnItemReceived;
     }
 
