@@ -77,7 +77,8 @@ namespace KinveyStandIn
 			while (listener.IsListening) {
 				HttpListenerContext context;
 				try { context = listener.GetContext(); } catch (Exception) { return; }
-				ThreadPool.QueueUserWorkItem(_ => Handle(context));
+				// a caller or a stopped stand-in may leave an answer half written: that request is dropped
+				ThreadPool.QueueUserWorkItem(_ => { try { Handle(context); } catch (Exception) { } });
 			}
 		}
 

@@ -122,7 +122,8 @@ namespace PlayerIOServiceStandIn
                 HttpListenerContext ctx;
                 try { ctx = listener.GetContext(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(delegate { handle(ctx); });
+                // a caller or a stopped stand-in may leave an answer half written: that request is dropped
+                ThreadPool.QueueUserWorkItem(delegate { try { handle(ctx); } catch (Exception) { } });
             }
         }
 

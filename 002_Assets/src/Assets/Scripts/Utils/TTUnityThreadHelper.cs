@@ -8,9 +8,9 @@ public static class TTUnityThreadHelper
 {
 	static TTUnityThreadDispatcher dispatcher;
 
+	// made on the main thread by CreateThread; the threads only queue to it
 	public static TTUnityThreadDispatcher Dispatcher {
 		get {
-			EnsureHelper();
 			return dispatcher;
 		}
 	}
