@@ -26,6 +26,7 @@ namespace Player
             Application.SceneBuilder = Build;
             TTSocial.Start(Application.persistentDataPath);
             ListRows.Start();
+            Resources.Prefabs = StagePrefabs.Build;
             PlayerIOServices.Start();
             Application.LoadLevel(scene);
             Engine.Frame();
@@ -119,6 +120,8 @@ namespace Player
         {
             var components = g.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
             text.Append('\n').Append(' ', depth * 2).Append(g.name).Append(" [").Append(string.Join(", ", components)).Append(']');
+            tk2dTextMesh mesh = g.GetComponent<tk2dTextMesh>();
+            if (mesh != null) text.Append(" \"").Append(mesh.text).Append('"');
             foreach (Transform child in g.transform)
                 if (child.gameObject.activeSelf) DescribeTree(child.gameObject, depth + 1, text);
         }
@@ -143,8 +146,9 @@ namespace Player
                     continue;
                 }
                 string[] parts = entry.Split(':');
-                string[] names = parts[0].Split('+');
-                Type type = game.GetType(names[0]);
+                string[] tagged = parts[0].Split('#'); // "Type#Tag": an object named and tagged Tag
+                string[] names = tagged[0].Split('+');
+                Type type = Find(names[0]);
                 if (type == null || !typeof(Component).IsAssignableFrom(type))
                 {
                     Debug.Log("[player] skipped " + names[0] + ": not in the game's build");
@@ -153,7 +157,8 @@ namespace Player
                 var overrides = parts.Length > 1
                     ? parts[1].Split(';').Select(o => o.Split('=')).ToDictionary(o => o[0].Trim(), o => o[1].Trim())
                     : new Dictionary<string, string>();
-                var obj = new GameObject(names[0]);
+                var obj = new GameObject(tagged.Length > 1 ? tagged[1] : names[0]);
+                if (tagged.Length > 1) obj.tag = tagged[1];
                 obj.SetActive(false);
                 foreach (string sibling in names.Skip(1))
                 {
@@ -177,6 +182,7 @@ namespace Player
             foreach (FieldInfo f in entry.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 if (f.GetValue(entry) != null) continue;
+                if (f.FieldType == typeof(string)) { f.SetValue(entry, ""); continue; } // as Unity's serializer gives it
                 Type type = f.FieldType;
                 string typeName;
                 int count;

@@ -1,5 +1,6 @@
 // The player's scene table (Unity's scenes are not in the repository): one line per scene, naming the scene's
-// entry MonoBehaviours (resolved by name from the game's build; a type not built is skipped with a log line).
+// entry MonoBehaviours (resolved by name from the game's build, else a package's or the engine's; a type not built is
+// skipped with a log line). "Type#Tag" names the entry's object Tag and tags it so (the objects a script finds by tag).
 // "Type+Other" puts the Other components (the ones the entry finds on its own object) beside it first;
 // "Type:field=Type;field=Type" fills those fields with that component: the scene's own entry of that type if
 // there is one, else a new placeholder object named after the field; "field=Type+Other" gives that placeholder the
@@ -25,7 +26,7 @@ namespace Player
             { "TUTORIAL", new[] { "HowToPlayManager:objList=3;btnPrev=tk2dUIItem+tk2dSprite" } },
             { "CUTSCENE", new[] { "CutSceneManager" } },
             { "LOADING", new[] { "LoadingUI:loadingBar=tk2dUIProgressBar" } },
-            { "GAMEPLAY", new[] { "_GameController:useHintBox=HintPopUp+PopUpEffect", "ItemScrollingBar:iconList=5;itemFoundSignList=5", "BonusBar", "PauseManager:pauseBox=PausePopUp+PopUpEffect;exitConfirmationBox=ExitConfirmationPopUp;specialItemNotif=SpecialItemNotif+tk2dSprite;useHintBox=HintPopUp+PopUpEffect", "ScoreManager", "ScoreListener" } },
+            { "GAMEPLAY", new[] { "tk2dCamera#MainCamera", "tk2dCamera#UICam", "ParticleSystem#CorrectParticle", "ParticleSystem#WrongParticle", "ParticleSystem#SpecialParticle", "ParticleSystem#HintParticle", "ScoreNotif+tk2dTextMesh#CorrectScoreText", "ScoreNotif+tk2dTextMesh#WrongScoreText", "_GameController:_camera=tk2dCamera;useHintBox=HintPopUp+PopUpEffect", "ItemScrollingBar:iconList=5;itemFoundSignList=5", "BonusBar", "PauseManager:pauseBox=PausePopUp+PopUpEffect;exitConfirmationBox=ExitConfirmationPopUp;specialItemNotif=SpecialItemNotif+tk2dSprite;useHintBox=HintPopUp+PopUpEffect", "ScoreManager", "ScoreListener" } },
             { "LEVELCOMPLETE", new[] { "LevelCompleteManager:noEnergyConfirmationBox=NoHeartConfirmation+PopUpEffect;useEnergyConfirmationBox=UseEnergyNextChapter+PopUpEffect;paidItemNotificationBox=NotificationBox+PopUpEffect", "ScoreUpdateAnimation", "ButtonAnimation", "ShiningBg", "InMobiLevelComplete", "TTUIManager" } },
             { "SHOP", new[] { "GameData.Instance", "ShopData.Instance", "UnibillController", "ShopManager:confirmationBox=ShopConfirmationManager+PopUpEffect", "ShopUI", "ButtonEffect+tk2dUIItem+tk2dSprite" } },
             { "SELECTALBUM", new[] { "AlbumData.Instance", "NewAlbumItemAnimation" } },

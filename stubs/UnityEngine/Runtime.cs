@@ -301,6 +301,9 @@ namespace UnityEngine
 
         static string Folder { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
 
+        // The host's prefabs (Unity's are not in the repository): the prefab at that path, or null for a blank one.
+        public static Func<string, GameObject> Prefabs;
+
         public static Object Load(string path) { return Load(path, typeof(Object)); }
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
@@ -320,7 +323,7 @@ namespace UnityEngine
             if (result == null)
             {
                 if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(GameObject))
-                    result = new GameObject(name, false);
+                    result = (Prefabs == null ? null : Prefabs(path)) ?? new GameObject(name, false);
                 else if (typeof(Component).IsAssignableFrom(systemTypeInstance))
                     result = new GameObject(name, false).AddComponentSilently(systemTypeInstance);
                 else if (systemTypeInstance == typeof(Texture) || systemTypeInstance == typeof(Texture2D))

@@ -1,7 +1,6 @@
 // The game's jobs (issue 3), each run from the player's scenes on a fresh data folder: routing, main menu, options,
 // select stage and hearts, cut scene/loading, a stage played through Stages and ScoreManager, level complete,
-// album data, shop, credits and tutorial. A stage's prefab is a blank placeholder in the player, so the stage test
-// builds the stage's tagged objects and items itself, as the prefab would carry them.
+// album data, shop, credits and tutorial.
 using System;
 using System.Globalization;
 using System.IO;
@@ -172,6 +171,13 @@ public class GameJobsTests
         Host.Start(data, "SELECTSTAGE");
         Host.Run(0.2f);
         Assert.Equal(5, (int)GameData.Instance.heart);
+
+        // a regen time and a minute since the last time: one heart on start, not one more from the timer's first tick
+        ES2.Save(3, "KnT_Data_Heart");
+        ES2.Save(DateTime.Now.AddMinutes(-(int)GameData.Instance.heartRegenRate - 1).ToString(), "KnT_Time_LastTime");
+        Host.Start(data, "SELECTSTAGE");
+        Host.Run(0.2f);
+        Assert.Equal(4, (int)GameData.Instance.heart);
     }
 
     [Fact]
@@ -183,40 +189,20 @@ public class GameJobsTests
         Host.Command("tap KnT_Kokoro_Stage1");
         Host.Command("click btnPlay");
         Host.Run(0.1f);
+        UnityEngine.Random.seed = 1; // the items the stage hides: one of them special
         Host.Command("click btnPlayKokoro");
         Host.Run(0.5f);
         Assert.Equal("GAMEPLAY", Host.LoadedScene);
 
-        // what the stage prefab and the gameplay scene carry: tagged cameras, particles and score texts, the items
-        Func<string, GameObject> tagged = tag => { var g = new GameObject(tag); g.tag = tag; return g; };
-        tk2dCamera mainCam = tagged("MainCamera").AddComponent<tk2dCamera>();
-        tagged("UICam").AddComponent<tk2dCamera>();
-        foreach (string tag in new[] { "CorrectParticle", "WrongParticle", "SpecialParticle", "HintParticle" })
-            tagged(tag).AddComponent<ParticleSystem>();
-        foreach (string tag in new[] { "CorrectScoreText", "WrongScoreText" })
-        {
-            GameObject text = tagged(tag);
-            text.AddComponent<tk2dTextMesh>();
-            text.AddComponent<ScoreNotif>();
-        }
-        GameObject[] items = Enumerable.Range(0, 5).Select(i => new GameObject("item" + i)).ToArray();
-        foreach (GameObject item in items)
-        {
-            item.AddComponent<tk2dSprite>();
-            item.transform.position = new Vector3(Array.IndexOf(items, item) * 2f - 4f, 1f, 0f);
-        }
-        items[4].tag = "KnT_SpecialItem";
-        var stageObject = new GameObject("Stage");
-        stageObject.SetActive(false);
-        var stage = stageObject.AddComponent<Stages>();
-        stage.items = items;
-        stage.specialItemList = new[] { items[4] };
-        stageObject.SetActive(true);
-        Host.Run(0.2f);
+        // the player's stage prefab: Stages hides five of its items, one of them special
+        var stage = Object.FindObjectOfType<Stages>();
+        int[] hidden = stage.missingItemListMap.Keys.ToArray();
+        int special = Assert.Single(hidden, i => stage.items[i].tag == "KnT_SpecialItem");
 
         ScoreManager score = ScoreManager.Instance;
-        Tap(mainCam, new Vector3(0f, -3f, 0f));
+        Host.Command("tap 20 20"); // empty ground
         Assert.Equal((int)Config.WrongItemScore, (int)score.lastActionScore);
+        Assert.Contains("txtScore [tk2dTextMesh] \"-50\"", Host.Command("scene"));
         Assert.True(BonusBar.timeLeft < BonusBar.time - 2f);
         Host.Run(5.1f);
 
@@ -224,12 +210,12 @@ public class GameJobsTests
         var pause = Object.FindObjectOfType<PauseManager>();
         Host.Command("click btnPause");
         Assert.True(pause.pauseBox.activeSelf);
-        Tap(mainCam, items[0].transform.position);
+        Host.Command("tap " + hidden[0]);
         Assert.Equal(5, stage.missingItemListMap.Count);
-        Click(pause.pauseBox.GetComponent<PausePopUp>().btnQuit);
+        Host.Command("click PauseManager/pauseBox/btnQuit");
         Assert.True(pause.exitConfirmationBox.activeSelf);
-        Click(pause.exitConfirmationBox.GetComponent<ExitConfirmationPopUp>().btnBack);
-        Click(pause.pauseBox.GetComponent<PausePopUp>().btnBack);
+        Host.Command("click PauseManager/exitConfirmationBox/btnBack");
+        Host.Command("click PauseManager/pauseBox/btnBack");
         Host.Run(0.1f);
         Assert.False(_GameController.isPause);
 
@@ -241,17 +227,18 @@ public class GameJobsTests
         Assert.True(GameObject.FindGameObjectWithTag("HintParticle").GetComponent<ParticleSystem>().isPlaying);
 
         int total = score.ScorePerSession;
-        foreach (GameObject item in items)
+        foreach (int item in hidden)
         {
-            Tap(mainCam, item.transform.position);
-            int least = item == items[4] ? Config.SpecialItemScore : Config.CorrectItemScore;
+            Host.Command("tap " + item);
+            int least = item == special ? Config.SpecialItemScore : Config.CorrectItemScore;
             Assert.InRange((int)score.lastActionScore, least, least + (int)Config.FeverBonusScore);
             total += score.lastActionScore;
             Assert.Equal(total, (int)score.ScorePerSession);
             Host.Run(5.1f);
         }
-        Assert.True(ES2.Load<bool>("KnT_Kokoro_Stage1_Album_SpecialItem0_ItemFound"));
-        Assert.True(ES2.Load<bool>("KnT_Kokoro_Stage1_Album_SpecialItem0_ItemNew"));
+        string key = "KnT_Kokoro_Stage1_Album_SpecialItem" + Array.IndexOf(stage.specialItemList, stage.items[special]);
+        Assert.True(ES2.Load<bool>(key + "_ItemFound"));
+        Assert.True(ES2.Load<bool>(key + "_ItemNew"));
 
         string log = Log(() => Host.Run(0.6f));
         Assert.Equal("LEVELCOMPLETE", Host.LoadedScene);

@@ -19,6 +19,8 @@ public class PopUpNewsTests
             Host.Start(FreshData(), "POPUPNEWS");
             Host.Run(2f);
             Assert.NotNull(GameObject.Find("offlineNotification"));
+            Host.Command("click buttonClose"); // no second image: the daily hint
+            Assert.True(GameObject.Find("PopUpNewsController").GetComponent<PopUpNewsController>().objDailyHintBox.activeSelf);
         }
         finally { PlayerIOServices.Offline = false; }
 

@@ -71,7 +71,7 @@ public class TTTests
     [Fact]
     public void LeaderboardListsSeededChallengeAndSubmittedScoresAndMatchScoreEndsTheMatch()
     {
-        NewData();
+        string data = NewData();
         Login();
         Click("Show Leaderboard");
         RunUntil(() => Shown("MatchAsk(Clone)") && Shown("Score(Clone)"));
@@ -93,6 +93,16 @@ public class TTTests
         Assert.Equal(TTMatchStatus.ENDED, match.Status);
         Assert.Equal(40000, match.DefenderScore);
         Assert.Equal(TTLoginManager.User.ObjectID, match.Winner);
+
+        // a new challenge to the same friend is kept (the ended match is the one cleaned) and shows as Continue
+        Click("Show Leaderboard");
+        Click("BtnChallenge");
+        Click("BtnOk");
+        RunUntil(() => Shown("TestUI"));
+        Click("Show Leaderboard");
+        RunUntil(() => Shown("MatchContinue(Clone)"));
+        var stored = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(data, "kinvey-state.json")));
+        Assert.Contains(stored["collections"]["matchmaking"].AsArray(), m => (string)m["status"] == "created");
     }
 
     [Fact]

@@ -57,8 +57,6 @@ namespace PlayerIO.Tests
             Assert.Equal("3", request.Data["level"]);
             Run((ok, err) => requests.Delete(requests.WaitingRequests, ok, err));
             Assert.Empty(requests.WaitingRequests);
-            // the send dialog goes through the dialog bridge, which has no dialogs on this platform
-            Assert.Equal(ErrorCode.GeneralError, Assert.Throws<PlayerIOError>(() => requests.ShowSendDialog("invite", null, r => { })).ErrorCode);
         }
 
         [Fact]

@@ -66,7 +66,7 @@ public class TimeSystem : MonoBehaviour {
             if (heartGenerated > 0)
             {
                 EventsManager.OnRegenerateHeart(heartGenerated);
-                
+                LastRequestTimeToNow();
             }
 
             if (GameData.Instance.heart != Config.MaxHeart)

@@ -1,3 +1,4 @@
+// Stand-in for the Player.IO client's platform facts: only IsANE (an Adobe AIR native extension), false for Unity.
 namespace PlayerIOClient.Internal
 {
     /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for the Player.IO client's embedded browser that keeps the Yahoo login cookies: not supported here.
 using System;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+// Stand-in for the Player.IO client's native dialogs of the iOS and Android players: each dialog answers an error.
 using System;
 using System.Collections.Generic;
 

@@ -1009,9 +1009,9 @@ public static class TTLeaderboardManager
 			for (int j = 0; j < matches.Count; j++) {
 				if (matches[i].ObjectID != matches[j].ObjectID && !toBeDeleted.Contains(matches[i].ObjectID) && !toBeDeleted.Contains(matches[j].ObjectID)) {
 					if (matches[i].Attacker.ObjectID == matches[j].Defender.ObjectID && matches[i].Defender.ObjectID == matches[j].Attacker.ObjectID) {
-						toBeDeleted.Add(matches[i].ObjectID);
+						toBeDeleted.Add(matches[j].ObjectID);
 					} else if (matches[i].Attacker.ObjectID == matches[j].Attacker.ObjectID && matches[i].Defender.ObjectID == matches[j].Defender.ObjectID) {
-						toBeDeleted.Add(matches[i].ObjectID);
+						toBeDeleted.Add(matches[j].ObjectID);
 					}
 				}
 			}
