@@ -2,7 +2,6 @@
 // select stage and hearts, cut scene/loading, a stage played through Stages and ScoreManager, level complete,
 // album data, shop, credits and tutorial.
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using Player;
@@ -34,12 +33,6 @@ public class GameJobsTests
         button.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
         button.gameObject.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
         button.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-    }
-
-    static void Tap(tk2dCamera camera, Vector3 world)
-    {
-        Vector3 screen = camera.ScreenCamera.WorldToScreenPoint(world);
-        Host.Command(string.Format(CultureInfo.InvariantCulture, "tap {0} {1}", screen.x, screen.y));
     }
 
     [Fact]
