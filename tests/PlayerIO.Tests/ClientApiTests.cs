@@ -61,6 +61,9 @@ namespace PlayerIO.Tests
             BigDB db = Connect("Guest2").BigDB;
             DatabaseObject created = Run<DatabaseObject>((ok, err) => db.CreateObject("Scores", "carl", new DatabaseObject().Set("level", 1).Set("score", 300).Set("stats.wins", 2), ok, err));
             created.Set("score", 500).Set("stats.losses", 1).Remove("stats.wins");
+            created.Set("stats", created.GetObject("stats")); // the same object again on its key
+            DatabaseObject replaced = new DatabaseObject();
+            new DatabaseObject().Set("a", replaced).Set("a", 1).Set("b", replaced); // a replaced object can be set elsewhere
             Run((ok, err) => created.Save(ok, err));
             DatabaseObject[] pair = Run<DatabaseObject[]>((ok, err) => db.LoadKeys("Scores", new[] { "carl", "ann" }, ok, err));
             Assert.Equal(500, pair[0].GetInt("score"));
