@@ -101,6 +101,10 @@ public class GameRulesTests
         Complete("KnT_Kokoro_Stage5", 12000);
         GameData data = GameData.Instance;
         Assert.Equal((12000, 1, 0), ((int)data.score, (int)data.TTPointCounter, (int)data.KNT_TicketCounter));
+        Host.Run(1.5f); // the score has counted up and the buttons are moving in: a tap on the background ends that
+        Host.Command("click LevelCompleteManager/background");
+        Host.Run(0.1f);
+        Assert.Equal(-2.6f, Object.FindObjectOfType<ButtonAnimation>().btnNext.transform.localPosition.y);
         Host.Command("click btnNext");
         Assert.True(Object.FindObjectOfType<LevelCompleteManager>().paidItemNotificationBox.activeSelf);
 

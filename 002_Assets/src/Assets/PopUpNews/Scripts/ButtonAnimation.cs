@@ -42,6 +42,10 @@ public class ButtonAnimation : MonoBehaviour {
 		iTween.Stop(gameObject);
 		if(iTween.Count() > 0){
 		
+		iTween.Stop(btnNext);
+		iTween.Stop(btnSelectChapter);
+		iTween.Stop(btnAlbum);
+		iTween.Stop(btnReplay);
 		btnNext.transform.localPosition = btnNextPos;
 		btnSelectChapter.transform.localScale = newScale;
 		btnAlbum.transform.localScale = newScale;
