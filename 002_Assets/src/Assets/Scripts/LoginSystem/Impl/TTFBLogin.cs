@@ -48,6 +48,7 @@ public class TTFBLogin : TTFSMSystem, ITTSocialLogin
 			{
 				Debug.LogError("TTFBLogin: "+result.Error);
 				CompleteLogin(false);
+				return;
 			}
 			
 			if(FB.IsLoggedIn)
