@@ -19,7 +19,7 @@ public class ImageDownloader : MonoBehaviour {
         imageURL = url;
         this.dowloadProbability = dowloadProbability;
         startTime = Time.time;
-        if (dowloadProbability < Random.value || dowloadProbability == 1) { // Either dowloadProbability is 1 or a random value exceeds it.
+        if (Random.value < dowloadProbability || dowloadProbability == 1) { // Either dowloadProbability is 1 or a random value falls below it.
 			StopCoroutine("Downloading");
 			StartCoroutine("Downloading");
             downloadCounter ++;
