@@ -189,7 +189,7 @@ public static class TTRequestManager
 					}
 					CleanRequests (requestsList, (TTRequest[] cleanedRequests) => {
 						TTUnityThreadHelper.Dispatcher.Dispatch (() => {
-							Debug.Log ("TTRequestManager: " + cleanedRequests.Length + " Requests retrieved");
+							Debug.Log ("TTRequestManager: " + (cleanedRequests != null ? cleanedRequests.Length : 0) + " Requests retrieved");
 							if (callback != null) {
 								callback (cleanedRequests);
 							}
