@@ -3,7 +3,7 @@ using PlayerIOClient.Internal;
 
 namespace PlayerIOClient.Internal.Protocol
 {
-    //The names unity-client/.../BigDB.cs gives the API channel's BigDB callers
+    //The names Internal/BigDB.cs gives the API channel's BigDB callers
     public abstract class CreateObjectsMessage<T> : Channel.identifier225<T> { }
     public abstract class LoadObjectsMessage<T> : Channel.identifier233<T> { }
     public abstract class LoadMyPlayerObjectMessage<T> : Channel.LoadMyPlayerObjectCommand<T> { }
