@@ -30,7 +30,7 @@ namespace PlayerIOServiceStandIn
 {
     public partial class GameService
     {
-        private identifier954 ErrorMessage(ApiError e)
+        private IMessage ErrorMessage(ApiError e)
         {
             if (e.Registration)
                 return new RegisterOutput { identifier541 = e.Code, identifier542 = e.Message, identifier543 = e.UsernameError, identifier544 = e.PasswordError, identifier545 = e.EmailError, identifier546 = e.CaptchaError };

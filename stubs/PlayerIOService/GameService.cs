@@ -195,7 +195,7 @@ namespace PlayerIOServiceStandIn
                 }
                 catch (TargetInvocationException e) { throw e.InnerException; }
                 reply.WriteByte(1);
-                byte[] bytes = Serializer.Serialize((identifier954)output);
+                byte[] bytes = Serializer.Serialize((IMessage)output);
                 reply.Write(bytes, 0, bytes.Length);
             }
             catch (ApiError e)

@@ -23,7 +23,7 @@ namespace PlayerIO.Tests
                 0xBD, 0x01, 1, 2, 3, 4,                         // field 23 fixed32
                 0xC3, 0x01, 0x12, 0x02, (byte)'n', (byte)'o', 0xC4, 0x01 }; // field 24 group
             Assert.Equal("ok", Serializer.Deserialize<Channel.ValueObject>(new MemoryStream(stringThenUnknown)).String);
-            Assert.Throws<identifier973.identifier974>(() => Serializer.Deserialize<Channel.ValueObject>(new MemoryStream(new byte[] { 0x1A, 0x00 })));
+            Assert.Throws<MessageException.InvalidWireTypeException>(() => Serializer.Deserialize<Channel.ValueObject>(new MemoryStream(new byte[] { 0x1A, 0x00 })));
 
             byte[] minusOne = Serializer.Serialize(new Channel.ValueObject { ValueType = Channel.ValueType.Int, Int = -1 });
             Assert.Equal(new byte[] { 0x08, 0x01, 0x18, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x01 }, minusOne);

@@ -1,9 +1,9 @@
 using Search = PlayerIOClient.Internal.Channel.identifier431;
 using SearchResult = PlayerIOClient.Internal.Channel.identifier433;
 using ConnectionService = PlayerIOClient.Internal.Channel;
-using MessageP54B = PlayerIOClient.Internal.MPB.identifier954;
-using MessageWriterP54B = PlayerIOClient.Internal.MPB.identifier980;
-using MessageReaderP54B = PlayerIOClient.Internal.MPB.identifier978;
+using MessageP54B = PlayerIOClient.Internal.MPB.IMessage;
+using MessageWriterP54B = PlayerIOClient.Internal.MPB.MessageWriter;
+using MessageReaderP54B = PlayerIOClient.Internal.MPB.MessageReader;
 using WireTypeP54B = PlayerIOClient.Internal.MPB.WireType;
 using WireFormatP54B = PlayerIOClient.Internal.MPB.SizeCalculator;
 using UnityEngine;
@@ -33,13 +33,13 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "Identifier"); } Identifier = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(2, "Title"); } Title = reader.ReadString(); break;
-						case 3: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(3, "Description"); } Description = reader.ReadString(); break;
-						case 4: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(4, "ImageUrl"); } ImageUrl = reader.ReadString(); break;
-						case 5: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(5, "ProgressGoal"); } ProgressGoal = reader.ReadUInt32(); break;
-						case 6: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(6, "Progress"); } Progress = reader.ReadUInt32(); break;
-						case 7: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(7, "LastUpdated"); } LastUpdated = reader.ReadInt64(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "Identifier"); } Identifier = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(2, "Title"); } Title = reader.ReadString(); break;
+						case 3: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(3, "Description"); } Description = reader.ReadString(); break;
+						case 4: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(4, "ImageUrl"); } ImageUrl = reader.ReadString(); break;
+						case 5: if (wt != WireTypeP54B.Varint) { throw new MessageException.InvalidWireTypeException(5, "ProgressGoal"); } ProgressGoal = reader.ReadUInt32(); break;
+						case 6: if (wt != WireTypeP54B.Varint) { throw new MessageException.InvalidWireTypeException(6, "Progress"); } Progress = reader.ReadUInt32(); break;
+						case 7: if (wt != WireTypeP54B.Varint) { throw new MessageException.InvalidWireTypeException(7, "LastUpdated"); } LastUpdated = reader.ReadInt64(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -114,7 +114,7 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "UserIds"); } if (md == null) { md = new List<string>(); } md.Add(reader.ReadString()); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "UserIds"); } if (md == null) { md = new List<string>(); } md.Add(reader.ReadString()); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -154,7 +154,7 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "UserAchievements"); } if (me == null) { me = new List<UserAchievementsByUser>(); } me.Add(reader.ReadMessage<UserAchievementsByUser>(new UserAchievementsByUser())); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "UserAchievements"); } if (me == null) { me = new List<UserAchievementsByUser>(); } me.Add(reader.ReadMessage<UserAchievementsByUser>(new UserAchievementsByUser())); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -196,8 +196,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "UserId"); } mf = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(2, "Achievements"); } if (mg == null) { mg = new List<UserAchievement>(); } mg.Add(reader.ReadMessage<UserAchievement>(new UserAchievement())); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "UserId"); } mf = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(2, "Achievements"); } if (mg == null) { mg = new List<UserAchievement>(); } mg.Add(reader.ReadMessage<UserAchievement>(new UserAchievement())); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -269,8 +269,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "AchievementId"); } mf = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "Progress"); } mg = reader.ReadInt32(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "AchievementId"); } mf = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new MessageException.InvalidWireTypeException(2, "Progress"); } mg = reader.ReadInt32(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -305,8 +305,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "Achievement"); } mf = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "CompletedNow"); } mg = reader.ReadBool(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "Achievement"); } mf = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new MessageException.InvalidWireTypeException(2, "CompletedNow"); } mg = reader.ReadBool(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -375,8 +375,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "AchievementId"); } mf = reader.ReadString(); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "ProgressDelta"); } mg = reader.ReadInt32(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "AchievementId"); } mf = reader.ReadString(); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new MessageException.InvalidWireTypeException(2, "ProgressDelta"); } mg = reader.ReadInt32(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}
@@ -411,8 +411,8 @@ namespace PlayerIOClient.Internal {
 				WireTypeP54B wt;
 				while (reader.ReadHeader(out tag, out wt)) {
 					switch (tag) {
-						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new identifier973.identifier974(1, "Achievement"); } mn = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
-						case 2: if (wt != WireTypeP54B.Varint) { throw new identifier973.identifier974(2, "CompletedNow"); } mo = reader.ReadBool(); break;
+						case 1: if (wt != WireTypeP54B.LengthDelimited) { throw new MessageException.InvalidWireTypeException(1, "Achievement"); } mn = reader.ReadMessage<UserAchievement>(new UserAchievement()); break;
+						case 2: if (wt != WireTypeP54B.Varint) { throw new MessageException.InvalidWireTypeException(2, "CompletedNow"); } mo = reader.ReadBool(); break;
 						default: reader.Skip(tag, wt); break;
 					}
 				}

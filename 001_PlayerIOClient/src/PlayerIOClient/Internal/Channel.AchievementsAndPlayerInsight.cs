@@ -1,29 +1,27 @@
 using identifier76 = PlayerIOClient.Internal.Channel;
-using identifier958 = PlayerIOClient.Internal.MPB.WireType;
-using identifier979 = PlayerIOClient.Internal.MPB.SizeCalculator;
 using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOClient.Internal {
     public abstract partial class Channel {
-        public partial class AchievementProgressMax : identifier954 {
-            public void Deserialize(identifier978 reader) {
+        public partial class AchievementProgressMax : IMessage {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier468 = reader.ReadString();
                         } else {
-                            throw new identifier973.identifier974(1, "AchievementId");
+                            throw new MessageException.InvalidWireTypeException(1, "AchievementId");
                         }
 
                         break;
                     case 2:
-                        if (wireType == identifier958.Varint) {
+                        if (wireType == WireType.Varint) {
                             identifier469 = reader.ReadInt32();
                         } else {
-                            throw new identifier973.identifier974(2, "Progress");
+                            throw new MessageException.InvalidWireTypeException(2, "Progress");
                         }
 
                         break;
@@ -41,11 +39,11 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier468 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier468);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier468);
                 }
 
                 if (identifier469 != 0) {
-                    size += identifier979.GetTagSize(2) + identifier979.GetInt32Size(identifier469);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetInt32Size(identifier469);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -57,7 +55,7 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier470 : identifier954 {
+        public class identifier470 : IMessage {
             private identifier436 achievement;
             private bool completedNow;
             public identifier436 identifier471 {
@@ -69,36 +67,36 @@ namespace PlayerIOClient.Internal {
                 set => completedNow = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier471 != null) {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteMessage(identifier471, sizeCacheId);
                 }
 
                 if (identifier472) {
-                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteTag(2, WireType.Varint);
                     writer.WriteBool(identifier472);
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier471 = reader.ReadMessage<identifier436>(new identifier436());
                         } else {
-                            throw new identifier973.identifier974(1, "Achievement");
+                            throw new MessageException.InvalidWireTypeException(1, "Achievement");
                         }
 
                         break;
                     case 2:
-                        if (wireType == identifier958.Varint) {
+                        if (wireType == WireType.Varint) {
                             identifier472 = reader.ReadBool();
                         } else {
-                            throw new identifier973.identifier974(2, "CompletedNow");
+                            throw new MessageException.InvalidWireTypeException(2, "CompletedNow");
                         }
 
                         break;
@@ -116,11 +114,11 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier471 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier471, sizeCacheId);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(identifier471, sizeCacheId);
                 }
 
                 if (identifier472) {
-                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier472);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier472);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -177,30 +175,30 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier474 : identifier954 {
+        public class identifier474 : IMessage {
             private string achievementId;
             public string identifier475 {
                 get => achievementId;
                 set => achievementId = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier475 != null) {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier475);
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier475 = reader.ReadString();
                         } else {
-                            throw new identifier973.identifier974(1, "AchievementId");
+                            throw new MessageException.InvalidWireTypeException(1, "AchievementId");
                         }
 
                         break;
@@ -218,7 +216,7 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier475 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier475);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier475);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -230,7 +228,7 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier476 : identifier954 {
+        public class identifier476 : IMessage {
             private identifier436 achievement;
             private bool completedNow;
             public identifier436 identifier477 {
@@ -242,36 +240,36 @@ namespace PlayerIOClient.Internal {
                 set => completedNow = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier477 != null) {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteMessage(identifier477, sizeCacheId);
                 }
 
                 if (identifier478) {
-                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteTag(2, WireType.Varint);
                     writer.WriteBool(identifier478);
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier477 = reader.ReadMessage<identifier436>(new identifier436());
                         } else {
-                            throw new identifier973.identifier974(1, "Achievement");
+                            throw new MessageException.InvalidWireTypeException(1, "Achievement");
                         }
 
                         break;
                     case 2:
-                        if (wireType == identifier958.Varint) {
+                        if (wireType == WireType.Varint) {
                             identifier478 = reader.ReadBool();
                         } else {
-                            throw new identifier973.identifier974(2, "CompletedNow");
+                            throw new MessageException.InvalidWireTypeException(2, "CompletedNow");
                         }
 
                         break;
@@ -289,11 +287,11 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier477 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier477, sizeCacheId);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(identifier477, sizeCacheId);
                 }
 
                 if (identifier478) {
-                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier478);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier478);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -347,13 +345,13 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier480 : identifier954 {
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+        public class identifier480 : IMessage {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     reader.Skip(fieldNumber, wireType);
                 }
@@ -374,30 +372,30 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier481 : identifier954 {
+        public class identifier481 : IMessage {
             private identifier97 state;
             public identifier97 identifier482 {
                 get => state;
                 set => state = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier482 != null) {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteMessage(identifier482, sizeCacheId);
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier482 = reader.ReadMessage<identifier97>(new identifier97());
                         } else {
-                            throw new identifier973.identifier974(1, "State");
+                            throw new MessageException.InvalidWireTypeException(1, "State");
                         }
 
                         break;
@@ -415,7 +413,7 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier482 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier482, sizeCacheId);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(identifier482, sizeCacheId);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -466,39 +464,39 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier484 : identifier954 {
+        public class identifier484 : IMessage {
             private System.Collections.Generic.List<string> segments;
             public System.Collections.Generic.List<string> identifier485 {
                 get => segments;
                 set => segments = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier485 != null && identifier485.Count > 0) {
                     for (int i = 0; i < identifier485.Count; i++) {
                         string segment = identifier485[i];
                         if (segment != null) {
-                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteString(segment);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             if (identifier485 == null) {
                                 identifier485 = new System.Collections.Generic.List<string>();
                             }
 
                             identifier485.Add(reader.ReadString());
                         } else {
-                            throw new identifier973.identifier974(1, "Segments");
+                            throw new MessageException.InvalidWireTypeException(1, "Segments");
                         }
 
                         break;
@@ -519,7 +517,7 @@ namespace PlayerIOClient.Internal {
                     for (int i = 0; i < identifier485.Count; i++) {
                         string segment = identifier485[i];
                         if (segment != null) {
-                            size += identifier979.GetTagSize(1) + identifier979.GetStringSize(segment);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(segment);
                         }
                     }
                 }
@@ -533,30 +531,30 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier486 : identifier954 {
+        public class identifier486 : IMessage {
             private identifier97 state;
             public identifier97 identifier487 {
                 get => state;
                 set => state = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier487 != null) {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteMessage(identifier487, sizeCacheId);
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier487 = reader.ReadMessage<identifier97>(new identifier97());
                         } else {
-                            throw new identifier973.identifier974(1, "State");
+                            throw new MessageException.InvalidWireTypeException(1, "State");
                         }
 
                         break;
@@ -574,7 +572,7 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier487 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(identifier487, sizeCacheId);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(identifier487, sizeCacheId);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -628,7 +626,7 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier489 : identifier954 {
+        public class identifier489 : IMessage {
             private string invitingUserId;
             private string invitationChannel;
             public string identifier490 {
@@ -640,36 +638,36 @@ namespace PlayerIOClient.Internal {
                 set => invitationChannel = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier490 != null) {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier490);
                 }
 
                 if (identifier491 != null) {
-                    writer.WriteTag(2, identifier958.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier491);
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier490 = reader.ReadString();
                         } else {
-                            throw new identifier973.identifier974(1, "InvitingUserId");
+                            throw new MessageException.InvalidWireTypeException(1, "InvitingUserId");
                         }
 
                         break;
                     case 2:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier491 = reader.ReadString();
                         } else {
-                            throw new identifier973.identifier974(2, "InvitationChannel");
+                            throw new MessageException.InvalidWireTypeException(2, "InvitationChannel");
                         }
 
                         break;
@@ -687,11 +685,11 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier490 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier490);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier490);
                 }
 
                 if (identifier491 != null) {
-                    size += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier491);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier491);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -703,13 +701,13 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier492 : identifier954 {
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+        public class identifier492 : IMessage {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     reader.Skip(fieldNumber, wireType);
                 }
@@ -770,39 +768,39 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier494 : identifier954 {
+        public class identifier494 : IMessage {
             private System.Collections.Generic.List<identifier496> events;
             public System.Collections.Generic.List<identifier496> identifier495 {
                 get => events;
                 set => events = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier495 != null && identifier495.Count > 0) {
                     for (int i = 0; i < identifier495.Count; i++) {
                         identifier496 item = identifier495[i];
                         if (item != null) {
-                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(item, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             if (identifier495 == null) {
                                 identifier495 = new System.Collections.Generic.List<identifier496>();
                             }
 
                             identifier495.Add(reader.ReadMessage<identifier496>(new identifier496()));
                         } else {
-                            throw new identifier973.identifier974(1, "Events");
+                            throw new MessageException.InvalidWireTypeException(1, "Events");
                         }
 
                         break;
@@ -823,7 +821,7 @@ namespace PlayerIOClient.Internal {
                     for (int i = 0; i < identifier495.Count; i++) {
                         identifier496 item = identifier495[i];
                         if (item != null) {
-                            size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(item, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(item, sizeCacheId);
                         }
                     }
                 }
@@ -837,7 +835,7 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier496 : identifier954 {
+        public class identifier496 : IMessage {
             private string eventType;
             private int eventValue;
             public string identifier497 {
@@ -849,36 +847,36 @@ namespace PlayerIOClient.Internal {
                 set => eventValue = value;
             }
 
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier497 != null) {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier497);
                 }
 
                 if (identifier498 != 0) {
-                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteTag(2, WireType.Varint);
                     writer.WriteInt32(identifier498);
                 }
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                     case 1:
-                        if (wireType == identifier958.LengthDelimited) {
+                        if (wireType == WireType.LengthDelimited) {
                             identifier497 = reader.ReadString();
                         } else {
-                            throw new identifier973.identifier974(1, "EventType");
+                            throw new MessageException.InvalidWireTypeException(1, "EventType");
                         }
 
                         break;
                     case 2:
-                        if (wireType == identifier958.Varint) {
+                        if (wireType == WireType.Varint) {
                             identifier498 = reader.ReadInt32();
                         } else {
-                            throw new identifier973.identifier974(2, "Value");
+                            throw new MessageException.InvalidWireTypeException(2, "Value");
                         }
 
                         break;
@@ -896,11 +894,11 @@ namespace PlayerIOClient.Internal {
 
                 int size = 0;
                 if (identifier497 != null) {
-                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier497);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier497);
                 }
 
                 if (identifier498 != 0) {
-                    size += identifier979.GetTagSize(2) + identifier979.GetInt32Size(identifier498);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetInt32Size(identifier498);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -912,13 +910,13 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public partial class ECommerce_CurrencyDumpResponse : identifier954 {
-            public void Serialize(identifier980 writer, object sizeCacheId) {
+        public partial class ECommerce_CurrencyDumpResponse : IMessage {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
 
-            public void Deserialize(identifier978 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier958 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     reader.Skip(fieldNumber, wireType);
                 }

@@ -1,7 +1,7 @@
 using identifier76 = PlayerIOClient.Internal.Channel;
 using identifier0 = PlayerIOClient.Internal.ConvertUtil;
-using LF = global::PlayerIOClient.Internal.MPB.identifier980;
-using FB = global::PlayerIOClient.Internal.MPB.identifier973;
+using LF = global::PlayerIOClient.Internal.MPB.MessageWriter;
+using FB = global::PlayerIOClient.Internal.MPB.MessageException;
 using pb = global::PlayerIOClient.Internal.MPB;
 using pbd = global::PlayerIOClient.Internal.MPB.SizeCalculator;
 using scg = global::System.Collections.Generic;
@@ -65,7 +65,7 @@ public abstract partial class Channel {
 }
 public abstract partial class Channel {
   #region Generated protocol buffer message classes
-  public class AuthenticateArgs : pb::identifier954 {
+  public class AuthenticateArgs : pb::IMessage {
 
     #region Fields
     private string gameId;
@@ -164,7 +164,7 @@ public abstract partial class Channel {
         }
       }
     }
-    public void Deserialize(pb::identifier978 reader) {
+    public void Deserialize(pb::MessageReader reader) {
     	int header;
       pb::WireType wireType;
       while (reader.ReadHeader(out header, out wireType)) {
@@ -175,13 +175,13 @@ public abstract partial class Channel {
           case 1: {
             if (wireType == pb::WireType.LengthDelimited) {
               GameId = reader.ReadString();
-            } else throw new FB.identifier974(1, "GameId");
+            } else throw new FB.InvalidWireTypeException(1, "GameId");
             break;
           }
           case 2: {
             if (wireType == pb::WireType.LengthDelimited) {
               ConnectionId = reader.ReadString();
-            } else throw new FB.identifier974(2, "ConnectionId");
+            } else throw new FB.InvalidWireTypeException(2, "ConnectionId");
             break;
           }
           case 3: {
@@ -189,7 +189,7 @@ public abstract partial class Channel {
               if (AuthenticationArguments == null)
                 AuthenticationArguments = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
               AuthenticationArguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
-            } else throw new FB.identifier974(3, "AuthenticationArguments");
+            } else throw new FB.InvalidWireTypeException(3, "AuthenticationArguments");
             break;
           }
           case 4: {
@@ -197,13 +197,13 @@ public abstract partial class Channel {
               if (PlayerInsightSegments == null)
                 PlayerInsightSegments = new scg::List<string>();
               PlayerInsightSegments.Add(reader.ReadString());
-            } else throw new FB.identifier974(4, "PlayerInsightSegments");
+            } else throw new FB.InvalidWireTypeException(4, "PlayerInsightSegments");
             break;
           }
           case 5: {
             if (wireType == pb::WireType.LengthDelimited) {
               ClientAPI = reader.ReadString();
-            } else throw new FB.identifier974(5, "ClientAPI");
+            } else throw new FB.InvalidWireTypeException(5, "ClientAPI");
             break;
           }
           case 6: {
@@ -211,7 +211,7 @@ public abstract partial class Channel {
               if (ClientInfo == null)
                 ClientInfo = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
               ClientInfo.Add(reader.ReadMessage<identifier87>(new identifier87()));
-            } else throw new FB.identifier974(6, "ClientInfo");
+            } else throw new FB.InvalidWireTypeException(6, "ClientInfo");
             break;
           }
           case 7: {
@@ -219,7 +219,7 @@ public abstract partial class Channel {
               if (PlayCodes == null)
                 PlayCodes = new scg::List<string>();
               PlayCodes.Add(reader.ReadString());
-            } else throw new FB.identifier974(7, "PlayCodes");
+            } else throw new FB.InvalidWireTypeException(7, "PlayCodes");
             break;
           }
         }
@@ -276,7 +276,7 @@ public abstract partial class Channel {
 		#endregion
   }
 
-  public class AuthenticateOutput : pb::identifier954 {
+  public class AuthenticateOutput : pb::IMessage {
 
     #region Fields
     private string token;
@@ -375,7 +375,7 @@ public abstract partial class Channel {
         }
       }
     }
-    public void Deserialize(pb::identifier978 reader) {
+    public void Deserialize(pb::MessageReader reader) {
     	int header;
       pb::WireType wireType;
       while (reader.ReadHeader(out header, out wireType)) {
@@ -386,31 +386,31 @@ public abstract partial class Channel {
           case 1: {
             if (wireType == pb::WireType.LengthDelimited) {
               Token = reader.ReadString();
-            } else throw new FB.identifier974(1, "Token");
+            } else throw new FB.InvalidWireTypeException(1, "Token");
             break;
           }
           case 2: {
             if (wireType == pb::WireType.LengthDelimited) {
               UserId = reader.ReadString();
-            } else throw new FB.identifier974(2, "UserId");
+            } else throw new FB.InvalidWireTypeException(2, "UserId");
             break;
           }
           case 3: {
             if (wireType == pb::WireType.Varint) {
               ShowBranding = reader.ReadBool();
-            } else throw new FB.identifier974(3, "ShowBranding");
+            } else throw new FB.InvalidWireTypeException(3, "ShowBranding");
             break;
           }
           case 4: {
             if (wireType == pb::WireType.LengthDelimited) {
               GameFSRedirectMap = reader.ReadString();
-            } else throw new FB.identifier974(4, "GameFSRedirectMap");
+            } else throw new FB.InvalidWireTypeException(4, "GameFSRedirectMap");
             break;
           }
           case 5: {
             if (wireType == pb::WireType.LengthDelimited) {
               PlayerInsightState = reader.ReadMessage<identifier97>(new identifier97());
-            } else throw new FB.identifier974(5, "PlayerInsightState");
+            } else throw new FB.InvalidWireTypeException(5, "PlayerInsightState");
             break;
           }
           case 6: {
@@ -418,13 +418,13 @@ public abstract partial class Channel {
               if (StartDialogs == null)
                 StartDialogs = new scg::List<global::PlayerIOClient.Internal.Channel.AuthenticateStartDialog>();
               StartDialogs.Add(reader.ReadMessage<AuthenticateStartDialog>(new AuthenticateStartDialog()));
-            } else throw new FB.identifier974(6, "StartDialogs");
+            } else throw new FB.InvalidWireTypeException(6, "StartDialogs");
             break;
           }
           case 7: {
             if (wireType == pb::WireType.Varint) {
               IsSocialNetworkUser = reader.ReadBool();
-            } else throw new FB.identifier974(7, "IsSocialNetworkUser");
+            } else throw new FB.InvalidWireTypeException(7, "IsSocialNetworkUser");
             break;
           }
           case 8: {
@@ -432,7 +432,7 @@ public abstract partial class Channel {
               if (NewPlayCodes == null)
                 NewPlayCodes = new scg::List<string>();
               NewPlayCodes.Add(reader.ReadString());
-            } else throw new FB.identifier974(8, "NewPlayCodes");
+            } else throw new FB.InvalidWireTypeException(8, "NewPlayCodes");
             break;
           }
         }
@@ -486,7 +486,7 @@ public abstract partial class Channel {
 		#endregion
   }
 
-  public class AuthenticateStartDialog : pb::identifier954 {
+  public class AuthenticateStartDialog : pb::IMessage {
 
     #region Fields
     private string name;
@@ -518,7 +518,7 @@ public abstract partial class Channel {
         }
       }
     }
-    public void Deserialize(pb::identifier978 reader) {
+    public void Deserialize(pb::MessageReader reader) {
     	int header;
       pb::WireType wireType;
       while (reader.ReadHeader(out header, out wireType)) {
@@ -529,7 +529,7 @@ public abstract partial class Channel {
           case 1: {
             if (wireType == pb::WireType.LengthDelimited) {
               Name = reader.ReadString();
-            } else throw new FB.identifier974(1, "Name");
+            } else throw new FB.InvalidWireTypeException(1, "Name");
             break;
           }
           case 2: {
@@ -537,7 +537,7 @@ public abstract partial class Channel {
               if (Arguments == null)
                 Arguments = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
               Arguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
-            } else throw new FB.identifier974(2, "Arguments");
+            } else throw new FB.InvalidWireTypeException(2, "Arguments");
             break;
           }
         }
@@ -618,7 +618,7 @@ public abstract partial class Channel {
 }
 public abstract partial class Channel {
   #region Generated protocol buffer message classes
-  public partial class identifier125 : pb::identifier954 {
+  public partial class identifier125 : pb::IMessage {
 
     #region Fields
     private string el;

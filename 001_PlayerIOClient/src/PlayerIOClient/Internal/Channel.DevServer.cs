@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
 	public abstract partial class Channel {
-		public partial class GetServerStatsProxyUsedResources : PlayerIOClient.Internal.MPB.identifier954 {
+		public partial class GetServerStatsProxyUsedResources : PlayerIOClient.Internal.MPB.IMessage {
 			public uint identifier676 {
 				get { return sw; }
 				set { sw = value; }
@@ -25,7 +25,7 @@ namespace PlayerIOClient.Internal {
 				set { tb = value; }
 			}
 			
-			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId) {
 				if (identifier665 != 0u) {
 					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.Varint);
 					writer.WriteUInt32(identifier665);
@@ -92,7 +92,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
+			public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader) {
 				int fieldNumber;
 				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
@@ -101,112 +101,112 @@ namespace PlayerIOClient.Internal {
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier665 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "GameId");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "GameId");
 						}
 						break;
 						case 2:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier666 = reader.ReadInt64();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "CodeTicks");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "CodeTicks");
 						}
 						break;
 						case 3:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier667 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "ServerToClientBytesSent");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(3, "ServerToClientBytesSent");
 						}
 						break;
 						case 4:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier668 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(4, "ServerToClientBytesReceived");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(4, "ServerToClientBytesReceived");
 						}
 						break;
 						case 10:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier669 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(10, "ServerToClientMessagesSent");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(10, "ServerToClientMessagesSent");
 						}
 						break;
 						case 11:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier670 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(11, "ServerToClientMessagesReceived");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(11, "ServerToClientMessagesReceived");
 						}
 						break;
 						case 5:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier671 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(5, "ServerToWebserviceBytesSent");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(5, "ServerToWebserviceBytesSent");
 						}
 						break;
 						case 6:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier672 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(6, "ServerToWebserviceBytesReceived");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(6, "ServerToWebserviceBytesReceived");
 						}
 						break;
 						case 14:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier673 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(14, "ServerToWebserviceRequests");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(14, "ServerToWebserviceRequests");
 						}
 						break;
 						case 15:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier674 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(15, "ServerToWebserviceRequestsError");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(15, "ServerToWebserviceRequestsError");
 						}
 						break;
 						case 16:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier675 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(16, "ServerToWebserviceRequestsFailed");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(16, "ServerToWebserviceRequestsFailed");
 						}
 						break;
 						case 17:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier676 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(17, "ServerToWebserviceRequestsTime");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(17, "ServerToWebserviceRequestsTime");
 						}
 						break;
 						case 7:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier677 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(7, "ServerToExternalSiteBytesSent");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(7, "ServerToExternalSiteBytesSent");
 						}
 						break;
 						case 8:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier678 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(8, "ServerToExternalSiteBytesReceived");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(8, "ServerToExternalSiteBytesReceived");
 						}
 						break;
 						case 12:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier679 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(12, "ServerToExternalSiteRequests");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(12, "ServerToExternalSiteRequests");
 						}
 						break;
 						case 9:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.Varint) {
 							identifier680 = reader.ReadUInt32();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(9, "ServerCPUAborts");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(9, "ServerCPUAborts");
 						}
 						break;
 						default:
@@ -277,7 +277,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public class identifier681 : PlayerIOClient.Internal.MPB.identifier954 {
+		public class identifier681 : PlayerIOClient.Internal.MPB.IMessage {
 			string state;
 			public string identifier682 {
 				get { return state; }
@@ -289,7 +289,7 @@ namespace PlayerIOClient.Internal {
 				set { apiEndpoints = value; }
 			}
 			
-			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId) {
 				if (identifier682 != null) {
 					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier682);
@@ -304,7 +304,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
+			public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader) {
 				int fieldNumber;
 				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
@@ -313,7 +313,7 @@ namespace PlayerIOClient.Internal {
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier682 = reader.ReadString();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "State");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "State");
 						}
 						break;
 						case 2:
@@ -323,7 +323,7 @@ namespace PlayerIOClient.Internal {
 							}
 							identifier683.Add(reader.ReadString());
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "APIEndpoints");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "APIEndpoints");
 						}
 						break;
 						default:
@@ -438,7 +438,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public class identifier685 : PlayerIOClient.Internal.MPB.identifier954 {
+		public class identifier685 : PlayerIOClient.Internal.MPB.IMessage {
 			string clusterAccessKey;
 			public string identifier686 {
 				get { return clusterAccessKey; }
@@ -455,7 +455,7 @@ namespace PlayerIOClient.Internal {
 				set { machineId = value; }
 			}
 			
-			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId) {
 				if (identifier686 != null) {
 					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier686);
@@ -470,7 +470,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
+			public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader) {
 				int fieldNumber;
 				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
@@ -479,21 +479,21 @@ namespace PlayerIOClient.Internal {
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier686 = reader.ReadString();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ClusterAccessKey");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "ClusterAccessKey");
 						}
 						break;
 						case 2:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier687 = reader.ReadString();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "GameCodeId");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "GameCodeId");
 						}
 						break;
 						case 3:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier688 = reader.ReadString();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "MachineId");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(3, "MachineId");
 						}
 						break;
 						default:
@@ -525,14 +525,14 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public class identifier689 : PlayerIOClient.Internal.MPB.identifier954 {
+		public class identifier689 : PlayerIOClient.Internal.MPB.IMessage {
 			List<string> fileUrls;
 			public List<string> identifier690 {
 				get { return fileUrls; }
 				set { fileUrls = value; }
 			}
 			
-			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId) {
 				if (identifier690 != null && identifier690.Count != 0) {
 					foreach (string entry in identifier690) {
 						if (entry != null) {
@@ -543,7 +543,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
+			public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader) {
 				int fieldNumber;
 				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
@@ -555,7 +555,7 @@ namespace PlayerIOClient.Internal {
 							}
 							identifier690.Add(reader.ReadString());
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "FileUrls");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "FileUrls");
 						}
 						break;
 						default:
@@ -625,7 +625,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public class identifier692 : PlayerIOClient.Internal.MPB.identifier954 {
+		public class identifier692 : PlayerIOClient.Internal.MPB.IMessage {
 			string username;
 			public string identifier693 {
 				get { return username; }
@@ -637,7 +637,7 @@ namespace PlayerIOClient.Internal {
 				set { password = value; }
 			}
 			
-			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId) {
 				if (identifier693 != null) {
 					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier693);
@@ -648,7 +648,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader) {
+			public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader) {
 				int fieldNumber;
 				PlayerIOClient.Internal.MPB.WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
@@ -657,14 +657,14 @@ namespace PlayerIOClient.Internal {
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier693 = reader.ReadString();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Username");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Username");
 						}
 						break;
 						case 2:
 						if (wireType == PlayerIOClient.Internal.MPB.WireType.LengthDelimited) {
 							identifier694 = reader.ReadString();
 						} else {
-							throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Password");
+							throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Password");
 						}
 						break;
 						default:
@@ -693,7 +693,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public partial class identifier695 : PlayerIOClient.Internal.MPB.identifier954 {
+		public partial class identifier695 : PlayerIOClient.Internal.MPB.IMessage {
 			string firstValue;
 			public string identifier696 {
 				get { return firstValue; }
@@ -705,7 +705,7 @@ namespace PlayerIOClient.Internal {
 				set { secondValue = value; }
 			}
 			
-			public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId) {
 				if (identifier696 != null) {
 					writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
 					writer.WriteString(identifier696);

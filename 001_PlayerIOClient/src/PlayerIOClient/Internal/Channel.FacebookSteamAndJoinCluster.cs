@@ -1,8 +1,8 @@
 using Auth_loginPlayerOriginalRequest = PlayerIOClient.Internal.Channel.identifier575;
 using Auth_playerInsightState = PlayerIOClient.Internal.Channel.PlayerInsightState;
-using MessageProtocol = PlayerIOClient.Internal.MPB.identifier954;
-using Writer = PlayerIOClient.Internal.MPB.identifier980;
-using Reader = PlayerIOClient.Internal.MPB.identifier978;
+using MessageProtocol = PlayerIOClient.Internal.MPB.IMessage;
+using Writer = PlayerIOClient.Internal.MPB.MessageWriter;
+using Reader = PlayerIOClient.Internal.MPB.MessageReader;
 using SizeUtil = PlayerIOClient.Internal.MPB.SizeCalculator;
 using PropertyConvert = PlayerIOClient.Internal.ConvertUtil;
 using System;
@@ -62,49 +62,49 @@ namespace PlayerIOClient.Internal {
 						if (tagType == WireType.LengthDelimited) {
 							Token = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(1, "Token");
+							throw new MessageException.InvalidWireTypeException(1, "Token");
 						}
 						break;
 					case 2:
 						if (tagType == WireType.LengthDelimited) {
 							UserId = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(2, "UserId");
+							throw new MessageException.InvalidWireTypeException(2, "UserId");
 						}
 						break;
 					case 3:
 						if (tagType == WireType.Varint) {
 							ShowBranding = reader.ReadBool();
 						} else {
-							throw new identifier973.identifier974(3, "ShowBranding");
+							throw new MessageException.InvalidWireTypeException(3, "ShowBranding");
 						}
 						break;
 					case 4:
 						if (tagType == WireType.LengthDelimited) {
 							GameFSRedirectMap = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(4, "GameFSRedirectMap");
+							throw new MessageException.InvalidWireTypeException(4, "GameFSRedirectMap");
 						}
 						break;
 					case 5:
 						if (tagType == WireType.LengthDelimited) {
 							FacebookUserId = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(5, "FacebookUserId");
+							throw new MessageException.InvalidWireTypeException(5, "FacebookUserId");
 						}
 						break;
 					case 6:
 						if (tagType == WireType.LengthDelimited) {
 							PartnerId = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(6, "PartnerId");
+							throw new MessageException.InvalidWireTypeException(6, "PartnerId");
 						}
 						break;
 					case 7:
 						if (tagType == WireType.LengthDelimited) {
 							PlayerInsightState = reader.ReadMessage(new Auth_playerInsightState());
 						} else {
-							throw new identifier973.identifier974(7, "PlayerInsightState");
+							throw new MessageException.InvalidWireTypeException(7, "PlayerInsightState");
 						}
 						break;
 					default:
@@ -269,21 +269,21 @@ namespace PlayerIOClient.Internal {
 						if (tagType == WireType.LengthDelimited) {
 							GameId = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(1, "GameId");
+							throw new MessageException.InvalidWireTypeException(1, "GameId");
 						}
 						break;
 					case 2:
 						if (tagType == WireType.LengthDelimited) {
 							SteamAppId = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(2, "SteamAppId");
+							throw new MessageException.InvalidWireTypeException(2, "SteamAppId");
 						}
 						break;
 					case 3:
 						if (tagType == WireType.LengthDelimited) {
 							SteamSessionTicket = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(3, "SteamSessionTicket");
+							throw new MessageException.InvalidWireTypeException(3, "SteamSessionTicket");
 						}
 						break;
 					case 4:
@@ -293,14 +293,14 @@ namespace PlayerIOClient.Internal {
 							}
 							PlayerInsightSegments.Add(reader.ReadString());
 						} else {
-							throw new identifier973.identifier974(4, "PlayerInsightSegments");
+							throw new MessageException.InvalidWireTypeException(4, "PlayerInsightSegments");
 						}
 						break;
 					case 5:
 						if (tagType == WireType.LengthDelimited) {
 							ClientAPI = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(5, "ClientAPI");
+							throw new MessageException.InvalidWireTypeException(5, "ClientAPI");
 						}
 						break;
 					case 6:
@@ -310,7 +310,7 @@ namespace PlayerIOClient.Internal {
 							}
 							ClientInfo.Add(reader.ReadMessage(new KeyValuePair()));
 						} else {
-							throw new identifier973.identifier974(6, "ClientInfo");
+							throw new MessageException.InvalidWireTypeException(6, "ClientInfo");
 						}
 						break;
 					default:
@@ -404,42 +404,42 @@ namespace PlayerIOClient.Internal {
 						if (tagType == WireType.LengthDelimited) {
 							Token = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(1, "Token");
+							throw new MessageException.InvalidWireTypeException(1, "Token");
 						}
 						break;
 					case 2:
 						if (tagType == WireType.LengthDelimited) {
 							UserId = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(2, "UserId");
+							throw new MessageException.InvalidWireTypeException(2, "UserId");
 						}
 						break;
 					case 3:
 						if (tagType == WireType.Varint) {
 							ShowBranding = reader.ReadBool();
 						} else {
-							throw new identifier973.identifier974(3, "ShowBranding");
+							throw new MessageException.InvalidWireTypeException(3, "ShowBranding");
 						}
 						break;
 					case 4:
 						if (tagType == WireType.LengthDelimited) {
 							GameFSRedirectMap = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(4, "GameFSRedirectMap");
+							throw new MessageException.InvalidWireTypeException(4, "GameFSRedirectMap");
 						}
 						break;
 					case 5:
 						if (tagType == WireType.LengthDelimited) {
 							PartnerId = reader.ReadString();
 						} else {
-							throw new identifier973.identifier974(5, "PartnerId");
+							throw new MessageException.InvalidWireTypeException(5, "PartnerId");
 						}
 						break;
 					case 6:
 						if (tagType == WireType.LengthDelimited) {
 							PlayerInsightState = reader.ReadMessage(new Auth_playerInsightState());
 						} else {
-							throw new identifier973.identifier974(6, "PlayerInsightState");
+							throw new MessageException.InvalidWireTypeException(6, "PlayerInsightState");
 						}
 						break;
 					default:

@@ -1,6 +1,4 @@
 using identifier76 = PlayerIOClient.Internal.Channel;
-using identifier958 = PlayerIOClient.Internal.MPB.WireType;
-using identifier979 = PlayerIOClient.Internal.MPB.SizeCalculator;
 using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using System;
 using System.Collections.Generic;
@@ -53,12 +51,12 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier412 : identifier954
+        public class identifier412 : IMessage
         {
             private List<string> playCodes;
             public List<string> identifier413 { get { return playCodes; } set { playCodes = value; } }
 
-            public void Serialize(identifier980 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier413 != null && identifier413.Count > 0)
                 {
@@ -66,24 +64,24 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteString(i);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier978 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int tag;
-                identifier958 attributes;
+                WireType attributes;
                 while (reader.ReadHeader(out tag, out attributes))
                 {
                     switch (tag)
                     {
                         case 1:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier413 == null)
                                         identifier413 = new List<string>();
@@ -91,7 +89,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(1, "PlayCodes");
+                                    throw new MessageException.InvalidWireTypeException(1, "PlayCodes");
                                 }
 
                             }
@@ -114,7 +112,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            size += identifier979.GetTagSize(1) + identifier979.GetStringSize(i);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(i);
                         }
                     }
                 }
@@ -124,7 +122,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier414 : identifier954
+        public class identifier414 : IMessage
         {
             private List<identifier418> requests;
             private bool moreRequestsWaiting;
@@ -133,7 +131,7 @@ namespace PlayerIOClient.Internal
             public bool identifier416 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
             public List<string> identifier417 { get { return newPlayCodes; } set { newPlayCodes = value; } }
 
-            public void Serialize(identifier980 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier415 != null && identifier415.Count > 0)
                 {
@@ -141,14 +139,14 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(i, sizeCacheId);
                         }
                     }
                 }
                 if (identifier416 != default(bool))
                 {
-                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteTag(2, WireType.Varint);
                     writer.WriteBool(identifier416);
                 }
                 if (identifier417 != null && identifier417.Count > 0)
@@ -157,24 +155,24 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            writer.WriteTag(3, identifier958.LengthDelimited);
+                            writer.WriteTag(3, WireType.LengthDelimited);
                             writer.WriteString(i);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier978 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int tag;
-                identifier958 attributes;
+                WireType attributes;
                 while (reader.ReadHeader(out tag, out attributes))
                 {
                     switch (tag)
                     {
                         case 1:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier415 == null)
                                         identifier415 = new List<identifier418>();
@@ -182,27 +180,27 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(1, "Requests");
+                                    throw new MessageException.InvalidWireTypeException(1, "Requests");
                                 }
 
                             }
                             break;
                         case 2:
                             {
-                                if (attributes == identifier958.Varint)
+                                if (attributes == WireType.Varint)
                                 {
                                     identifier416 = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(2, "MoreRequestsWaiting");
+                                    throw new MessageException.InvalidWireTypeException(2, "MoreRequestsWaiting");
                                 }
 
                             }
                             break;
                         case 3:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier417 == null)
                                         identifier417 = new List<string>();
@@ -210,7 +208,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(3, "NewPlayCodes");
+                                    throw new MessageException.InvalidWireTypeException(3, "NewPlayCodes");
                                 }
 
                             }
@@ -233,13 +231,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(i, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(i, sizeCacheId);
                         }
                     }
                 }
                 if (identifier416 != default(bool))
                 {
-                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier416);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier416);
                 }
                 if (identifier417 != null && identifier417.Count > 0)
                 {
@@ -247,7 +245,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            size += identifier979.GetTagSize(3) + identifier979.GetStringSize(i);
+                            size += SizeCalculator.GetTagSize(3) + SizeCalculator.GetStringSize(i);
                         }
                     }
                 }
@@ -257,7 +255,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier418 : identifier954
+        public class identifier418 : IMessage
         {
             private string id;
             private string type;
@@ -270,26 +268,26 @@ namespace PlayerIOClient.Internal
             public long identifier422 { get { return created; } set { created = value; } }
             public List<identifier87> identifier423 { get { return data; } set { data = value; } }
 
-            public void Serialize(identifier980 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier419 != default(string))
                 {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier419);
                 }
                 if (identifier420 != default(string))
                 {
-                    writer.WriteTag(2, identifier958.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier420);
                 }
                 if (identifier421 != default(string))
                 {
-                    writer.WriteTag(3, identifier958.LengthDelimited);
+                    writer.WriteTag(3, WireType.LengthDelimited);
                     writer.WriteString(identifier421);
                 }
                 if (identifier422 != default(long))
                 {
-                    writer.WriteTag(4, identifier958.Varint);
+                    writer.WriteTag(4, WireType.Varint);
                     writer.WriteInt64(identifier422);
                 }
                 if (identifier423 != null && identifier423.Count > 0)
@@ -298,76 +296,76 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            writer.WriteTag(5, identifier958.LengthDelimited);
+                            writer.WriteTag(5, WireType.LengthDelimited);
                             writer.WriteMessage(i, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier978 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int tag;
-                identifier958 attributes;
+                WireType attributes;
                 while (reader.ReadHeader(out tag, out attributes))
                 {
                     switch (tag)
                     {
                         case 1:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     identifier419 = (reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(1, "Id");
+                                    throw new MessageException.InvalidWireTypeException(1, "Id");
                                 }
 
                             }
                             break;
                         case 2:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     identifier420 = (reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(2, "Type");
+                                    throw new MessageException.InvalidWireTypeException(2, "Type");
                                 }
 
                             }
                             break;
                         case 3:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     identifier421 = (reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(3, "SenderUserId");
+                                    throw new MessageException.InvalidWireTypeException(3, "SenderUserId");
                                 }
 
                             }
                             break;
                         case 4:
                             {
-                                if (attributes == identifier958.Varint)
+                                if (attributes == WireType.Varint)
                                 {
                                     identifier422 = reader.ReadInt64();
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(4, "Created");
+                                    throw new MessageException.InvalidWireTypeException(4, "Created");
                                 }
 
                             }
                             break;
                         case 5:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier423 == null)
                                         identifier423 = new List<identifier87>();
@@ -375,7 +373,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(5, "Data");
+                                    throw new MessageException.InvalidWireTypeException(5, "Data");
                                 }
 
                             }
@@ -394,19 +392,19 @@ namespace PlayerIOClient.Internal
                 var size = 0;
                 if (identifier419 != default(string))
                 {
-                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier419);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier419);
                 }
                 if (identifier420 != default(string))
                 {
-                    size += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier420);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier420);
                 }
                 if (identifier421 != default(string))
                 {
-                    size += identifier979.GetTagSize(3) + identifier979.GetStringSize(identifier421);
+                    size += SizeCalculator.GetTagSize(3) + SizeCalculator.GetStringSize(identifier421);
                 }
                 if (identifier422 != default(long))
                 {
-                    size += identifier979.GetTagSize(4) + identifier979.GetInt64Size(identifier422);
+                    size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetInt64Size(identifier422);
                 }
                 if (identifier423 != null && identifier423.Count > 0)
                 {
@@ -414,7 +412,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            size += identifier979.GetTagSize(5) + identifier979.GetMessageSize(i, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(5) + SizeCalculator.GetMessageSize(i, sizeCacheId);
                         }
                     }
                 }
@@ -465,12 +463,12 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier425 : identifier954
+        public class identifier425 : IMessage
         {
             private List<string> requestIds;
             public List<string> identifier426 { get { return requestIds; } set { requestIds = value; } }
 
-            public void Serialize(identifier980 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier426 != null && identifier426.Count > 0)
                 {
@@ -478,24 +476,24 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteString(i);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier978 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int tag;
-                identifier958 attributes;
+                WireType attributes;
                 while (reader.ReadHeader(out tag, out attributes))
                 {
                     switch (tag)
                     {
                         case 1:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier426 == null)
                                         identifier426 = new List<string>();
@@ -503,7 +501,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(1, "RequestIds");
+                                    throw new MessageException.InvalidWireTypeException(1, "RequestIds");
                                 }
 
                             }
@@ -526,7 +524,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            size += identifier979.GetTagSize(1) + identifier979.GetStringSize(i);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(i);
                         }
                     }
                 }
@@ -536,14 +534,14 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier427 : identifier954
+        public class identifier427 : IMessage
         {
             private List<identifier418> requests;
             private bool moreRequestsWaiting;
             public List<identifier418> identifier428 { get { return requests; } set { requests = value; } }
             public bool identifier429 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
 
-            public void Serialize(identifier980 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier428 != null && identifier428.Count > 0)
                 {
@@ -551,29 +549,29 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            writer.WriteTag(1, identifier958.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(i, sizeCacheId);
                         }
                     }
                 }
                 if (identifier429 != default(bool))
                 {
-                    writer.WriteTag(2, identifier958.Varint);
+                    writer.WriteTag(2, WireType.Varint);
                     writer.WriteBool(identifier429);
                 }
             }
 
-            public void Deserialize(identifier978 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int tag;
-                identifier958 attributes;
+                WireType attributes;
                 while (reader.ReadHeader(out tag, out attributes))
                 {
                     switch (tag)
                     {
                         case 1:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier428 == null)
                                         identifier428 = new List<identifier418>();
@@ -581,20 +579,20 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(1, "Requests");
+                                    throw new MessageException.InvalidWireTypeException(1, "Requests");
                                 }
 
                             }
                             break;
                         case 2:
                             {
-                                if (attributes == identifier958.Varint)
+                                if (attributes == WireType.Varint)
                                 {
                                     identifier429 = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(2, "MoreRequestsWaiting");
+                                    throw new MessageException.InvalidWireTypeException(2, "MoreRequestsWaiting");
                                 }
 
                             }
@@ -617,13 +615,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            size += identifier979.GetTagSize(1) + identifier979.GetMessageSize(i, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(i, sizeCacheId);
                         }
                     }
                 }
                 if (identifier429 != default(bool))
                 {
-                    size += identifier979.GetTagSize(2) + identifier979.GetBoolSize(identifier429);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier429);
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = size;
@@ -672,37 +670,37 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier431 : identifier954
+        public class identifier431 : IMessage
         {
             private string lastVersion;
             public string identifier432 { get { return lastVersion; } set { lastVersion = value; } }
 
-            public void Serialize(identifier980 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier432 != default(string))
                 {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier432);
                 }
             }
 
-            public void Deserialize(identifier978 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int tag;
-                identifier958 attributes;
+                WireType attributes;
                 while (reader.ReadHeader(out tag, out attributes))
                 {
                     switch (tag)
                     {
                         case 1:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     identifier432 = (reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(1, "LastVersion");
+                                    throw new MessageException.InvalidWireTypeException(1, "LastVersion");
                                 }
 
                             }
@@ -721,7 +719,7 @@ namespace PlayerIOClient.Internal
                 var size = 0;
                 if (identifier432 != default(string))
                 {
-                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier432);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier432);
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = size;
@@ -729,18 +727,18 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier433 : identifier954
+        public class identifier433 : IMessage
         {
             private string version;
             private List<identifier436> achievements;
             public string identifier434 { get { return version; } set { version = value; } }
             public List<identifier436> identifier435 { get { return achievements; } set { achievements = value; } }
 
-            public void Serialize(identifier980 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier434 != default(string))
                 {
-                    writer.WriteTag(1, identifier958.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier434);
                 }
                 if (identifier435 != null && identifier435.Count > 0)
@@ -749,37 +747,37 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            writer.WriteTag(2, identifier958.LengthDelimited);
+                            writer.WriteTag(2, WireType.LengthDelimited);
                             writer.WriteMessage(i, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier978 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int tag;
-                identifier958 attributes;
+                WireType attributes;
                 while (reader.ReadHeader(out tag, out attributes))
                 {
                     switch (tag)
                     {
                         case 1:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     identifier434 = (reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(1, "Version");
+                                    throw new MessageException.InvalidWireTypeException(1, "Version");
                                 }
 
                             }
                             break;
                         case 2:
                             {
-                                if (attributes == identifier958.LengthDelimited)
+                                if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier435 == null)
                                         identifier435 = new List<identifier436>();
@@ -787,7 +785,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier973.identifier974(2, "Achievements");
+                                    throw new MessageException.InvalidWireTypeException(2, "Achievements");
                                 }
 
                             }
@@ -806,7 +804,7 @@ namespace PlayerIOClient.Internal
                 var size = 0;
                 if (identifier434 != default(string))
                 {
-                    size += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier434);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier434);
                 }
                 if (identifier435 != null && identifier435.Count > 0)
                 {
@@ -814,7 +812,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (i != null)
                         {
-                            size += identifier979.GetTagSize(2) + identifier979.GetMessageSize(i, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetMessageSize(i, sizeCacheId);
                         }
                     }
                 }
@@ -824,7 +822,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public partial class UserAchievement : identifier954
+        public partial class UserAchievement : IMessage
         {
             private string firstText;
             private string secondText;

@@ -2,9 +2,9 @@ namespace PlayerIOClient.Internal;
 
 public abstract partial class Channel
 {
-    public partial class RegisterMatchMakeGameServerInput : MPB.identifier954
+    public partial class RegisterMatchMakeGameServerInput : MPB.IMessage
     {
-        public void Serialize(MPB.identifier980 writer, object sizeCacheId)
+        public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
         {
             if (ClusterAccessKey != null)
             {
@@ -81,7 +81,7 @@ public abstract partial class Channel
             }
         }
 
-        public void Deserialize(MPB.identifier978 reader)
+        public void Deserialize(MPB.MessageReader reader)
         {
             int tag;
             MPB.WireType type;
@@ -97,7 +97,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(1, "ClusterAccessKey");
+                            throw new MPB.MessageException.InvalidWireTypeException(1, "ClusterAccessKey");
                         }
                     case 2:
                         if (type == MPB.WireType.Varint)
@@ -107,7 +107,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(2, "IsDevelopmentServer");
+                            throw new MPB.MessageException.InvalidWireTypeException(2, "IsDevelopmentServer");
                         }
                     case 3:
                         if (type == MPB.WireType.Varint)
@@ -121,7 +121,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(3, "Ports");
+                            throw new MPB.MessageException.InvalidWireTypeException(3, "Ports");
                         }
                     case 4:
                         if (type == MPB.WireType.LengthDelimited)
@@ -131,7 +131,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(4, "MachineName");
+                            throw new MPB.MessageException.InvalidWireTypeException(4, "MachineName");
                         }
                     case 5:
                         if (type == MPB.WireType.LengthDelimited)
@@ -141,7 +141,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(5, "Version");
+                            throw new MPB.MessageException.InvalidWireTypeException(5, "Version");
                         }
                     case 10:
                         if (type == MPB.WireType.LengthDelimited)
@@ -151,7 +151,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(10, "MachineId");
+                            throw new MPB.MessageException.InvalidWireTypeException(10, "MachineId");
                         }
                     case 11:
                         if (type == MPB.WireType.LengthDelimited)
@@ -161,7 +161,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(11, "os");
+                            throw new MPB.MessageException.InvalidWireTypeException(11, "os");
                         }
                     case 12:
                         if (type == MPB.WireType.LengthDelimited)
@@ -171,7 +171,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(12, "cpu");
+                            throw new MPB.MessageException.InvalidWireTypeException(12, "cpu");
                         }
                     case 13:
                         if (type == MPB.WireType.Varint)
@@ -181,7 +181,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(13, "cpuCores");
+                            throw new MPB.MessageException.InvalidWireTypeException(13, "cpuCores");
                         }
                     case 14:
                         if (type == MPB.WireType.Varint)
@@ -191,7 +191,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(14, "cpuLogicalCores");
+                            throw new MPB.MessageException.InvalidWireTypeException(14, "cpuLogicalCores");
                         }
                     case 15:
                         if (type == MPB.WireType.Varint)
@@ -201,7 +201,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(15, "cpuAddressWidth");
+                            throw new MPB.MessageException.InvalidWireTypeException(15, "cpuAddressWidth");
                         }
                     case 16:
                         if (type == MPB.WireType.Varint)
@@ -211,7 +211,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(16, "cpuMaxClockSpeed");
+                            throw new MPB.MessageException.InvalidWireTypeException(16, "cpuMaxClockSpeed");
                         }
                     case 17:
                         if (type == MPB.WireType.Varint)
@@ -221,7 +221,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(17, "ramMegabytes");
+                            throw new MPB.MessageException.InvalidWireTypeException(17, "ramMegabytes");
                         }
                     case 18:
                         if (type == MPB.WireType.Varint)
@@ -231,7 +231,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(18, "ramSpeed");
+                            throw new MPB.MessageException.InvalidWireTypeException(18, "ramSpeed");
                         }
                     default:
                         reader.Skip(tag, type);
@@ -343,9 +343,9 @@ public abstract partial class Channel
         }
     }
 
-    public class RegisterMatchMakeGameServerOutput : MPB.identifier954
+    public class RegisterMatchMakeGameServerOutput : MPB.IMessage
     {
-        public void Serialize(MPB.identifier980 writer, object sizeCacheId)
+        public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
         {
             if (InstanceId != null)
             {
@@ -446,7 +446,7 @@ public abstract partial class Channel
             }
         }
 
-        public void Deserialize(MPB.identifier978 reader)
+        public void Deserialize(MPB.MessageReader reader)
         {
             int tag;
             MPB.WireType type;
@@ -462,7 +462,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(1, "InstanceId");
+                            throw new MPB.MessageException.InvalidWireTypeException(1, "InstanceId");
                         }
                     case 2:
                         if (type == MPB.WireType.LengthDelimited)
@@ -472,7 +472,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(2, "JoinedClusterName");
+                            throw new MPB.MessageException.InvalidWireTypeException(2, "JoinedClusterName");
                         }
                     case 3:
                         if (type == MPB.WireType.Varint)
@@ -482,7 +482,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(3, "MaxPlayersPerRoom");
+                            throw new MPB.MessageException.InvalidWireTypeException(3, "MaxPlayersPerRoom");
                         }
                     case 4:
                         if (type == MPB.WireType.Varint)
@@ -492,7 +492,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(4, "MaxCPUWatchTime");
+                            throw new MPB.MessageException.InvalidWireTypeException(4, "MaxCPUWatchTime");
                         }
                     case 5:
                         if (type == MPB.WireType.Varint)
@@ -502,7 +502,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(5, "MaxRoomMB");
+                            throw new MPB.MessageException.InvalidWireTypeException(5, "MaxRoomMB");
                         }
                     case 6:
                         if (type == MPB.WireType.Varint)
@@ -512,7 +512,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(6, "CodescanGameCode");
+                            throw new MPB.MessageException.InvalidWireTypeException(6, "CodescanGameCode");
                         }
                     case 7:
                         if (type == MPB.WireType.LengthDelimited)
@@ -522,7 +522,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(7, "EncryptionKey");
+                            throw new MPB.MessageException.InvalidWireTypeException(7, "EncryptionKey");
                         }
                     case 8:
                         if (type == MPB.WireType.LengthDelimited)
@@ -536,7 +536,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(8, "ValidEndpoints");
+                            throw new MPB.MessageException.InvalidWireTypeException(8, "ValidEndpoints");
                         }
                     case 9:
                         if (type == MPB.WireType.LengthDelimited)
@@ -546,7 +546,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(9, "DevelopmentServerRequiredVersion");
+                            throw new MPB.MessageException.InvalidWireTypeException(9, "DevelopmentServerRequiredVersion");
                         }
                     case 10:
                         if (type == MPB.WireType.LengthDelimited)
@@ -556,7 +556,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(10, "DevelopmentServerLatestVersion");
+                            throw new MPB.MessageException.InvalidWireTypeException(10, "DevelopmentServerLatestVersion");
                         }
                     case 11:
                         if (type == MPB.WireType.LengthDelimited)
@@ -566,7 +566,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(11, "DevelopmentServerDownloadUrl");
+                            throw new MPB.MessageException.InvalidWireTypeException(11, "DevelopmentServerDownloadUrl");
                         }
                     case 12:
                         if (type == MPB.WireType.LengthDelimited)
@@ -576,7 +576,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(12, "DevelopmentServerReleaseNotes");
+                            throw new MPB.MessageException.InvalidWireTypeException(12, "DevelopmentServerReleaseNotes");
                         }
                     case 13:
                         if (type == MPB.WireType.LengthDelimited)
@@ -590,7 +590,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(13, "APIEndpoints");
+                            throw new MPB.MessageException.InvalidWireTypeException(13, "APIEndpoints");
                         }
                     case 14:
                         if (type == MPB.WireType.Varint)
@@ -600,7 +600,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(14, "MaxRoomCloseAPIRequests");
+                            throw new MPB.MessageException.InvalidWireTypeException(14, "MaxRoomCloseAPIRequests");
                         }
                     case 15:
                         if (type == MPB.WireType.LengthDelimited)
@@ -610,7 +610,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(15, "ApiServerName");
+                            throw new MPB.MessageException.InvalidWireTypeException(15, "ApiServerName");
                         }
                     case 16:
                         if (type == MPB.WireType.LengthDelimited)
@@ -620,7 +620,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(16, "ApiServerVersion");
+                            throw new MPB.MessageException.InvalidWireTypeException(16, "ApiServerVersion");
                         }
                     case 17:
                         if (type == MPB.WireType.LengthDelimited)
@@ -630,7 +630,7 @@ public abstract partial class Channel
                         }
                         else
                         {
-                            throw new MPB.identifier973.identifier974(17, "ActivityLog");
+                            throw new MPB.MessageException.InvalidWireTypeException(17, "ActivityLog");
                         }
                     default:
                         reader.Skip(tag, type);

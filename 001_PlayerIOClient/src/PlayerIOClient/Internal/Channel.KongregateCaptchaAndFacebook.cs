@@ -1,6 +1,4 @@
 using identifier76 = PlayerIOClient.Internal.Channel;
-using identifier958 = PlayerIOClient.Internal.MPB.WireType;
-using identifier979 = PlayerIOClient.Internal.MPB.SizeCalculator;
 using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using PlayerIOClient.Internal.MPB;
 using System;
@@ -10,23 +8,23 @@ namespace PlayerIOClient.Internal
 	public abstract partial class Channel
 	{
 
-		public partial class identifier553 : identifier954
+		public partial class identifier553 : IMessage
 		{
-			public void Serialize(identifier980 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (identifier554 != null)
 				{
-					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier554);
 				}
 				if (identifier555 != null)
 				{
-					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(identifier555);
 				}
 				if (identifier556 != null)
 				{
-					writer.WriteTag(3, identifier958.LengthDelimited);
+					writer.WriteTag(3, WireType.LengthDelimited);
 					writer.WriteString(identifier556);
 				}
 				if (identifier557 != null && identifier557.Count > 0)
@@ -35,14 +33,14 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							writer.WriteTag(4, identifier958.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteString(sItem);
 						}
 					}
 				}
 				if (identifier558 != null)
 				{
-					writer.WriteTag(5, identifier958.LengthDelimited);
+					writer.WriteTag(5, WireType.LengthDelimited);
 					writer.WriteString(identifier558);
 				}
 				if (identifier559 != null && identifier559.Count > 0)
@@ -51,92 +49,92 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							writer.WriteTag(6, identifier958.LengthDelimited);
+							writer.WriteTag(6, WireType.LengthDelimited);
 							writer.WriteMessage(sItem, sizeCacheId);
 						}
 					}
 				}
 			}
 
-			public void Deserialize(identifier978 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int num;
-				identifier958 tag;
+				WireType tag;
 				while (reader.ReadHeader(out num, out tag))
 				{
 					switch (num)
 					{
 						case 1:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier554 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(1, "GameId");
+									throw new MessageException.InvalidWireTypeException(1, "GameId");
 								}
 								break;
 							}
 						case 2:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier555 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(2, "UserId");
+									throw new MessageException.InvalidWireTypeException(2, "UserId");
 								}
 								break;
 							}
 						case 3:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier556 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(3, "GameAuthToken");
+									throw new MessageException.InvalidWireTypeException(3, "GameAuthToken");
 								}
 								break;
 							}
 						case 4:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									if (identifier557 == null) identifier557 = new System.Collections.Generic.List<string>();
 									identifier557.Add(reader.ReadString());
 								}
 								else
 								{
-									throw new identifier973.identifier974(4, "PlayerInsightSegments");
+									throw new MessageException.InvalidWireTypeException(4, "PlayerInsightSegments");
 								}
 								break;
 							}
 						case 5:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier558 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(5, "ClientAPI");
+									throw new MessageException.InvalidWireTypeException(5, "ClientAPI");
 								}
 								break;
 							}
 						case 6:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									if (identifier559 == null) identifier559 = new System.Collections.Generic.List<identifier87>();
 									identifier559.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
 								}
 								else
 								{
-									throw new identifier973.identifier974(6, "ClientInfo");
+									throw new MessageException.InvalidWireTypeException(6, "ClientInfo");
 								}
 								break;
 							}
@@ -156,15 +154,15 @@ namespace PlayerIOClient.Internal
 				int num = 0;
 				if (identifier554 != null)
 				{
-					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier554);
+					num += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier554);
 				}
 				if (identifier555 != null)
 				{
-					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier555);
+					num += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier555);
 				}
 				if (identifier556 != null)
 				{
-					num += identifier979.GetTagSize(3) + identifier979.GetStringSize(identifier556);
+					num += SizeCalculator.GetTagSize(3) + SizeCalculator.GetStringSize(identifier556);
 				}
 				if (identifier557 != null && identifier557.Count > 0)
 				{
@@ -172,13 +170,13 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							num += identifier979.GetTagSize(4) + identifier979.GetStringSize(sItem);
+							num += SizeCalculator.GetTagSize(4) + SizeCalculator.GetStringSize(sItem);
 						}
 					}
 				}
 				if (identifier558 != null)
 				{
-					num += identifier979.GetTagSize(5) + identifier979.GetStringSize(identifier558);
+					num += SizeCalculator.GetTagSize(5) + SizeCalculator.GetStringSize(identifier558);
 				}
 				if (identifier559 != null && identifier559.Count > 0)
 				{
@@ -186,7 +184,7 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							num += identifier979.GetTagSize(6) + identifier979.GetMessageSize(sItem, sizeCacheId);
+							num += SizeCalculator.GetTagSize(6) + SizeCalculator.GetMessageSize(sItem, sizeCacheId);
 						}
 					}
 				}
@@ -200,7 +198,7 @@ namespace PlayerIOClient.Internal
 		}
 
 
-		public class identifier560 : identifier954
+		public class identifier560 : IMessage
 		{
 			string partialField1;
 			string partialField2;
@@ -233,100 +231,100 @@ namespace PlayerIOClient.Internal
 				set { partialField5 = value; }
 			}
 
-			public void Serialize(identifier980 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (identifier561 != null)
 				{
-					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier561);
 				}
 				if (identifier562 != null)
 				{
-					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(identifier562);
 				}
 				if (identifier563 != false)
 				{
-					writer.WriteTag(3, identifier958.Varint);
+					writer.WriteTag(3, WireType.Varint);
 					writer.WriteBool(identifier563);
 				}
 				if (identifier564 != null)
 				{
-					writer.WriteTag(4, identifier958.LengthDelimited);
+					writer.WriteTag(4, WireType.LengthDelimited);
 					writer.WriteString(identifier564);
 				}
 				if (identifier565 != null)
 				{
-					writer.WriteTag(5, identifier958.LengthDelimited);
+					writer.WriteTag(5, WireType.LengthDelimited);
 					writer.WriteMessage(identifier565, sizeCacheId);
 				}
 			}
 
-			public void Deserialize(identifier978 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int num;
-				identifier958 tag;
+				WireType tag;
 				while (reader.ReadHeader(out num, out tag))
 				{
 					switch (num)
 					{
 						case 1:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier561 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(1, "Token");
+									throw new MessageException.InvalidWireTypeException(1, "Token");
 								}
 								break;
 							}
 						case 2:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier562 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(2, "UserId");
+									throw new MessageException.InvalidWireTypeException(2, "UserId");
 								}
 								break;
 							}
 						case 3:
 							{
-								if (tag == identifier958.Varint)
+								if (tag == WireType.Varint)
 								{
 									identifier563 = reader.ReadBool();
 								}
 								else
 								{
-									throw new identifier973.identifier974(3, "ShowBranding");
+									throw new MessageException.InvalidWireTypeException(3, "ShowBranding");
 								}
 								break;
 							}
 						case 4:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier564 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(4, "GameFSRedirectMap");
+									throw new MessageException.InvalidWireTypeException(4, "GameFSRedirectMap");
 								}
 								break;
 							}
 						case 5:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier565 = reader.ReadMessage<identifier76.PlayerInsightState>(new identifier76.PlayerInsightState());
 								}
 								else
 								{
-									throw new identifier973.identifier974(5, "PlayerInsightState");
+									throw new MessageException.InvalidWireTypeException(5, "PlayerInsightState");
 								}
 								break;
 							}
@@ -346,23 +344,23 @@ namespace PlayerIOClient.Internal
 				int num = 0;
 				if (identifier561 != null)
 				{
-					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier561);
+					num += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier561);
 				}
 				if (identifier562 != null)
 				{
-					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier562);
+					num += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier562);
 				}
 				if (identifier563 != false)
 				{
-					num += identifier979.GetTagSize(3) + identifier979.GetBoolSize(identifier563);
+					num += SizeCalculator.GetTagSize(3) + SizeCalculator.GetBoolSize(identifier563);
 				}
 				if (identifier564 != null)
 				{
-					num += identifier979.GetTagSize(4) + identifier979.GetStringSize(identifier564);
+					num += SizeCalculator.GetTagSize(4) + SizeCalculator.GetStringSize(identifier564);
 				}
 				if (identifier565 != null)
 				{
-					num += identifier979.GetTagSize(5) + identifier979.GetMessageSize(identifier565, sizeCacheId);
+					num += SizeCalculator.GetTagSize(5) + SizeCalculator.GetMessageSize(identifier565, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -426,7 +424,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public class identifier567 : identifier954
+		public class identifier567 : IMessage
 		{
 			string partialField1;
 			int partialField2;
@@ -447,66 +445,66 @@ namespace PlayerIOClient.Internal
 				set { partialField3 = value; }
 			}
 
-			public void Serialize(identifier980 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (identifier568 != null)
 				{
-					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier568);
 				}
 				if (identifier569 != 0)
 				{
-					writer.WriteTag(2, identifier958.Varint);
+					writer.WriteTag(2, WireType.Varint);
 					writer.WriteInt32(identifier569);
 				}
 				if (identifier570 != 0)
 				{
-					writer.WriteTag(3, identifier958.Varint);
+					writer.WriteTag(3, WireType.Varint);
 					writer.WriteInt32(identifier570);
 				}
 			}
 
-			public void Deserialize(identifier978 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int num;
-				identifier958 tag;
+				WireType tag;
 				while (reader.ReadHeader(out num, out tag))
 				{
 					switch (num)
 					{
 						case 1:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier568 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(1, "GameId");
+									throw new MessageException.InvalidWireTypeException(1, "GameId");
 								}
 								break;
 							}
 						case 2:
 							{
-								if (tag == identifier958.Varint)
+								if (tag == WireType.Varint)
 								{
 									identifier569 = reader.ReadInt32();
 								}
 								else
 								{
-									throw new identifier973.identifier974(2, "Width");
+									throw new MessageException.InvalidWireTypeException(2, "Width");
 								}
 								break;
 							}
 						case 3:
 							{
-								if (tag == identifier958.Varint)
+								if (tag == WireType.Varint)
 								{
 									identifier570 = reader.ReadInt32();
 								}
 								else
 								{
-									throw new identifier973.identifier974(3, "Height");
+									throw new MessageException.InvalidWireTypeException(3, "Height");
 								}
 								break;
 							}
@@ -526,15 +524,15 @@ namespace PlayerIOClient.Internal
 				int num = 0;
 				if (identifier568 != null)
 				{
-					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier568);
+					num += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier568);
 				}
 				if (identifier569 != 0)
 				{
-					num += identifier979.GetTagSize(2) + identifier979.GetInt32Size(identifier569);
+					num += SizeCalculator.GetTagSize(2) + SizeCalculator.GetInt32Size(identifier569);
 				}
 				if (identifier570 != 0)
 				{
-					num += identifier979.GetTagSize(3) + identifier979.GetInt32Size(identifier570);
+					num += SizeCalculator.GetTagSize(3) + SizeCalculator.GetInt32Size(identifier570);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -546,7 +544,7 @@ namespace PlayerIOClient.Internal
 		}
 
 
-		public class identifier571 : identifier954
+		public class identifier571 : IMessage
 		{
 			string partialField1;
 			string partialField2;
@@ -561,49 +559,49 @@ namespace PlayerIOClient.Internal
 				set { partialField2 = value; }
 			}
 
-			public void Serialize(identifier980 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (identifier572 != null)
 				{
-					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier572);
 				}
 				if (identifier573 != null)
 				{
-					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(identifier573);
 				}
 			}
 
-			public void Deserialize(identifier978 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int num;
-				identifier958 tag;
+				WireType tag;
 				while (reader.ReadHeader(out num, out tag))
 				{
 					switch (num)
 					{
 						case 1:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier572 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(1, "CaptchaKey");
+									throw new MessageException.InvalidWireTypeException(1, "CaptchaKey");
 								}
 								break;
 							}
 						case 2:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier573 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(2, "CaptchaImageUrl");
+									throw new MessageException.InvalidWireTypeException(2, "CaptchaImageUrl");
 								}
 								break;
 							}
@@ -623,11 +621,11 @@ namespace PlayerIOClient.Internal
 				int num = 0;
 				if (identifier572 != null)
 				{
-					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier572);
+					num += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier572);
 				}
 				if (identifier573 != null)
 				{
-					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier573);
+					num += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier573);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -682,7 +680,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public class identifier575 : identifier954
+		public class identifier575 : IMessage
 		{
 			string partialField1;
 			string partialField2;
@@ -721,21 +719,21 @@ namespace PlayerIOClient.Internal
 				set { partialField6 = value; }
 			}
 
-			public void Serialize(identifier980 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (identifier576 != null)
 				{
-					writer.WriteTag(1, identifier958.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier576);
 				}
 				if (identifier577 != null)
 				{
-					writer.WriteTag(2, identifier958.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(identifier577);
 				}
 				if (identifier578 != null)
 				{
-					writer.WriteTag(3, identifier958.LengthDelimited);
+					writer.WriteTag(3, WireType.LengthDelimited);
 					writer.WriteString(identifier578);
 				}
 				if (identifier579 != null && identifier579.Count > 0)
@@ -744,14 +742,14 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							writer.WriteTag(4, identifier958.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteString(sItem);
 						}
 					}
 				}
 				if (identifier580 != null)
 				{
-					writer.WriteTag(5, identifier958.LengthDelimited);
+					writer.WriteTag(5, WireType.LengthDelimited);
 					writer.WriteString(identifier580);
 				}
 				if (identifier581 != null && identifier581.Count > 0)
@@ -760,92 +758,92 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							writer.WriteTag(6, identifier958.LengthDelimited);
+							writer.WriteTag(6, WireType.LengthDelimited);
 							writer.WriteMessage(sItem, sizeCacheId);
 						}
 					}
 				}
 			}
 
-			public void Deserialize(identifier978 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int num;
-				identifier958 tag;
+				WireType tag;
 				while (reader.ReadHeader(out num, out tag))
 				{
 					switch (num)
 					{
 						case 1:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier576 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(1, "GameId");
+									throw new MessageException.InvalidWireTypeException(1, "GameId");
 								}
 								break;
 							}
 						case 2:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier577 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(2, "AccessToken");
+									throw new MessageException.InvalidWireTypeException(2, "AccessToken");
 								}
 								break;
 							}
 						case 3:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier578 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(3, "PartnerId");
+									throw new MessageException.InvalidWireTypeException(3, "PartnerId");
 								}
 								break;
 							}
 						case 4:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									if (identifier579 == null) identifier579 = new System.Collections.Generic.List<string>();
 									identifier579.Add(reader.ReadString());
 								}
 								else
 								{
-									throw new identifier973.identifier974(4, "PlayerInsightSegments");
+									throw new MessageException.InvalidWireTypeException(4, "PlayerInsightSegments");
 								}
 								break;
 							}
 						case 5:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									identifier580 = reader.ReadString();
 								}
 								else
 								{
-									throw new identifier973.identifier974(5, "ClientAPI");
+									throw new MessageException.InvalidWireTypeException(5, "ClientAPI");
 								}
 								break;
 							}
 						case 6:
 							{
-								if (tag == identifier958.LengthDelimited)
+								if (tag == WireType.LengthDelimited)
 								{
 									if (identifier581 == null) identifier581 = new System.Collections.Generic.List<identifier87>();
 									identifier581.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
 								}
 								else
 								{
-									throw new identifier973.identifier974(6, "ClientInfo");
+									throw new MessageException.InvalidWireTypeException(6, "ClientInfo");
 								}
 								break;
 							}
@@ -865,15 +863,15 @@ namespace PlayerIOClient.Internal
 				int num = 0;
 				if (identifier576 != null)
 				{
-					num += identifier979.GetTagSize(1) + identifier979.GetStringSize(identifier576);
+					num += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier576);
 				}
 				if (identifier577 != null)
 				{
-					num += identifier979.GetTagSize(2) + identifier979.GetStringSize(identifier577);
+					num += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier577);
 				}
 				if (identifier578 != null)
 				{
-					num += identifier979.GetTagSize(3) + identifier979.GetStringSize(identifier578);
+					num += SizeCalculator.GetTagSize(3) + SizeCalculator.GetStringSize(identifier578);
 				}
 				if (identifier579 != null && identifier579.Count > 0)
 				{
@@ -881,13 +879,13 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							num += identifier979.GetTagSize(4) + identifier979.GetStringSize(sItem);
+							num += SizeCalculator.GetTagSize(4) + SizeCalculator.GetStringSize(sItem);
 						}
 					}
 				}
 				if (identifier580 != null)
 				{
-					num += identifier979.GetTagSize(5) + identifier979.GetStringSize(identifier580);
+					num += SizeCalculator.GetTagSize(5) + SizeCalculator.GetStringSize(identifier580);
 				}
 				if (identifier581 != null && identifier581.Count > 0)
 				{
@@ -895,7 +893,7 @@ namespace PlayerIOClient.Internal
 					{
 						if (sItem != null)
 						{
-							num += identifier979.GetTagSize(6) + identifier979.GetMessageSize(sItem, sizeCacheId);
+							num += SizeCalculator.GetTagSize(6) + SizeCalculator.GetMessageSize(sItem, sizeCacheId);
 						}
 					}
 				}
@@ -909,7 +907,7 @@ namespace PlayerIOClient.Internal
 		}
 
 
-		public partial class Auth_newLoginCompleteMessage : identifier954
+		public partial class Auth_newLoginCompleteMessage : IMessage
 		{
 			string partialField1;
 			string partialField2;

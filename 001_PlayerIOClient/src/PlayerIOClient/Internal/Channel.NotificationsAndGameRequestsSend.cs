@@ -1,9 +1,6 @@
 using RegisteredEndpoint = PlayerIOClient.Internal.Channel.ListRequest;
 using MessageField = PlayerIOClient.Internal.Channel.KeyValuePair;
 using Messages = PlayerIOClient.Internal.Channel;
-using IMessage = PlayerIOClient.Internal.MPB.identifier954;
-using MessageWriter = PlayerIOClient.Internal.MPB.identifier980;
-using MessageReader = PlayerIOClient.Internal.MPB.identifier978;
 using MessageSize = PlayerIOClient.Internal.MPB.SizeCalculator;
 using System.Collections.Generic;
 using PlayerIOClient.Internal.MPB;
@@ -68,13 +65,13 @@ namespace PlayerIOClient.Internal
                         // string Recipient = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Recipient = reader.ReadString();
-                            else throw new identifier973.identifier974(1, "Recipient");
+                            else throw new MessageException.InvalidWireTypeException(1, "Recipient");
                             break;
 
                         // string EndpointType = 2;
                         case 2:
                             if (wireType == WireType.LengthDelimited) this.EndpointType = reader.ReadString();
-                            else throw new identifier973.identifier974(2, "EndpointType");
+                            else throw new MessageException.InvalidWireTypeException(2, "EndpointType");
                             break;
 
                         // repeated MessageField Data = 3;
@@ -84,7 +81,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Data == null) { this.Data = new List<MessageField>(); }
                                 this.Data.Add(reader.ReadMessage<MessageField>(new MessageField()));
                             }
-                            else throw new identifier973.identifier974(3, "Data");
+                            else throw new MessageException.InvalidWireTypeException(3, "Data");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -260,7 +257,7 @@ namespace PlayerIOClient.Internal
                         // string LastVersion = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.LastVersion = reader.ReadString();
-                            else throw new identifier973.identifier974(1, "LastVersion");
+                            else throw new MessageException.InvalidWireTypeException(1, "LastVersion");
                             break;
 
                         // repeated Endpoint Endpoints = 2;
@@ -270,13 +267,13 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<Endpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<Endpoint>(new Endpoint()));
                             }
-                            else throw new identifier973.identifier974(2, "Endpoints");
+                            else throw new MessageException.InvalidWireTypeException(2, "Endpoints");
                             break;
 
                         // bool Enabled = 3;
                         case 3:
                             if (wireType == WireType.Varint) this.Enabled = reader.ReadBool();
-                            else throw new identifier973.identifier974(3, "Enabled");
+                            else throw new MessageException.InvalidWireTypeException(3, "Enabled");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -356,13 +353,13 @@ namespace PlayerIOClient.Internal
                         // string Type = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Type = reader.ReadString();
-                            else throw new identifier973.identifier974(1, "Type");
+                            else throw new MessageException.InvalidWireTypeException(1, "Type");
                             break;
 
                         // string Identifier = 2;
                         case 2:
                             if (wireType == WireType.LengthDelimited) this.Identifier = reader.ReadString();
-                            else throw new identifier973.identifier974(2, "Identifier");
+                            else throw new MessageException.InvalidWireTypeException(2, "Identifier");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -436,7 +433,7 @@ namespace PlayerIOClient.Internal
                         // string Version = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Version = reader.ReadString();
-                            else throw new identifier973.identifier974(1, "Version");
+                            else throw new MessageException.InvalidWireTypeException(1, "Version");
                             break;
 
                         // repeated RegisteredEndpoint Endpoints = 2;
@@ -446,7 +443,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<RegisteredEndpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<RegisteredEndpoint>(new RegisteredEndpoint()));
                             }
-                            else throw new identifier973.identifier974(2, "Endpoints");
+                            else throw new MessageException.InvalidWireTypeException(2, "Endpoints");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -584,7 +581,7 @@ namespace PlayerIOClient.Internal
                         // string LastVersion = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.LastVersion = reader.ReadString();
-                            else throw new identifier973.identifier974(1, "LastVersion");
+                            else throw new MessageException.InvalidWireTypeException(1, "LastVersion");
                             break;
 
                         // repeated Endpoint Endpoints = 2;
@@ -594,7 +591,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<Endpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<Endpoint>(new Endpoint()));
                             }
-                            else throw new identifier973.identifier974(2, "Endpoints");
+                            else throw new MessageException.InvalidWireTypeException(2, "Endpoints");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -674,7 +671,7 @@ namespace PlayerIOClient.Internal
                         // string Version = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.Version = reader.ReadString();
-                            else throw new identifier973.identifier974(1, "Version");
+                            else throw new MessageException.InvalidWireTypeException(1, "Version");
                             break;
 
                         // repeated RegisteredEndpoint Endpoints = 2;
@@ -684,7 +681,7 @@ namespace PlayerIOClient.Internal
                                 if (this.Endpoints == null) { this.Endpoints = new List<RegisteredEndpoint>(); }
                                 this.Endpoints.Add(reader.ReadMessage<RegisteredEndpoint>(new RegisteredEndpoint()));
                             }
-                            else throw new identifier973.identifier974(2, "Endpoints");
+                            else throw new MessageException.InvalidWireTypeException(2, "Endpoints");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;
@@ -833,7 +830,7 @@ namespace PlayerIOClient.Internal
                         // string RequestType = 1;
                         case 1:
                             if (wireType == WireType.LengthDelimited) this.RequestType = reader.ReadString();
-                            else throw new identifier973.identifier974(1, "RequestType");
+                            else throw new MessageException.InvalidWireTypeException(1, "RequestType");
                             break;
 
                         // repeated MessageField RequestData = 2;
@@ -843,7 +840,7 @@ namespace PlayerIOClient.Internal
                                 if (this.RequestData == null) { this.RequestData = new List<MessageField>(); }
                                 this.RequestData.Add(reader.ReadMessage<MessageField>(new MessageField()));
                             }
-                            else throw new identifier973.identifier974(2, "RequestData");
+                            else throw new MessageException.InvalidWireTypeException(2, "RequestData");
                             break;
 
                         // repeated string RequestRecipients = 3;
@@ -853,7 +850,7 @@ namespace PlayerIOClient.Internal
                                 if (this.RequestRecipients == null) { this.RequestRecipients = new List<string>(); }
                                 this.RequestRecipients.Add(reader.ReadString());
                             }
-                            else throw new identifier973.identifier974(3, "RequestRecipients");
+                            else throw new MessageException.InvalidWireTypeException(3, "RequestRecipients");
                             break;
 
                         default: reader.Skip(fieldNumber, wireType); break;

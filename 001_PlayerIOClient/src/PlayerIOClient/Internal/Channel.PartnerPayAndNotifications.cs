@@ -10,7 +10,7 @@ namespace PlayerIOClient.Internal
         }
         
         
-        public class DataLoadRequest : PlayerIOClient.Internal.MPB.identifier954
+        public class DataLoadRequest : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _Key;
             
@@ -40,7 +40,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if ((this.Key != null))
                 {
@@ -54,7 +54,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -69,7 +69,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Key");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Key");
                             }
                             break;
                         case 2:
@@ -79,7 +79,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Count");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Count");
                             }
                             break;
                         default:
@@ -115,13 +115,13 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class DataLoadResult : PlayerIOClient.Internal.MPB.identifier954
+        public class DataLoadResult : PlayerIOClient.Internal.MPB.IMessage
         {
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -187,7 +187,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class ObjectsLoadRequest : PlayerIOClient.Internal.MPB.identifier954
+        public class ObjectsLoadRequest : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _PartnerId;
             
@@ -203,7 +203,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if ((this.PartnerId != null))
                 {
@@ -212,7 +212,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -227,7 +227,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "PartnerId");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "PartnerId");
                             }
                             break;
                         default:
@@ -259,13 +259,13 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class ObjectsLoadResult : PlayerIOClient.Internal.MPB.identifier954
+        public class ObjectsLoadResult : PlayerIOClient.Internal.MPB.IMessage
         {
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -329,7 +329,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class PrivacyGetRequest : PlayerIOClient.Internal.MPB.identifier954
+        public class PrivacyGetRequest : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _LastVersion;
             
@@ -345,7 +345,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if ((this.LastVersion != null))
                 {
@@ -354,7 +354,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -369,7 +369,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "LastVersion");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "LastVersion");
                             }
                             break;
                         default:
@@ -401,7 +401,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class PrivacyGetResult : PlayerIOClient.Internal.MPB.identifier954
+        public class PrivacyGetResult : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _Version;
             
@@ -431,7 +431,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if ((this.Version != null))
                 {
@@ -452,7 +452,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -467,7 +467,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Version");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Version");
                             }
                             break;
                         case 2:
@@ -481,7 +481,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Endpoints");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Endpoints");
                             }
                             break;
                         default:
@@ -524,7 +524,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class ListRequest : PlayerIOClient.Internal.MPB.identifier954
+        public class ListRequest : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _Type;
             
@@ -582,7 +582,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if ((this.Type != null))
                 {
@@ -613,7 +613,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -628,7 +628,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Type");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Type");
                             }
                             break;
                         case 2:
@@ -638,7 +638,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Identifier");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Identifier");
                             }
                             break;
                         case 3:
@@ -652,7 +652,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "Configuration");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(3, "Configuration");
                             }
                             break;
                         case 4:
@@ -662,7 +662,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(4, "Enabled");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(4, "Enabled");
                             }
                             break;
                         default:
@@ -754,7 +754,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class PrivacySetRequest : PlayerIOClient.Internal.MPB.identifier954
+        public class PrivacySetRequest : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _LastVersion;
             
@@ -784,7 +784,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if ((this.LastVersion != null))
                 {
@@ -805,7 +805,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -820,7 +820,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "LastVersion");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "LastVersion");
                             }
                             break;
                         case 2:
@@ -834,7 +834,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Endpoints");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Endpoints");
                             }
                             break;
                         default:
@@ -877,7 +877,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public class PrivacySetResult : PlayerIOClient.Internal.MPB.identifier954
+        public class PrivacySetResult : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _Version;
             
@@ -907,7 +907,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if ((this.Version != null))
                 {
@@ -928,7 +928,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -943,7 +943,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Version");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Version");
                             }
                             break;
                         case 2:
@@ -957,7 +957,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Endpoints");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Endpoints");
                             }
                             break;
                         default:
@@ -1043,7 +1043,7 @@ namespace PlayerIOClient.Internal
             private bool inUse = false;
         }
         
-        public class BrokerListResult : PlayerIOClient.Internal.MPB.identifier954
+        public class BrokerListResult : PlayerIOClient.Internal.MPB.IMessage
         {
             private System.Collections.Generic.List<Caller.NotificationRequest> _Notifications;
             
@@ -1059,7 +1059,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, object sizeCacheId)
             {
                 if (((this.Notifications != null) 
                             && (0 < this.Notifications.Count)))
@@ -1075,7 +1075,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 int fieldIndex;
                 PlayerIOClient.Internal.MPB.WireType fieldFormat;
@@ -1094,7 +1094,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Notifications");
+                                throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Notifications");
                             }
                             break;
                         default:
@@ -1133,7 +1133,7 @@ namespace PlayerIOClient.Internal
             }
         }
         
-        public partial class NotificationRequest : PlayerIOClient.Internal.MPB.identifier954
+        public partial class NotificationRequest : PlayerIOClient.Internal.MPB.IMessage
         {
             private string _Hostname;
             

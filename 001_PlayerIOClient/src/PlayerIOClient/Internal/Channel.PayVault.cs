@@ -2,7 +2,7 @@ using VaultArgs = PlayerIOClient.Internal.Channel.SaveInput;
 using ContainerProperty = PlayerIOClient.Internal.Channel.ObjectProperty;
 using NewVaultItem = PlayerIOClient.Internal.Channel.identifier328;
 using PushConnectionMessages3 = PlayerIOClient.Internal.Channel;
-using MessageBase = PlayerIOClient.Internal.MPB.identifier954;
+using MessageBase = PlayerIOClient.Internal.MPB.IMessage;
 using ProtocolBufferUtils = PlayerIOClient.Internal.MPB.SizeCalculator;
 using System;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal
 
         public partial class VaultOutput : MessageBase
         {
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -32,7 +32,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "VaultContents");
+                                throw new MessageException.InvalidWireTypeException(1, "VaultContents");
                             }
                             break;
                         default:
@@ -86,7 +86,7 @@ namespace PlayerIOClient.Internal
                 set { this._Items = value; }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._Version != null)
                 {
@@ -111,7 +111,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -126,7 +126,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "Version");
+                                throw new MessageException.InvalidWireTypeException(1, "Version");
                             }
                             break;
                         case 2:
@@ -136,7 +136,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(2, "Coins");
+                                throw new MessageException.InvalidWireTypeException(2, "Coins");
                             }
                             break;
                         case 3:
@@ -150,7 +150,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(3, "Items");
+                                throw new MessageException.InvalidWireTypeException(3, "Items");
                             }
                             break;
                         default:
@@ -225,7 +225,7 @@ namespace PlayerIOClient.Internal
                 set { this._Properties = value; }
             }
             
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._Id != null)
                 {
@@ -255,7 +255,7 @@ namespace PlayerIOClient.Internal
                 }
             }
             
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -270,7 +270,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "Id");
+                                throw new MessageException.InvalidWireTypeException(1, "Id");
                             }
                             break;
                         case 2:
@@ -280,7 +280,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(2, "ItemKey");
+                                throw new MessageException.InvalidWireTypeException(2, "ItemKey");
                             }
                             break;
                         case 3:
@@ -290,7 +290,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(3, "PurchaseDate");
+                                throw new MessageException.InvalidWireTypeException(3, "PurchaseDate");
                             }
                             break;
                         case 4:
@@ -304,7 +304,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(4, "Properties");
+                                throw new MessageException.InvalidWireTypeException(4, "Properties");
                             }
                             break;
                         default:
@@ -400,7 +400,7 @@ namespace PlayerIOClient.Internal
 
             public List<string> Ids{get{return this._Ids;}set{this._Ids=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._Ids != null && this._Ids.Count > 0)
                 {
@@ -415,7 +415,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -434,7 +434,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "Ids");
+                                throw new MessageException.InvalidWireTypeException(1, "Ids");
                             }
                             break;
                         default:
@@ -476,7 +476,7 @@ namespace PlayerIOClient.Internal
 
             public VaultContents VaultContents{get{return this._VaultContents;}set{this._VaultContents=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._VaultContents != null)
                 {
@@ -485,7 +485,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -500,7 +500,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "VaultContents");
+                                throw new MessageException.InvalidWireTypeException(1, "VaultContents");
                             }
                             break;
                         default:
@@ -576,7 +576,7 @@ namespace PlayerIOClient.Internal
             public UInt32 Amount{get{return this._Amount;}set{this._Amount=value;}}
             public string Reason{get{return this._Reason;}set{this._Reason=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._Amount != default(UInt32))
                 {
@@ -590,7 +590,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -605,7 +605,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "Amount");
+                                throw new MessageException.InvalidWireTypeException(1, "Amount");
                             }
                             break;
                         case 2:
@@ -615,7 +615,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(2, "Reason");
+                                throw new MessageException.InvalidWireTypeException(2, "Reason");
                             }
                             break;
                         default:
@@ -655,7 +655,7 @@ namespace PlayerIOClient.Internal
 
             public VaultContents VaultContents{get{return this._VaultContents;}set{this._VaultContents=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._VaultContents != null)
                 {
@@ -664,7 +664,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -679,7 +679,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "VaultContents");
+                                throw new MessageException.InvalidWireTypeException(1, "VaultContents");
                             }
                             break;
                         default:
@@ -756,7 +756,7 @@ namespace PlayerIOClient.Internal
             public UInt32 Amount{get{return this._Amount;}set{this._Amount=value;}}
             public string Reason{get{return this._Reason;}set{this._Reason=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._Amount != default(UInt32))
                 {
@@ -770,7 +770,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -785,7 +785,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "Amount");
+                                throw new MessageException.InvalidWireTypeException(1, "Amount");
                             }
                             break;
                         case 2:
@@ -795,7 +795,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(2, "Reason");
+                                throw new MessageException.InvalidWireTypeException(2, "Reason");
                             }
                             break;
                         default:
@@ -835,7 +835,7 @@ namespace PlayerIOClient.Internal
 
             public VaultContents VaultContents{get{return this._VaultContents;}set{this._VaultContents=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._VaultContents != null)
                 {
@@ -844,7 +844,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
+            public void Deserialize(PlayerIOClient.Internal.MPB.MessageReader reader)
             {
                 Int32 fieldId;
                 WireType wireType;
@@ -859,7 +859,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier973.identifier974(1, "VaultContents");
+                                throw new MessageException.InvalidWireTypeException(1, "VaultContents");
                             }
                             break;
                         default:
@@ -936,7 +936,7 @@ namespace PlayerIOClient.Internal
             public List<NewVaultItem> identifier326{get{return this._Items;}set{this._Items=value;}}
             public bool identifier327{get{return this._Boolean;}set{this._Boolean=value;}}
 
-            public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, Object sizeCacheId)
+            public void Serialize(PlayerIOClient.Internal.MPB.MessageWriter writer, Object sizeCacheId)
             {
                 if(this._Items != null && this._Items.Count > 0)
                 {

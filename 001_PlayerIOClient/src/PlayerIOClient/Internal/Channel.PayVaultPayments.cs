@@ -4,14 +4,14 @@ namespace PlayerIOClient.Internal {
     
     public abstract partial class Channel {
         
-        public partial class VaultItemsArgs : PlayerIOClient.Internal.MPB.identifier954 {
+        public partial class VaultItemsArgs : PlayerIOClient.Internal.MPB.IMessage {
             
             private object cachedSizeId = null;
             
             private int cachedSize = 0;
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -25,13 +25,13 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier328>(new identifier328()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Items");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Items");
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.Varint)) {
                                 this.identifier327 = reader.ReadBool();
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "StoreItems");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "StoreItems");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -63,7 +63,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier328 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier328 : PlayerIOClient.Internal.MPB.IMessage {
             
             private string itemKey;
             
@@ -92,7 +92,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if ((this.identifier329 != null)) {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
@@ -110,7 +110,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -120,7 +120,7 @@ namespace PlayerIOClient.Internal {
                                 this.identifier329 = reader.ReadString();
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ItemKey");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "ItemKey");
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier330 == null)) {
@@ -130,7 +130,7 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier198>(new identifier198()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "Payload");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Payload");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -162,7 +162,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier331 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier331 : PlayerIOClient.Internal.MPB.IMessage {
             
             private identifier298 vaultContents;
             
@@ -180,7 +180,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if ((this.identifier332 != null)) {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
@@ -189,7 +189,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -199,7 +199,7 @@ namespace PlayerIOClient.Internal {
                                 this.identifier332 = reader.ReadMessage<identifier298>(new identifier298());
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "VaultContents");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "VaultContents");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -272,7 +272,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier334 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier334 : PlayerIOClient.Internal.MPB.IMessage {
             
             private System.Collections.Generic.List<identifier328> items;
             
@@ -290,7 +290,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if (((this.identifier335 != null) 
                             && (0 < this.identifier335.Count))) {
@@ -304,7 +304,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -318,7 +318,7 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier328>(new identifier328()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Items");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Items");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -346,7 +346,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier336 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier336 : PlayerIOClient.Internal.MPB.IMessage {
             
             private identifier298 vaultContents;
             
@@ -364,7 +364,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if ((this.identifier337 != null)) {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
@@ -373,7 +373,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -383,7 +383,7 @@ namespace PlayerIOClient.Internal {
                                 this.identifier337 = reader.ReadMessage<identifier298>(new identifier298());
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "VaultContents");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "VaultContents");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -452,7 +452,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier339 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier339 : PlayerIOClient.Internal.MPB.IMessage {
             
             private string provider;
             
@@ -492,7 +492,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if ((this.identifier340 != null)) {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
@@ -519,7 +519,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -529,7 +529,7 @@ namespace PlayerIOClient.Internal {
                                 this.identifier340 = reader.ReadString();
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Provider");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Provider");
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier341 == null)) {
@@ -539,7 +539,7 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier87>(new identifier87()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "PurchaseArguments");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "PurchaseArguments");
                         case 3:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier342 == null)) {
@@ -549,7 +549,7 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier328>(new identifier328()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(3, "Items");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(3, "Items");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -590,7 +590,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier343 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier343 : PlayerIOClient.Internal.MPB.IMessage {
             
             private System.Collections.Generic.List<identifier87> providerArguments;
             
@@ -608,7 +608,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if (((this.identifier344 != null) 
                             && (0 < this.identifier344.Count))) {
@@ -622,7 +622,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -636,7 +636,7 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier87>(new identifier87()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ProviderArguments");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "ProviderArguments");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -718,7 +718,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier346 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier346 : PlayerIOClient.Internal.MPB.IMessage {
             
             private string provider;
             
@@ -747,7 +747,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if ((this.identifier347 != null)) {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
@@ -765,7 +765,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -775,7 +775,7 @@ namespace PlayerIOClient.Internal {
                                 this.identifier347 = reader.ReadString();
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "Provider");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Provider");
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier348 == null)) {
@@ -785,7 +785,7 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier87>(new identifier87()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "ProviderArguments");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "ProviderArguments");
                         default:
                             reader.Skip(num, type);
                             continue;
@@ -817,7 +817,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier349 : PlayerIOClient.Internal.MPB.identifier954 {
+        public class identifier349 : PlayerIOClient.Internal.MPB.IMessage {
             
             private System.Collections.Generic.List<identifier87> providerResults;
             
@@ -846,7 +846,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Serialize(
-                        PlayerIOClient.Internal.MPB.identifier980 writer, 
+                        PlayerIOClient.Internal.MPB.MessageWriter writer, 
                         object sizeCacheId) {
                 if (((this.identifier350 != null) 
                             && (0 < this.identifier350.Count))) {
@@ -864,7 +864,7 @@ namespace PlayerIOClient.Internal {
             }
             
             public void Deserialize(
-                        PlayerIOClient.Internal.MPB.identifier978 reader) {
+                        PlayerIOClient.Internal.MPB.MessageReader reader) {
                 int num;
                 PlayerIOClient.Internal.MPB.WireType type;
                 while (reader.ReadHeader(out num, out type)) {
@@ -878,13 +878,13 @@ namespace PlayerIOClient.Internal {
                                     reader.ReadMessage<identifier87>(new identifier87()));
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(1, "ProviderResults");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "ProviderResults");
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 this.identifier351 = reader.ReadMessage<identifier298>(new identifier298());
                                 continue;
                             }
-                            throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(2, "VaultContents");
+                            throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "VaultContents");
                         default:
                             reader.Skip(num, type);
                             continue;

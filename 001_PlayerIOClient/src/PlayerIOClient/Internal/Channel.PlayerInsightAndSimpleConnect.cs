@@ -9,7 +9,7 @@ namespace PlayerIOClient.Internal
 {
     public abstract partial class Channel
     {
-        public partial class ECommerce_CurrencyDumpResponse : MPB.identifier954
+        public partial class ECommerce_CurrencyDumpResponse : MPB.IMessage
         {
             public int CalculateSize(object sizeCacheId)
             {
@@ -65,7 +65,7 @@ namespace PlayerIOClient.Internal
             }
             private bool inUse = false;
         }
-        public class ECommerce_CurrencyPaymentInitiated : MPB.identifier954
+        public class ECommerce_CurrencyPaymentInitiated : MPB.IMessage
         {
             private string _Currency;
             private int _Amount;
@@ -79,7 +79,7 @@ namespace PlayerIOClient.Internal
                 get { return _Amount; }
                 set { _Amount = value; }
             }
-            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
             {
                 if (Currency != null)
                 {
@@ -92,7 +92,7 @@ namespace PlayerIOClient.Internal
                     writer.WriteInt32(Amount);
                 }
             }
-            public void Deserialize(MPB.identifier978 reader)
+            public void Deserialize(MPB.MessageReader reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -108,7 +108,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(1, "Currency");
+                                throw new MPB.MessageException.InvalidWireTypeException(1, "Currency");
                             }
                             break;
                         case 2:
@@ -119,7 +119,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(2, "Amount");
+                                throw new MPB.MessageException.InvalidWireTypeException(2, "Amount");
                             }
                             break;
                         default:
@@ -153,12 +153,12 @@ namespace PlayerIOClient.Internal
             private object cachedSizeId = null;
             private int cachedSize = 0;
         }
-        public class ECommerce_CurrencyPaymentInitiatedResponse : MPB.identifier954
+        public class ECommerce_CurrencyPaymentInitiatedResponse : MPB.IMessage
         {
-            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
             {
             }
-            public void Deserialize(MPB.identifier978 reader)
+            public void Deserialize(MPB.MessageReader reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -222,7 +222,7 @@ namespace PlayerIOClient.Internal
             }
             private bool inUse = false;
         }
-        public class Client_Connect : MPB.identifier954
+        public class Client_Connect : MPB.IMessage
         {
             private string _GameId;
             private string _UsernameOrEmail;
@@ -278,7 +278,7 @@ namespace PlayerIOClient.Internal
                 get { return _ClientInfo; }
                 set { _ClientInfo = value; }
             }
-            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
             {
                 if (GameId != null)
                 {
@@ -323,7 +323,7 @@ namespace PlayerIOClient.Internal
                     }
                 }
             }
-            public void Deserialize(MPB.identifier978 reader)
+            public void Deserialize(MPB.MessageReader reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -339,7 +339,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(1, "GameId");
+                                throw new MPB.MessageException.InvalidWireTypeException(1, "GameId");
                             }
                             break;
                         case 2:
@@ -350,7 +350,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(2, "UsernameOrEmail");
+                                throw new MPB.MessageException.InvalidWireTypeException(2, "UsernameOrEmail");
                             }
                             break;
                         case 3:
@@ -361,7 +361,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(3, "Password");
+                                throw new MPB.MessageException.InvalidWireTypeException(3, "Password");
                             }
                             break;
                         case 4:
@@ -373,7 +373,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(4, "PlayerInsightSegments");
+                                throw new MPB.MessageException.InvalidWireTypeException(4, "PlayerInsightSegments");
                             }
                             break;
                         case 5:
@@ -384,7 +384,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(5, "ClientAPI");
+                                throw new MPB.MessageException.InvalidWireTypeException(5, "ClientAPI");
                             }
                             break;
                         case 6:
@@ -396,7 +396,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(6, "ClientInfo");
+                                throw new MPB.MessageException.InvalidWireTypeException(6, "ClientInfo");
                             }
                             break;
                         default:
@@ -458,7 +458,7 @@ namespace PlayerIOClient.Internal
             private object cachedSizeId = null;
             private int cachedSize = 0;
         }
-        public class Client_ConnectResponse : MPB.identifier954
+        public class Client_ConnectResponse : MPB.IMessage
         {
             private string _Token;
             private string _UserId;
@@ -514,7 +514,7 @@ namespace PlayerIOClient.Internal
                 get { return _PlayerInsightState; }
                 set { _PlayerInsightState = value; }
             }
-            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
             {
                 if (Token != null)
                 {
@@ -547,7 +547,7 @@ namespace PlayerIOClient.Internal
                     writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
             }
-            public void Deserialize(MPB.identifier978 reader)
+            public void Deserialize(MPB.MessageReader reader)
             {
                 int tag;
                 MPB.WireType type;
@@ -563,7 +563,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(1, "Token");
+                                throw new MPB.MessageException.InvalidWireTypeException(1, "Token");
                             }
                             break;
                         case 2:
@@ -574,7 +574,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(2, "UserId");
+                                throw new MPB.MessageException.InvalidWireTypeException(2, "UserId");
                             }
                             break;
                         case 3:
@@ -585,7 +585,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(3, "ShowBranding");
+                                throw new MPB.MessageException.InvalidWireTypeException(3, "ShowBranding");
                             }
                             break;
                         case 4:
@@ -596,7 +596,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(4, "GameFSRedirectMap");
+                                throw new MPB.MessageException.InvalidWireTypeException(4, "GameFSRedirectMap");
                             }
                             break;
                         case 5:
@@ -607,7 +607,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(5, "PartnerId");
+                                throw new MPB.MessageException.InvalidWireTypeException(5, "PartnerId");
                             }
                             break;
                         case 6:
@@ -618,7 +618,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new MPB.identifier973.identifier974(6, "PlayerInsightState");
+                                throw new MPB.MessageException.InvalidWireTypeException(6, "PlayerInsightState");
                             }
                             break;
                         default:
@@ -740,7 +740,7 @@ namespace PlayerIOClient.Internal
             }
             private bool inUse = false;
         }
-        public partial class identifier521 : MPB.identifier954
+        public partial class identifier521 : MPB.IMessage
         {
             private string _GameId;
             private string _Username;
@@ -808,7 +808,7 @@ namespace PlayerIOClient.Internal
                 get { return _ClientInfo; }
                 set { _ClientInfo = value; }
             }
-            public void Serialize(MPB.identifier980 writer, object sizeCacheId)
+            public void Serialize(MPB.MessageWriter writer, object sizeCacheId)
             {
                 if (identifier522 != null)
                 {

@@ -31,7 +31,7 @@ namespace PlayerIOClient.Internal {
 		
 		}
 
-		public class GetServerStatsOutput : global::PlayerIOClient.Internal.MPB.identifier954 {
+		public class GetServerStatsOutput : global::PlayerIOClient.Internal.MPB.IMessage {
 		
 			private string serverId;
 
@@ -167,7 +167,7 @@ namespace PlayerIOClient.Internal {
 				set { serverUnixTimeUtc = value; }
 			}
 
-			public void Serialize(MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(MPB.MessageWriter writer, object sizeCacheId) {
 				if (ServerId != null) {
 					writer.WriteTag(2, MPB.WireType.LengthDelimited);
 					writer.WriteString(ServerId);
@@ -246,7 +246,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public void Deserialize(MPB.identifier978 reader) {
+			public void Deserialize(MPB.MessageReader reader) {
 				int field;
 				MPB.WireType type;
 				while(reader.ReadHeader(out field, out type)) {
@@ -255,56 +255,56 @@ namespace PlayerIOClient.Internal {
 							if (type == MPB.WireType.LengthDelimited) {
 								ServerId = reader.ReadString();
 							} else {
-								throw new MPB.identifier973.identifier974(2, "ServerId");
+								throw new MPB.MessageException.InvalidWireTypeException(2, "ServerId");
 							}
 							break;
 						case 3: 
 							if (type == MPB.WireType.Varint) {
 								AppDomains = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(3, "AppDomains");
+								throw new MPB.MessageException.InvalidWireTypeException(3, "AppDomains");
 							}
 							break;
 						case 4: 
 							if (type == MPB.WireType.Varint) {
 								ServerTypes = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(4, "ServerTypes");
+								throw new MPB.MessageException.InvalidWireTypeException(4, "ServerTypes");
 							}
 							break;
 						case 5: 
 							if (type == MPB.WireType.Varint) {
 								MachineCPU = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(5, "MachineCPU");
+								throw new MPB.MessageException.InvalidWireTypeException(5, "MachineCPU");
 							}
 							break;
 						case 6: 
 							if (type == MPB.WireType.Varint) {
 								ProcessCPU = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(6, "ProcessCPU");
+								throw new MPB.MessageException.InvalidWireTypeException(6, "ProcessCPU");
 							}
 							break;
 						case 7: 
 							if (type == MPB.WireType.Varint) {
 								MemoryUsage = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(7, "MemoryUsage");
+								throw new MPB.MessageException.InvalidWireTypeException(7, "MemoryUsage");
 							}
 							break;
 						case 8: 
 							if (type == MPB.WireType.Varint) {
 								AvaliableMemory = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(8, "AvaliableMemory");
+								throw new MPB.MessageException.InvalidWireTypeException(8, "AvaliableMemory");
 							}
 							break;
 						case 9: 
 							if (type == MPB.WireType.Varint) {
 								FreeMemory = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(9, "FreeMemory");
+								throw new MPB.MessageException.InvalidWireTypeException(9, "FreeMemory");
 							}
 							break;
 						case 11: 
@@ -314,7 +314,7 @@ namespace PlayerIOClient.Internal {
 								}
 								RunningRooms.Add(reader.ReadMessage<GetServerStatsProxyRunningRoom>(new GetServerStatsProxyRunningRoom()));
 							} else {
-								throw new MPB.identifier973.identifier974(11, "RunningRooms");
+								throw new MPB.MessageException.InvalidWireTypeException(11, "RunningRooms");
 							}
 							break;
 						case 12: 
@@ -324,56 +324,56 @@ namespace PlayerIOClient.Internal {
 								}
 								UsedResources.Add(reader.ReadMessage<GetServerStatsProxyUsedResources>(new GetServerStatsProxyUsedResources()));
 							} else {
-								throw new MPB.identifier973.identifier974(12, "UsedResources");
+								throw new MPB.MessageException.InvalidWireTypeException(12, "UsedResources");
 							}
 							break;
 						case 13: 
 							if (type == MPB.WireType.Varint) {
 								APIRequests = reader.ReadUInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(13, "APIRequests");
+								throw new MPB.MessageException.InvalidWireTypeException(13, "APIRequests");
 							}
 							break;
 						case 14: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsError = reader.ReadUInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(14, "APIRequestsError");
+								throw new MPB.MessageException.InvalidWireTypeException(14, "APIRequestsError");
 							}
 							break;
 						case 15: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsFailed = reader.ReadUInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(15, "APIRequestsFailed");
+								throw new MPB.MessageException.InvalidWireTypeException(15, "APIRequestsFailed");
 							}
 							break;
 						case 16: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsExecuting = reader.ReadUInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(16, "APIRequestsExecuting");
+								throw new MPB.MessageException.InvalidWireTypeException(16, "APIRequestsExecuting");
 							}
 							break;
 						case 17: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsQueued = reader.ReadUInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(17, "APIRequestsQueued");
+								throw new MPB.MessageException.InvalidWireTypeException(17, "APIRequestsQueued");
 							}
 							break;
 						case 18: 
 							if (type == MPB.WireType.Varint) {
 								APIRequestsTime = reader.ReadUInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(18, "APIRequestsTime");
+								throw new MPB.MessageException.InvalidWireTypeException(18, "APIRequestsTime");
 							}
 							break;
 						case 19: 
 							if (type == MPB.WireType.Varint) {
 								ServerUnixTimeUtc = reader.ReadInt64();
 							} else {
-								throw new MPB.identifier973.identifier974(19, "ServerUnixTimeUtc");
+								throw new MPB.MessageException.InvalidWireTypeException(19, "ServerUnixTimeUtc");
 							}
 							break;
 						default: 
@@ -460,7 +460,7 @@ namespace PlayerIOClient.Internal {
 			
 		}
 	
-		public class GetServerStatsProxyRunningRoom : global::PlayerIOClient.Internal.MPB.identifier954 {
+		public class GetServerStatsProxyRunningRoom : global::PlayerIOClient.Internal.MPB.IMessage {
 		
 			private string extendedRoomId;
 
@@ -501,7 +501,7 @@ namespace PlayerIOClient.Internal {
 				set { onlinePlayerTokens = value; }
 			}
 		
-			public void Serialize(MPB.identifier980 writer, object sizeCacheId) {
+			public void Serialize(MPB.MessageWriter writer, object sizeCacheId) {
 				if (ExtendedRoomId != null) {
 					writer.WriteTag(1, MPB.WireType.LengthDelimited);
 					writer.WriteString(ExtendedRoomId);
@@ -534,7 +534,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public void Deserialize(MPB.identifier978 reader) {
+			public void Deserialize(MPB.MessageReader reader) {
 				int field;
 				MPB.WireType type;
 				while(reader.ReadHeader(out field, out type)) {
@@ -543,14 +543,14 @@ namespace PlayerIOClient.Internal {
 							if (type == MPB.WireType.LengthDelimited) {
 								ExtendedRoomId = reader.ReadString();
 							} else {
-								throw new MPB.identifier973.identifier974(1, "ExtendedRoomId");
+								throw new MPB.MessageException.InvalidWireTypeException(1, "ExtendedRoomId");
 							}
 							break;
 						case 2: 
 							if (type == MPB.WireType.Varint) {
 								OnlineCount = reader.ReadInt32();
 							} else {
-								throw new MPB.identifier973.identifier974(2, "OnlineCount");
+								throw new MPB.MessageException.InvalidWireTypeException(2, "OnlineCount");
 							}
 							break;
 						case 3: 
@@ -560,7 +560,7 @@ namespace PlayerIOClient.Internal {
 								}
 								RoomData.Add(reader.ReadMessage<GetServerStatsProxyRoomData>(new GetServerStatsProxyRoomData()));
 							} else {
-								throw new MPB.identifier973.identifier974(3, "RoomData");
+								throw new MPB.MessageException.InvalidWireTypeException(3, "RoomData");
 							}
 							break;
 						case 4: 
@@ -570,7 +570,7 @@ namespace PlayerIOClient.Internal {
 								}
 								OnlineUserIds.Add(reader.ReadUInt32());
 							} else {
-								throw new MPB.identifier973.identifier974(4, "OnlineUserIds");
+								throw new MPB.MessageException.InvalidWireTypeException(4, "OnlineUserIds");
 							}
 							break;
 						case 5: 
@@ -580,7 +580,7 @@ namespace PlayerIOClient.Internal {
 								}
 								OnlinePlayerTokens.Add(reader.ReadString());
 							} else {
-								throw new MPB.identifier973.identifier974(5, "OnlinePlayerTokens");
+								throw new MPB.MessageException.InvalidWireTypeException(5, "OnlinePlayerTokens");
 							}
 							break;
 						default: 
@@ -633,7 +633,7 @@ namespace PlayerIOClient.Internal {
 
 		}
 	
-		public partial class GetServerStatsProxyUsedResources : global::PlayerIOClient.Internal.MPB.identifier954 {
+		public partial class GetServerStatsProxyUsedResources : global::PlayerIOClient.Internal.MPB.IMessage {
 		
 			private uint stepBooster = 0;
 			private long stepCount = 0;

@@ -25,7 +25,7 @@ namespace PlayerIOClient.Internal
             }
 
             private IEnumerator call<A, O, E>(WWW www, Callback<O> success, Callback<E> error)
-                where O : identifier954, new()
+                where O : IMessage, new()
                 where E : Exception
             {
                 while (!www.isDone)

@@ -7,17 +7,17 @@ namespace PlayerIOClient.Internal.MPB
 	/// </summary>
 	public static class Serializer
 	{
-		public static byte[] Serialize(identifier954 message)
+		public static byte[] Serialize(IMessage message)
 		{
 			MemoryStream stream = new MemoryStream();
-			message.Serialize(new identifier980(stream), new object());
+			message.Serialize(new MessageWriter(stream), new object());
 			return stream.ToArray();
 		}
 
-		public static T Deserialize<T>(Stream stream) where T : identifier954, new()
+		public static T Deserialize<T>(Stream stream) where T : IMessage, new()
 		{
 			T message = new T();
-			message.Deserialize(new identifier978(stream));
+			message.Deserialize(new MessageReader(stream));
 			return message;
 		}
 	}

@@ -63,7 +63,7 @@ namespace PlayerIOClient.Internal.MPB
 			return 8;
 		}
 
-		public static int GetMessageSize(identifier954 message, object sizeCacheId)
+		public static int GetMessageSize(IMessage message, object sizeCacheId)
 		{
 			int size = message.CalculateSize(sizeCacheId);
 			return GetVarintSize((ulong)size) + size;

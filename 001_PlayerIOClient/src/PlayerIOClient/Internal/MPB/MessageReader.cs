@@ -5,21 +5,21 @@ using System.Text;
 namespace PlayerIOClient.Internal.MPB
 {
 	/// <summary>
-	/// Reads protocol buffer fields from a buffer. (Kept under the name the generated code uses for it.)
+	/// Reads protocol buffer fields from a buffer.
 	/// </summary>
-	public class identifier978
+	public class MessageReader
 	{
 		private readonly byte[] data;
 		private int position;
 		private int limit;
 
-		public identifier978(byte[] data)
+		public MessageReader(byte[] data)
 		{
 			this.data = data;
 			limit = data.Length;
 		}
 
-		public identifier978(Stream stream)
+		public MessageReader(Stream stream)
 		{
 			MemoryStream buffer = new MemoryStream();
 			stream.CopyTo(buffer);
@@ -31,17 +31,17 @@ namespace PlayerIOClient.Internal.MPB
 		{
 			ulong result = 0;
 			for (int shift = 0; shift < 64; shift += 7) {
-				if (position >= limit) throw new identifier973("Truncated message");
+				if (position >= limit) throw new MessageException("Truncated message");
 				byte b = data[position++];
 				result |= (ulong)(b & 0x7F) << shift;
 				if ((b & 0x80) == 0) return result;
 			}
-			throw new identifier973("Malformed varint");
+			throw new MessageException("Malformed varint");
 		}
 
 		private int Take(int count)
 		{
-			if (count < 0 || count > limit - position) throw new identifier973("Truncated message");
+			if (count < 0 || count > limit - position) throw new MessageException("Truncated message");
 			int start = position;
 			position += count;
 			return start;
@@ -118,10 +118,10 @@ namespace PlayerIOClient.Internal.MPB
 		/// <summary>
 		/// Reads a length-delimited message into the given instance and returns it.
 		/// </summary>
-		public T ReadMessage<T>(T message) where T : identifier954
+		public T ReadMessage<T>(T message) where T : IMessage
 		{
 			int length = (int)ReadVarint();
-			if (length < 0 || length > limit - position) throw new identifier973("Truncated message");
+			if (length < 0 || length > limit - position) throw new MessageException("Truncated message");
 			int end = position + length;
 			int outerLimit = limit;
 			limit = end;
@@ -159,7 +159,7 @@ namespace PlayerIOClient.Internal.MPB
 				case WireType.EndGroup:
 					break;
 				default:
-					throw new identifier973("Unknown wire type " + (int)wireType + " of field " + fieldNumber);
+					throw new MessageException("Unknown wire type " + (int)wireType + " of field " + fieldNumber);
 			}
 		}
 	}

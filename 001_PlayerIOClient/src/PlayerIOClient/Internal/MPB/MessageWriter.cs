@@ -5,13 +5,13 @@ using System.Text;
 namespace PlayerIOClient.Internal.MPB
 {
 	/// <summary>
-	/// Writes protocol buffer fields to a stream. (Kept under the name the generated code uses for it.)
+	/// Writes protocol buffer fields to a stream.
 	/// </summary>
-	public class identifier980
+	public class MessageWriter
 	{
 		private readonly Stream stream;
 
-		public identifier980(Stream stream)
+		public MessageWriter(Stream stream)
 		{
 			this.stream = stream;
 		}
@@ -78,7 +78,7 @@ namespace PlayerIOClient.Internal.MPB
 			WriteLittleEndian(BitConverter.GetBytes(value));
 		}
 
-		public void WriteMessage(identifier954 message, object sizeCacheId)
+		public void WriteMessage(IMessage message, object sizeCacheId)
 		{
 			WriteVarint((ulong)message.CalculateSize(sizeCacheId));
 			message.Serialize(this, sizeCacheId);
