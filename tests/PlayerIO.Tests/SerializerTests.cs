@@ -17,8 +17,8 @@ namespace PlayerIO.Tests
         public void LoadObjectsOutputSurvivesTheWireWithEveryKindOfValue()
         {
             var nested = new Channel.ValueObject { ValueType = Channel.ValueType.Obj, ObjectProperties = new List<Channel.ObjectProperty> { Prop("inner", new Channel.ValueObject { ValueType = Channel.ValueType.String, String = "deep" }) } };
-            var array = new Channel.ValueObject { ValueType = Channel.ValueType.Array, ArrayProperties = new List<Channel.identifier214> { new Channel.identifier214 { identifier215 = 3, identifier216 = new Channel.ValueObject { ValueType = Channel.ValueType.Int, Int = 7 } } } };
-            var output = new Channel.identifier231 { identifier232 = new List<Channel.identifier219> { new Channel.identifier219 { identifier220 = "player-ü", identifier221 = "v2", identifier223 = 4000000000, identifier222 = new List<Channel.ObjectProperty> {
+            var array = new Channel.ValueObject { ValueType = Channel.ValueType.Array, ArrayProperties = new List<Channel.ArrayProperty> { new Channel.ArrayProperty { identifier215 = 3, identifier216 = new Channel.ValueObject { ValueType = Channel.ValueType.Int, Int = 7 } } } };
+            var output = new Channel.LoadObjectsOutput { identifier232 = new List<Channel.BigDBObject> { new Channel.BigDBObject { identifier220 = "player-ü", identifier221 = "v2", identifier223 = 4000000000, identifier222 = new List<Channel.ObjectProperty> {
                 Prop("name", new Channel.ValueObject { ValueType = Channel.ValueType.String, String = "Ann" }),
                 Prop("coins", new Channel.ValueObject { ValueType = Channel.ValueType.Int, Int = -42 }),
                 Prop("gems", new Channel.ValueObject { ValueType = Channel.ValueType.UInt, UInt = uint.MaxValue }),
@@ -31,7 +31,7 @@ namespace PlayerIO.Tests
                 Prop("list", array),
                 Prop("obj", nested) } } } };
 
-            var read = Serializer.Deserialize<Channel.identifier231>(new MemoryStream(Serializer.Serialize(output)));
+            var read = Serializer.Deserialize<Channel.LoadObjectsOutput>(new MemoryStream(Serializer.Serialize(output)));
 
             var o = Assert.Single(read.identifier232);
             Assert.Equal(("player-ü", "v2", 4000000000u), (o.identifier220, o.identifier221, o.identifier223));

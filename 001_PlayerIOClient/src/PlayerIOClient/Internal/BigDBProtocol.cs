@@ -4,8 +4,8 @@ using PlayerIOClient.Internal;
 namespace PlayerIOClient.Internal.Protocol
 {
     //The names Internal/BigDB.cs gives the API channel's BigDB callers
-    public abstract class CreateObjectsMessage<T> : Channel.identifier225<T> { }
-    public abstract class LoadObjectsMessage<T> : Channel.identifier233<T> { }
+    public abstract class CreateObjectsMessage<T> : Channel.CreateObjectsCaller<T> { }
+    public abstract class LoadObjectsMessage<T> : Channel.LoadObjectsCaller<T> { }
     public abstract class LoadMyPlayerObjectMessage<T> : Channel.LoadMyPlayerObjectCommand<T> { }
     public abstract class LoadSingleMessage<T> : Channel.LoadMatchingObjectsCaller<T> { }
     public abstract class IndexLoadMessage<T> : Channel.GetRangeCommand<T> { }
@@ -30,18 +30,18 @@ namespace PlayerIOClient.Internal.Protocol
             public List<Channel.ObjectProperty> Properties { get { return v.ObjectProperties; } set { v.ObjectProperties = value; } }
         }
 
-        extension(Channel.identifier214 p)
+        extension(Channel.ArrayProperty p)
         {
             public int Id { get { return p.identifier215; } set { p.identifier215 = value; } }
             public Channel.ValueObject Value { get { return p.identifier216; } set { p.identifier216 = value; } }
         }
 
-        extension(Channel.identifier217 o)
+        extension(Channel.CreateObjectsOutput o)
         {
-            public List<Channel.identifier219> Objects { get { return o.identifier218; } set { o.identifier218 = value; } }
+            public List<Channel.BigDBObject> Objects { get { return o.identifier218; } set { o.identifier218 = value; } }
         }
 
-        extension(Channel.identifier219 o)
+        extension(Channel.BigDBObject o)
         {
             public string Key { get { return o.identifier220; } set { o.identifier220 = value; } }
             public string Version { get { return o.identifier221; } set { o.identifier221 = value; } }
@@ -49,15 +49,15 @@ namespace PlayerIOClient.Internal.Protocol
             public uint Creator { get { return o.identifier223; } set { o.identifier223 = value; } }
         }
 
-        extension(Channel.identifier228 o)
+        extension(Channel.BigDBObjectId o)
         {
             public string Type { get { return o.identifier229; } set { o.identifier229 = value; } }
             public List<string> Keys { get { return o.identifier230; } set { o.identifier230 = value; } }
         }
 
-        extension(Channel.identifier231 o)
+        extension(Channel.LoadObjectsOutput o)
         {
-            public List<Channel.identifier219> Objects { get { return o.identifier232; } set { o.identifier232 = value; } }
+            public List<Channel.BigDBObject> Objects { get { return o.identifier232; } set { o.identifier232 = value; } }
         }
 
         extension(Channel.NewBigDBObject o)
@@ -74,12 +74,12 @@ namespace PlayerIOClient.Internal.Protocol
 
         extension(Channel.LoadMyPlayerObjectOutput o)
         {
-            public Channel.identifier219 Value { get { return o.PlayerObject; } set { o.PlayerObject = value; } }
+            public Channel.BigDBObject Value { get { return o.PlayerObject; } set { o.PlayerObject = value; } }
         }
 
         extension(Channel.LoadMatchingObjectsOutputMessage o)
         {
-            public List<Channel.identifier219> Outputs { get { return o.Objects; } set { o.Objects = value; } }
+            public List<Channel.BigDBObject> Outputs { get { return o.Objects; } set { o.Objects = value; } }
         }
 
         extension(Channel.BigDBLockType)

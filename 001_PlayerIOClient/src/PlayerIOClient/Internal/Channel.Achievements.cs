@@ -1,5 +1,5 @@
-using Search = PlayerIOClient.Internal.Channel.identifier431;
-using SearchResult = PlayerIOClient.Internal.Channel.identifier433;
+using Search = PlayerIOClient.Internal.Channel.AchievementsRefreshArgs;
+using SearchResult = PlayerIOClient.Internal.Channel.AchievementsRefreshOutput;
 using ConnectionService = PlayerIOClient.Internal.Channel;
 using MessageP54B = PlayerIOClient.Internal.MPB.IMessage;
 using MessageWriterP54B = PlayerIOClient.Internal.MPB.MessageWriter;

@@ -55,10 +55,10 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier470 : IMessage {
-            private identifier436 achievement;
+        public class AchievementsProgressMaxOutput : IMessage {
+            private UserAchievement achievement;
             private bool completedNow;
-            public identifier436 identifier471 {
+            public UserAchievement identifier471 {
                 get => achievement;
                 set => achievement = value;
             }
@@ -86,7 +86,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                     case 1:
                         if (wireType == WireType.LengthDelimited) {
-                            identifier471 = reader.ReadMessage<identifier436>(new identifier436());
+                            identifier471 = reader.ReadMessage<UserAchievement>(new UserAchievement());
                         } else {
                             throw new MessageException.InvalidWireTypeException(1, "Achievement");
                         }
@@ -130,17 +130,17 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public abstract class identifier473<T> {
+        public abstract class AchievementsProgressMaxCaller<T> {
             public identifier76 Channel;
             private Callback<T> onSuccess;
             public string AchievementId;
             public int Progress;
-            public abstract T Convert(identifier470 output);
+            public abstract T Convert(AchievementsProgressMaxOutput output);
             public T Call() {
                 return
                     Convert(
-                        Channel.Call<identifier467, identifier470, PlayerIOError>(
-                                        283, new identifier467
+                        Channel.Call<AchievementProgressMax, AchievementsProgressMaxOutput, PlayerIOError>(
+                                        283, new AchievementProgressMax
                                         {
                                             identifier468=AchievementId,
                                             identifier469=Progress
@@ -153,8 +153,8 @@ namespace PlayerIOClient.Internal {
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier467, identifier470, PlayerIOError>(
-                                    283, new identifier467
+                    Channel.Call<AchievementProgressMax, AchievementsProgressMaxOutput, PlayerIOError>(
+                                    283, new AchievementProgressMax
                                     {
                                         identifier468=AchievementId,
                                         identifier469=Progress
@@ -165,7 +165,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
 
-            private void success(identifier470 output) {
+            private void success(AchievementsProgressMaxOutput output) {
                 T result = Convert(output);
                 if (onSuccess != null) {
                     onSuccess(result);
@@ -175,7 +175,7 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier474 : IMessage {
+        public class AchievementsProgressCompleteArgs : IMessage {
             private string achievementId;
             public string identifier475 {
                 get => achievementId;
@@ -228,10 +228,10 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier476 : IMessage {
-            private identifier436 achievement;
+        public class AchievementsProgressCompleteOutput : IMessage {
+            private UserAchievement achievement;
             private bool completedNow;
-            public identifier436 identifier477 {
+            public UserAchievement identifier477 {
                 get => achievement;
                 set => achievement = value;
             }
@@ -259,7 +259,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                     case 1:
                         if (wireType == WireType.LengthDelimited) {
-                            identifier477 = reader.ReadMessage<identifier436>(new identifier436());
+                            identifier477 = reader.ReadMessage<UserAchievement>(new UserAchievement());
                         } else {
                             throw new MessageException.InvalidWireTypeException(1, "Achievement");
                         }
@@ -303,16 +303,16 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public abstract class identifier479<T> {
+        public abstract class AchievementsProgressCompleteCaller<T> {
             public identifier76 Channel;
             private Callback<T> onSuccess;
             public string AchievementId;
-            public abstract T Convert(identifier476 output);
+            public abstract T Convert(AchievementsProgressCompleteOutput output);
             public T Call() {
                 return
                     Convert(
-                        Channel.Call<identifier474, identifier476, PlayerIOError>(
-                                        286, new identifier474
+                        Channel.Call<AchievementsProgressCompleteArgs, AchievementsProgressCompleteOutput, PlayerIOError>(
+                                        286, new AchievementsProgressCompleteArgs
                                         {
                                             identifier475=AchievementId
                                         }
@@ -324,8 +324,8 @@ namespace PlayerIOClient.Internal {
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier474, identifier476, PlayerIOError>(
-                                    286, new identifier474
+                    Channel.Call<AchievementsProgressCompleteArgs, AchievementsProgressCompleteOutput, PlayerIOError>(
+                                    286, new AchievementsProgressCompleteArgs
                                     {
                                         identifier475=AchievementId
                                     }, success, onError
@@ -335,7 +335,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
 
-            private void success(identifier476 output) {
+            private void success(AchievementsProgressCompleteOutput output) {
                 T result = Convert(output);
                 if (onSuccess != null) {
                     onSuccess(result);
@@ -345,7 +345,7 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier480 : IMessage {
+        public class PlayerInsightRefreshArgs : IMessage {
             public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
 
@@ -372,9 +372,9 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier481 : IMessage {
-            private identifier97 state;
-            public identifier97 identifier482 {
+        public class PlayerInsightRefreshOutput : IMessage {
+            private PlayerInsightState state;
+            public PlayerInsightState identifier482 {
                 get => state;
                 set => state = value;
             }
@@ -393,7 +393,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                     case 1:
                         if (wireType == WireType.LengthDelimited) {
-                            identifier482 = reader.ReadMessage<identifier97>(new identifier97());
+                            identifier482 = reader.ReadMessage<PlayerInsightState>(new PlayerInsightState());
                         } else {
                             throw new MessageException.InvalidWireTypeException(1, "State");
                         }
@@ -425,15 +425,15 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public abstract class identifier483<T> {
+        public abstract class PlayerInsightRefreshCaller<T> {
             public identifier76 Channel;
             private Callback<T> onSuccess;
-            public abstract T Convert(identifier481 output);
+            public abstract T Convert(PlayerInsightRefreshOutput output);
             public T Call() {
                 return
                     Convert(
-                        Channel.Call<identifier480, identifier481, PlayerIOError>(
-                                        301, new identifier480
+                        Channel.Call<PlayerInsightRefreshArgs, PlayerInsightRefreshOutput, PlayerIOError>(
+                                        301, new PlayerInsightRefreshArgs
                                         {
                                         }
                                         )
@@ -444,8 +444,8 @@ namespace PlayerIOClient.Internal {
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier480, identifier481, PlayerIOError>(
-                                    301, new identifier480
+                    Channel.Call<PlayerInsightRefreshArgs, PlayerInsightRefreshOutput, PlayerIOError>(
+                                    301, new PlayerInsightRefreshArgs
                                     {
                                     }, success, onError
                                     );
@@ -454,7 +454,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
 
-            private void success(identifier481 output) {
+            private void success(PlayerInsightRefreshOutput output) {
                 T result = Convert(output);
                 if (onSuccess != null) {
                     onSuccess(result);
@@ -464,7 +464,7 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier484 : IMessage {
+        public class PlayerInsightSetSegmentsArgs : IMessage {
             private System.Collections.Generic.List<string> segments;
             public System.Collections.Generic.List<string> identifier485 {
                 get => segments;
@@ -531,9 +531,9 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier486 : IMessage {
-            private identifier97 state;
-            public identifier97 identifier487 {
+        public class PlayerInsightSetSegmentsOutput : IMessage {
+            private PlayerInsightState state;
+            public PlayerInsightState identifier487 {
                 get => state;
                 set => state = value;
             }
@@ -552,7 +552,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                     case 1:
                         if (wireType == WireType.LengthDelimited) {
-                            identifier487 = reader.ReadMessage<identifier97>(new identifier97());
+                            identifier487 = reader.ReadMessage<PlayerInsightState>(new PlayerInsightState());
                         } else {
                             throw new MessageException.InvalidWireTypeException(1, "State");
                         }
@@ -584,16 +584,16 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public abstract class identifier488<T> {
+        public abstract class PlayerInsightSetSegmentsCaller<T> {
             public identifier76 Channel;
             private Callback<T> onSuccess;
             public System.Collections.Generic.List<string> Segments;
-            public abstract T Convert(identifier486 output);
+            public abstract T Convert(PlayerInsightSetSegmentsOutput output);
             public T Call() {
                 return
                     Convert(
-                        Channel.Call<identifier484, identifier486, PlayerIOError>(
-                                        304, new identifier484
+                        Channel.Call<PlayerInsightSetSegmentsArgs, PlayerInsightSetSegmentsOutput, PlayerIOError>(
+                                        304, new PlayerInsightSetSegmentsArgs
                                         {
                                             identifier485=Segments
                                         }
@@ -605,8 +605,8 @@ namespace PlayerIOClient.Internal {
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier484, identifier486, PlayerIOError>(
-                                    304, new identifier484
+                    Channel.Call<PlayerInsightSetSegmentsArgs, PlayerInsightSetSegmentsOutput, PlayerIOError>(
+                                    304, new PlayerInsightSetSegmentsArgs
                                     {
                                         identifier485=Segments
                                     }, success, onError
@@ -616,7 +616,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
 
-            private void success(identifier486 output) {
+            private void success(PlayerInsightSetSegmentsOutput output) {
                 T result = Convert(output);
                 if (onSuccess != null) {
                     onSuccess(result);
@@ -626,7 +626,7 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier489 : IMessage {
+        public class PlayerInsightTrackInvitedByArgs : IMessage {
             private string invitingUserId;
             private string invitationChannel;
             public string identifier490 {
@@ -701,7 +701,7 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier492 : IMessage {
+        public class PlayerInsightTrackInvitedByOutput : IMessage {
             public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
 
@@ -728,14 +728,14 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier493 {
+        public class PlayerInsightTrackInvitedByCaller {
             public identifier76 Channel;
             private Callback onSuccess;
             public string InvitingUserId;
             public string InvitationChannel;
             public void Call() {
-                Channel.Call<identifier489, identifier492, PlayerIOError>(
-                                307, new identifier489
+                Channel.Call<PlayerInsightTrackInvitedByArgs, PlayerInsightTrackInvitedByOutput, PlayerIOError>(
+                                307, new PlayerInsightTrackInvitedByArgs
                                 {
                                     identifier490=InvitingUserId,
                                     identifier491=InvitationChannel
@@ -747,8 +747,8 @@ namespace PlayerIOClient.Internal {
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier489, identifier492, PlayerIOError>(
-                                    307, new identifier489
+                    Channel.Call<PlayerInsightTrackInvitedByArgs, PlayerInsightTrackInvitedByOutput, PlayerIOError>(
+                                    307, new PlayerInsightTrackInvitedByArgs
                                     {
                                         identifier490=InvitingUserId,
                                         identifier491=InvitationChannel
@@ -759,7 +759,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
 
-            private void success(identifier492 output) {
+            private void success(PlayerInsightTrackInvitedByOutput output) {
                 if (onSuccess != null) {
                     onSuccess();
                 }
@@ -768,9 +768,9 @@ namespace PlayerIOClient.Internal {
             private bool inUse = false;
         }
 
-        public class identifier494 : IMessage {
-            private System.Collections.Generic.List<identifier496> events;
-            public System.Collections.Generic.List<identifier496> identifier495 {
+        public class PlayerInsightTrackEventsArgs : IMessage {
+            private System.Collections.Generic.List<ECommerce_EarnCurrencyEvent> events;
+            public System.Collections.Generic.List<ECommerce_EarnCurrencyEvent> identifier495 {
                 get => events;
                 set => events = value;
             }
@@ -778,7 +778,7 @@ namespace PlayerIOClient.Internal {
             public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier495 != null && identifier495.Count > 0) {
                     for (int i = 0; i < identifier495.Count; i++) {
-                        identifier496 item = identifier495[i];
+                        ECommerce_EarnCurrencyEvent item = identifier495[i];
                         if (item != null) {
                             writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(item, sizeCacheId);
@@ -795,10 +795,10 @@ namespace PlayerIOClient.Internal {
                     case 1:
                         if (wireType == WireType.LengthDelimited) {
                             if (identifier495 == null) {
-                                identifier495 = new System.Collections.Generic.List<identifier496>();
+                                identifier495 = new System.Collections.Generic.List<ECommerce_EarnCurrencyEvent>();
                             }
 
-                            identifier495.Add(reader.ReadMessage<identifier496>(new identifier496()));
+                            identifier495.Add(reader.ReadMessage<ECommerce_EarnCurrencyEvent>(new ECommerce_EarnCurrencyEvent()));
                         } else {
                             throw new MessageException.InvalidWireTypeException(1, "Events");
                         }
@@ -819,7 +819,7 @@ namespace PlayerIOClient.Internal {
                 int size = 0;
                 if (identifier495 != null && identifier495.Count > 0) {
                     for (int i = 0; i < identifier495.Count; i++) {
-                        identifier496 item = identifier495[i];
+                        ECommerce_EarnCurrencyEvent item = identifier495[i];
                         if (item != null) {
                             size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(item, sizeCacheId);
                         }
@@ -835,7 +835,7 @@ namespace PlayerIOClient.Internal {
             private int cachedSize = 0;
         }
 
-        public class identifier496 : IMessage {
+        public class ECommerce_EarnCurrencyEvent : IMessage {
             private string eventType;
             private int eventValue;
             public string identifier497 {

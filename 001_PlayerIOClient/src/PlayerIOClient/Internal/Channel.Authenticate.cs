@@ -21,7 +21,7 @@ public abstract partial class Channel {
     public scg::List<string> PlayerInsightSegments;
     public string ClientAPI;
     public scg::Dictionary<string, string> ClientInfo;
-    public abstract T Convert(identifier90 output);
+    public abstract T Convert(ConnectOutput output);
     public T Call() {
       return Convert(Channel.Call<global::PlayerIOClient.Internal.Channel.ConnectArgs, global::PlayerIOClient.Internal.Channel.ConnectOutput, PlayerIOError>(10, new global::PlayerIOClient.Internal.Channel.ConnectArgs{
         GameId = GameId, 
@@ -51,7 +51,7 @@ public abstract partial class Channel {
       }, success, onError); 
     }
     
-    private void success(identifier90 output) {
+    private void success(ConnectOutput output) {
     	T t = Convert(output);
     
       if(onSuccess != null)
@@ -125,7 +125,7 @@ public abstract partial class Channel {
       }
 		
       if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
-        foreach (identifier87 element in AuthenticationArguments) {
+        foreach (KeyValuePair element in AuthenticationArguments) {
           if(element != null) {
 	          writer.WriteTag(3, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
@@ -147,7 +147,7 @@ public abstract partial class Channel {
         writer.WriteString(ClientAPI);
       }
       if (ClientInfo != null && ClientInfo.Count > 0) {
-        foreach (identifier87 element in ClientInfo) {
+        foreach (KeyValuePair element in ClientInfo) {
           if(element != null) {
 	          writer.WriteTag(6, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
@@ -188,7 +188,7 @@ public abstract partial class Channel {
             if (wireType == pb::WireType.LengthDelimited) {
               if (AuthenticationArguments == null)
                 AuthenticationArguments = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
-              AuthenticationArguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
+              AuthenticationArguments.Add(reader.ReadMessage<KeyValuePair>(new KeyValuePair()));
             } else throw new FB.InvalidWireTypeException(3, "AuthenticationArguments");
             break;
           }
@@ -210,7 +210,7 @@ public abstract partial class Channel {
             if (wireType == pb::WireType.LengthDelimited) {
               if (ClientInfo == null)
                 ClientInfo = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
-              ClientInfo.Add(reader.ReadMessage<identifier87>(new identifier87()));
+              ClientInfo.Add(reader.ReadMessage<KeyValuePair>(new KeyValuePair()));
             } else throw new FB.InvalidWireTypeException(6, "ClientInfo");
             break;
           }
@@ -240,7 +240,7 @@ public abstract partial class Channel {
         size += pbd.GetTagSize(2) + pbd.GetStringSize(ConnectionId);
       }
       if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
-        foreach (identifier87 element in AuthenticationArguments) {
+        foreach (KeyValuePair element in AuthenticationArguments) {
           if(element != null)
             size += pbd.GetTagSize(3) + pbd.GetMessageSize(element, sizeCacheId);
         }
@@ -257,7 +257,7 @@ public abstract partial class Channel {
         size += pbd.GetTagSize(5) + pbd.GetStringSize(ClientAPI);
       }
       if (ClientInfo != null && ClientInfo.Count > 0) {
-        foreach (identifier87 element in ClientInfo) {
+        foreach (KeyValuePair element in ClientInfo) {
           if(element != null)
             size += pbd.GetTagSize(6) + pbd.GetMessageSize(element, sizeCacheId);
         }
@@ -303,7 +303,7 @@ public abstract partial class Channel {
       set { gameFSRedirectMap = value; }
     }
     
-    private identifier97 playerInsightState = null;
+    private PlayerInsightState playerInsightState = null;
     public identifier76.PlayerInsightState PlayerInsightState {
       get { return playerInsightState; }
       set { playerInsightState = value; }
@@ -409,7 +409,7 @@ public abstract partial class Channel {
           }
           case 5: {
             if (wireType == pb::WireType.LengthDelimited) {
-              PlayerInsightState = reader.ReadMessage<identifier97>(new identifier97());
+              PlayerInsightState = reader.ReadMessage<PlayerInsightState>(new PlayerInsightState());
             } else throw new FB.InvalidWireTypeException(5, "PlayerInsightState");
             break;
           }
@@ -510,7 +510,7 @@ public abstract partial class Channel {
         writer.WriteString(Name);
       }
       if (Arguments != null && Arguments.Count > 0) {
-        foreach (identifier87 element in Arguments) {
+        foreach (KeyValuePair element in Arguments) {
           if(element != null) {
 	          writer.WriteTag(2, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
@@ -536,7 +536,7 @@ public abstract partial class Channel {
             if (wireType == pb::WireType.LengthDelimited) {
               if (Arguments == null)
                 Arguments = new scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair>();
-              Arguments.Add(reader.ReadMessage<identifier87>(new identifier87()));
+              Arguments.Add(reader.ReadMessage<KeyValuePair>(new KeyValuePair()));
             } else throw new FB.InvalidWireTypeException(2, "Arguments");
             break;
           }
@@ -554,7 +554,7 @@ public abstract partial class Channel {
         size += pbd.GetTagSize(1) + pbd.GetStringSize(Name);
       }
       if (Arguments != null && Arguments.Count > 0) {
-        foreach (identifier87 element in Arguments) {
+        foreach (KeyValuePair element in Arguments) {
           if(element != null)
             size += pbd.GetTagSize(2) + pbd.GetMessageSize(element, sizeCacheId);
         }
@@ -618,7 +618,7 @@ public abstract partial class Channel {
 }
 public abstract partial class Channel {
   #region Generated protocol buffer message classes
-  public partial class identifier125 : pb::IMessage {
+  public partial class CreateRoomArgs : pb::IMessage {
 
     #region Fields
     private string el;
@@ -668,7 +668,7 @@ public abstract partial class Channel {
         writer.WriteBool(identifier128);
       }
       if (identifier129 != null && identifier129.Count > 0) {
-        foreach (identifier87 element in identifier129) {
+        foreach (KeyValuePair element in identifier129) {
           if(element != null) {
 	          writer.WriteTag(4, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);

@@ -9,9 +9,9 @@ namespace PlayerIOClient.Internal
     public abstract partial class Channel
     {
         #region NotificationsRegisterEndpoints
-        public identifier376 NotificationsRegisterEndpoints(string lastVersion, List<identifier367> endpoints)
+        public PrivacySetResult NotificationsRegisterEndpoints(string lastVersion, List<ListRequest> endpoints)
         {
-            identifier376 identifier = Call<identifier373, identifier376, PlayerIOError>(216, new identifier373()
+            PrivacySetResult identifier = Call<PrivacySetRequest, PrivacySetResult, PlayerIOError>(216, new PrivacySetRequest()
             {
                 LastVersion = lastVersion,
                 Endpoints = endpoints,
@@ -20,41 +20,41 @@ namespace PlayerIOClient.Internal
             return identifier;
         }
 
-        public void NotificationsRegisterEndpoints(string lastVersion, List<identifier367> endpoints,
-            Callback<identifier376> onSuccess, Callback<PlayerIOError> onError)
+        public void NotificationsRegisterEndpoints(string lastVersion, List<ListRequest> endpoints,
+            Callback<PrivacySetResult> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier373, identifier376, PlayerIOError>(216, new identifier373()
+            Call<PrivacySetRequest, PrivacySetResult, PlayerIOError>(216, new PrivacySetRequest()
             {
                 LastVersion = lastVersion,
                 Endpoints = endpoints,
-            }, (onSuccess == null ? null : new Callback<identifier376>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<PrivacySetResult>(onSuccess)), onError);
         }
         #endregion
 
         #region NotificationsSend
-        public void NotificationsSend(List<identifier382> notifications)
+        public void NotificationsSend(List<NotificationRequest> notifications)
         {
-            Call<identifier380, identifier386, PlayerIOError>(219, new identifier380()
+            Call<BrokerListResult, Handshake, PlayerIOError>(219, new BrokerListResult()
             {
                 Notifications = notifications,
             });
 
         }
 
-        public void NotificationsSend(List<identifier382> notifications,
+        public void NotificationsSend(List<NotificationRequest> notifications,
             Callback onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier380, identifier386, PlayerIOError>(219, new identifier380()
+            Call<BrokerListResult, Handshake, PlayerIOError>(219, new BrokerListResult()
             {
                 Notifications = notifications,
-            }, (onSuccess == null ? null : new Callback<identifier386>(result => onSuccess())), onError);
+            }, (onSuccess == null ? null : new Callback<Handshake>(result => onSuccess())), onError);
         }
         #endregion
 
         #region NotificationsToggleEndpoints
-        public identifier395 NotificationsToggleEndpoints(string lastVersion, List<identifier392> endpoints, bool enabled)
+        public StatusResult NotificationsToggleEndpoints(string lastVersion, List<Endpoint> endpoints, bool enabled)
         {
-            identifier395 identifier = Call<identifier388, identifier395, PlayerIOError>(222, new identifier388()
+            StatusResult identifier = Call<Status, StatusResult, PlayerIOError>(222, new Status()
             {
                 LastVersion = lastVersion,
                 Endpoints = endpoints,
@@ -64,22 +64,22 @@ namespace PlayerIOClient.Internal
             return identifier;
         }
 
-        public void NotificationsToggleEndpoints(string lastVersion, List<identifier392> endpoints, bool enabled,
-            Callback<identifier395> onSuccess, Callback<PlayerIOError> onError)
+        public void NotificationsToggleEndpoints(string lastVersion, List<Endpoint> endpoints, bool enabled,
+            Callback<StatusResult> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier388, identifier395, PlayerIOError>(222, new identifier388()
+            Call<Status, StatusResult, PlayerIOError>(222, new Status()
             {
                 LastVersion = lastVersion,
                 Endpoints = endpoints,
                 Enabled = enabled,
-            }, (onSuccess == null ? null : new Callback<identifier395>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<StatusResult>(onSuccess)), onError);
         }
         #endregion
 
         #region NotificationsDeleteEndpoints
-        public identifier402 NotificationsDeleteEndpoints(string lastVersion, List<identifier392> endpoints)
+        public PushResult NotificationsDeleteEndpoints(string lastVersion, List<Endpoint> endpoints)
         {
-            identifier402 identifier = Call<identifier399, identifier402, PlayerIOError>(225, new identifier399()
+            PushResult identifier = Call<Push, PushResult, PlayerIOError>(225, new Push()
             {
                 LastVersion = lastVersion,
                 Endpoints = endpoints,
@@ -88,21 +88,21 @@ namespace PlayerIOClient.Internal
             return identifier;
         }
 
-        public void NotificationsDeleteEndpoints(string lastVersion, List<identifier392> endpoints,
-            Callback<identifier402> onSuccess, Callback<PlayerIOError> onError)
+        public void NotificationsDeleteEndpoints(string lastVersion, List<Endpoint> endpoints,
+            Callback<PushResult> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier399, identifier402, PlayerIOError>(225, new identifier399()
+            Call<Push, PushResult, PlayerIOError>(225, new Push()
             {
                 LastVersion = lastVersion,
                 Endpoints = endpoints,
-            }, (onSuccess == null ? null : new Callback<identifier402>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<PushResult>(onSuccess)), onError);
         }
         #endregion
 
         #region GameRequestsSend
         public void GameRequestsSend(string requestType, Dictionary<string, string> requestData, List<string> requestRecipients)
         {
-            Call<identifier406, identifier410, PlayerIOError>(241, new identifier406()
+            Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage()
             {
                 RequestType = requestType,
                 RequestData = identifier0.Convert(requestData),
@@ -114,19 +114,19 @@ namespace PlayerIOClient.Internal
         public void GameRequestsSend(string requestType, Dictionary<string, string> requestData, List<string> requestRecipients,
             Callback onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier406, identifier410, PlayerIOError>(241, new identifier406()
+            Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage()
             {
                 RequestType = requestType,
                 RequestData = identifier0.Convert(requestData),
                 RequestRecipients = requestRecipients,
-            }, (onSuccess == null ? null : new Callback<identifier410>(result => onSuccess())), onError);
+            }, (onSuccess == null ? null : new Callback<SendMessageResult>(result => onSuccess())), onError);
         }
         #endregion
 
         #region GameRequestsRefresh
-        public identifier414 GameRequestsRefresh(List<string> playCodes)
+        public GameRequestsRefreshOutput GameRequestsRefresh(List<string> playCodes)
         {
-            identifier414 identifier = Call<identifier412, identifier414, PlayerIOError>(244, new identifier412()
+            GameRequestsRefreshOutput identifier = Call<GameRequestsRefreshArgs, GameRequestsRefreshOutput, PlayerIOError>(244, new GameRequestsRefreshArgs()
             {
                 identifier413 = playCodes,
             });
@@ -135,19 +135,19 @@ namespace PlayerIOClient.Internal
         }
 
         public void GameRequestsRefresh(List<string> playCodes,
-            Callback<identifier414> onSuccess, Callback<PlayerIOError> onError)
+            Callback<GameRequestsRefreshOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier412, identifier414, PlayerIOError>(244, new identifier412()
+            Call<GameRequestsRefreshArgs, GameRequestsRefreshOutput, PlayerIOError>(244, new GameRequestsRefreshArgs()
             {
                 identifier413 = playCodes,
-            }, (onSuccess == null ? null : new Callback<identifier414>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<GameRequestsRefreshOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region GameRequestsDelete
-        public identifier427 GameRequestsDelete(List<string> requestIds)
+        public GameRequestsDeleteOutput GameRequestsDelete(List<string> requestIds)
         {
-            identifier427 identifier = Call<identifier425, identifier427, PlayerIOError>(247, new identifier425()
+            GameRequestsDeleteOutput identifier = Call<GameRequestsDeleteArgs, GameRequestsDeleteOutput, PlayerIOError>(247, new GameRequestsDeleteArgs()
             {
                 identifier426 = requestIds,
             });
@@ -156,19 +156,19 @@ namespace PlayerIOClient.Internal
         }
 
         public void GameRequestsDelete(List<string> requestIds,
-            Callback<identifier427> onSuccess, Callback<PlayerIOError> onError)
+            Callback<GameRequestsDeleteOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier425, identifier427, PlayerIOError>(247, new identifier425()
+            Call<GameRequestsDeleteArgs, GameRequestsDeleteOutput, PlayerIOError>(247, new GameRequestsDeleteArgs()
             {
                 identifier426 = requestIds,
-            }, (onSuccess == null ? null : new Callback<identifier427>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<GameRequestsDeleteOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region AchievementsRefresh
-        public identifier433 AchievementsRefresh(string lastVersion)
+        public AchievementsRefreshOutput AchievementsRefresh(string lastVersion)
         {
-            identifier433 identifier = Call<identifier431, identifier433, PlayerIOError>(271, new identifier431()
+            AchievementsRefreshOutput identifier = Call<AchievementsRefreshArgs, AchievementsRefreshOutput, PlayerIOError>(271, new AchievementsRefreshArgs()
             {
                 identifier432 = lastVersion,
             });
@@ -177,19 +177,19 @@ namespace PlayerIOClient.Internal
         }
 
         public void AchievementsRefresh(string lastVersion,
-            Callback<identifier433> onSuccess, Callback<PlayerIOError> onError)
+            Callback<AchievementsRefreshOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier431, identifier433, PlayerIOError>(271, new identifier431()
+            Call<AchievementsRefreshArgs, AchievementsRefreshOutput, PlayerIOError>(271, new AchievementsRefreshArgs()
             {
                 identifier432 = lastVersion,
-            }, (onSuccess == null ? null : new Callback<identifier433>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<AchievementsRefreshOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region AchievementsLoad
-        public List<identifier449> AchievementsLoad(List<string> userIds)
+        public List<UserAchievementsByUser> AchievementsLoad(List<string> userIds)
         {
-            identifier447 identifier = Call<identifier445, identifier447, PlayerIOError>(274, new identifier445()
+            UserAchievements identifier = Call<Users, UserAchievements, PlayerIOError>(274, new Users()
             {
                 UserIds = userIds,
             });
@@ -198,19 +198,19 @@ namespace PlayerIOClient.Internal
         }
 
         public void AchievementsLoad(List<string> userIds,
-            Callback<List<identifier449>> onSuccess, Callback<PlayerIOError> onError)
+            Callback<List<UserAchievementsByUser>> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier445, identifier447, PlayerIOError>(274, new identifier445()
+            Call<Users, UserAchievements, PlayerIOError>(274, new Users()
             {
                 UserIds = userIds,
-            }, (onSuccess == null ? null : new Callback<identifier447>(result => onSuccess(result.Users))), onError);
+            }, (onSuccess == null ? null : new Callback<UserAchievements>(result => onSuccess(result.Users))), onError);
         }
         #endregion
 
         #region AchievementsProgressSet
-        public identifier456 AchievementsProgressSet(string achievementId, int progress)
+        public NewAchievementProgress AchievementsProgressSet(string achievementId, int progress)
         {
-            identifier456 identifier = Call<identifier453, identifier456, PlayerIOError>(277, new identifier453()
+            NewAchievementProgress identifier = Call<AchievementProgress, NewAchievementProgress, PlayerIOError>(277, new AchievementProgress()
             {
                 AchievementId = achievementId,
                 Progress = progress,
@@ -220,20 +220,20 @@ namespace PlayerIOClient.Internal
         }
 
         public void AchievementsProgressSet(string achievementId, int progress,
-            Callback<identifier456> onSuccess, Callback<PlayerIOError> onError)
+            Callback<NewAchievementProgress> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier453, identifier456, PlayerIOError>(277, new identifier453()
+            Call<AchievementProgress, NewAchievementProgress, PlayerIOError>(277, new AchievementProgress()
             {
                 AchievementId = achievementId,
                 Progress = progress,
-            }, (onSuccess == null ? null : new Callback<identifier456>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<NewAchievementProgress>(onSuccess)), onError);
         }
         #endregion
 
         #region AchievementsProgressAdd
-        public identifier463 AchievementsProgressAdd(string achievementId, int progressDelta)
+        public NewAchievementProgressDelta AchievementsProgressAdd(string achievementId, int progressDelta)
         {
-            identifier463 identifier = Call<identifier460, identifier463, PlayerIOError>(280, new identifier460()
+            NewAchievementProgressDelta identifier = Call<AchievementProgressDelta, NewAchievementProgressDelta, PlayerIOError>(280, new AchievementProgressDelta()
             {
                 AchievementId = achievementId,
                 ProgressDelta = progressDelta,
@@ -243,20 +243,20 @@ namespace PlayerIOClient.Internal
         }
 
         public void AchievementsProgressAdd(string achievementId, int progressDelta,
-            Callback<identifier463> onSuccess, Callback<PlayerIOError> onError)
+            Callback<NewAchievementProgressDelta> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier460, identifier463, PlayerIOError>(280, new identifier460()
+            Call<AchievementProgressDelta, NewAchievementProgressDelta, PlayerIOError>(280, new AchievementProgressDelta()
             {
                 AchievementId = achievementId,
                 ProgressDelta = progressDelta,
-            }, (onSuccess == null ? null : new Callback<identifier463>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<NewAchievementProgressDelta>(onSuccess)), onError);
         }
         #endregion
 
         #region AchievementsProgressMax
-        public identifier470 AchievementsProgressMax(string achievementId, int progress)
+        public AchievementsProgressMaxOutput AchievementsProgressMax(string achievementId, int progress)
         {
-            identifier470 identifier = Call<identifier467, identifier470, PlayerIOError>(283, new identifier467()
+            AchievementsProgressMaxOutput identifier = Call<AchievementProgressMax, AchievementsProgressMaxOutput, PlayerIOError>(283, new AchievementProgressMax()
             {
                 identifier468 = achievementId,
                 identifier469 = progress,
@@ -266,20 +266,20 @@ namespace PlayerIOClient.Internal
         }
 
         public void AchievementsProgressMax(string achievementId, int progress,
-            Callback<identifier470> onSuccess, Callback<PlayerIOError> onError)
+            Callback<AchievementsProgressMaxOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier467, identifier470, PlayerIOError>(283, new identifier467()
+            Call<AchievementProgressMax, AchievementsProgressMaxOutput, PlayerIOError>(283, new AchievementProgressMax()
             {
                 identifier468 = achievementId,
                 identifier469 = progress,
-            }, (onSuccess == null ? null : new Callback<identifier470>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<AchievementsProgressMaxOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region AchievementsProgressComplete
-        public identifier476 AchievementsProgressComplete(string achievementId)
+        public AchievementsProgressCompleteOutput AchievementsProgressComplete(string achievementId)
         {
-            identifier476 identifier = Call<identifier474, identifier476, PlayerIOError>(286, new identifier474()
+            AchievementsProgressCompleteOutput identifier = Call<AchievementsProgressCompleteArgs, AchievementsProgressCompleteOutput, PlayerIOError>(286, new AchievementsProgressCompleteArgs()
             {
                 identifier475 = achievementId,
             });
@@ -288,35 +288,35 @@ namespace PlayerIOClient.Internal
         }
 
         public void AchievementsProgressComplete(string achievementId,
-            Callback<identifier476> onSuccess, Callback<PlayerIOError> onError)
+            Callback<AchievementsProgressCompleteOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier474, identifier476, PlayerIOError>(286, new identifier474()
+            Call<AchievementsProgressCompleteArgs, AchievementsProgressCompleteOutput, PlayerIOError>(286, new AchievementsProgressCompleteArgs()
             {
                 identifier475 = achievementId,
-            }, (onSuccess == null ? null : new Callback<identifier476>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<AchievementsProgressCompleteOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region PlayerInsightRefresh
-        public identifier97 PlayerInsightRefresh()
+        public PlayerInsightState PlayerInsightRefresh()
         {
-            identifier481 identifier = Call<identifier480, identifier481, PlayerIOError>(301, new identifier480());
+            PlayerInsightRefreshOutput identifier = Call<PlayerInsightRefreshArgs, PlayerInsightRefreshOutput, PlayerIOError>(301, new PlayerInsightRefreshArgs());
 
             return identifier.identifier482;
         }
 
         public void PlayerInsightRefresh(
-            Callback<identifier97> onSuccess, Callback<PlayerIOError> onError)
+            Callback<PlayerInsightState> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier480, identifier481, PlayerIOError>(301, new identifier480(),
-                (onSuccess == null ? null : new Callback<identifier481>(result => onSuccess(result.identifier482))), onError);
+            Call<PlayerInsightRefreshArgs, PlayerInsightRefreshOutput, PlayerIOError>(301, new PlayerInsightRefreshArgs(),
+                (onSuccess == null ? null : new Callback<PlayerInsightRefreshOutput>(result => onSuccess(result.identifier482))), onError);
         }
         #endregion
 
         #region PlayerInsightSetSegments
-        public identifier97 PlayerInsightSetSegments(List<string> segments)
+        public PlayerInsightState PlayerInsightSetSegments(List<string> segments)
         {
-            identifier486 identifier = Call<identifier484, identifier486, PlayerIOError>(304, new identifier484()
+            PlayerInsightSetSegmentsOutput identifier = Call<PlayerInsightSetSegmentsArgs, PlayerInsightSetSegmentsOutput, PlayerIOError>(304, new PlayerInsightSetSegmentsArgs()
             {
                 identifier485 = segments,
             });
@@ -325,19 +325,19 @@ namespace PlayerIOClient.Internal
         }
 
         public void PlayerInsightSetSegments(List<string> segments,
-            Callback<identifier97> onSuccess, Callback<PlayerIOError> onError)
+            Callback<PlayerInsightState> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier484, identifier486, PlayerIOError>(304, new identifier484()
+            Call<PlayerInsightSetSegmentsArgs, PlayerInsightSetSegmentsOutput, PlayerIOError>(304, new PlayerInsightSetSegmentsArgs()
             {
                 identifier485 = segments,
-            }, (onSuccess == null ? null : new Callback<identifier486>(result => onSuccess(result.identifier487))), onError);
+            }, (onSuccess == null ? null : new Callback<PlayerInsightSetSegmentsOutput>(result => onSuccess(result.identifier487))), onError);
         }
         #endregion
 
         #region PlayerInsightTrackInvitedBy
         public void PlayerInsightTrackInvitedBy(string invitingUserId, string invitationChannel)
         {
-            Call<identifier489, identifier492, PlayerIOError>(307, new identifier489()
+            Call<PlayerInsightTrackInvitedByArgs, PlayerInsightTrackInvitedByOutput, PlayerIOError>(307, new PlayerInsightTrackInvitedByArgs()
             {
                 identifier490 = invitingUserId,
                 identifier491 = invitationChannel,
@@ -347,37 +347,37 @@ namespace PlayerIOClient.Internal
         public void PlayerInsightTrackInvitedBy(string invitingUserId, string invitationChannel,
             Callback onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier489, identifier492, PlayerIOError>(307, new identifier489()
+            Call<PlayerInsightTrackInvitedByArgs, PlayerInsightTrackInvitedByOutput, PlayerIOError>(307, new PlayerInsightTrackInvitedByArgs()
             {
                 identifier490 = invitingUserId,
                 identifier491 = invitationChannel,
-            }, (onSuccess == null ? null : new Callback<identifier492>(result => onSuccess())), onError);
+            }, (onSuccess == null ? null : new Callback<PlayerInsightTrackInvitedByOutput>(result => onSuccess())), onError);
         }
         #endregion
 
         #region PlayerInsightTrackEvents
-        public void PlayerInsightTrackEvents(List<identifier496> events)
+        public void PlayerInsightTrackEvents(List<ECommerce_EarnCurrencyEvent> events)
         {
-            Call<identifier494, identifier499, PlayerIOError>(311, new identifier494()
+            Call<PlayerInsightTrackEventsArgs, ECommerce_CurrencyDumpResponse, PlayerIOError>(311, new PlayerInsightTrackEventsArgs()
             {
                 identifier495 = events,
             });
         }
 
-        public void PlayerInsightTrackEvents(List<identifier496> events,
+        public void PlayerInsightTrackEvents(List<ECommerce_EarnCurrencyEvent> events,
             Callback onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier494, identifier499, PlayerIOError>(311, new identifier494()
+            Call<PlayerInsightTrackEventsArgs, ECommerce_CurrencyDumpResponse, PlayerIOError>(311, new PlayerInsightTrackEventsArgs()
             {
                 identifier495 = events,
-            }, (onSuccess == null ? null : new Callback<identifier499>(result => onSuccess())), onError);
+            }, (onSuccess == null ? null : new Callback<ECommerce_CurrencyDumpResponse>(result => onSuccess())), onError);
         }
         #endregion
 
         #region PlayerInsightTrackExternalPayment
         public void PlayerInsightTrackExternalPayment(string currency, int amount)
         {
-            Call<identifier501, identifier504, PlayerIOError>(314, new identifier501()
+            Call<ECommerce_CurrencyPaymentInitiated, ECommerce_CurrencyPaymentInitiatedResponse, PlayerIOError>(314, new ECommerce_CurrencyPaymentInitiated()
             {
                 Currency = currency,
                 Amount = amount,
@@ -387,18 +387,18 @@ namespace PlayerIOClient.Internal
         public void PlayerInsightTrackExternalPayment(string currency, int amount,
             Callback onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier501, identifier504, PlayerIOError>(314, new identifier501()
+            Call<ECommerce_CurrencyPaymentInitiated, ECommerce_CurrencyPaymentInitiatedResponse, PlayerIOError>(314, new ECommerce_CurrencyPaymentInitiated()
             {
                 Currency = currency,
                 Amount = amount,
-            }, (onSuccess == null ? null : new Callback<identifier504>(result => onSuccess())), onError);
+            }, (onSuccess == null ? null : new Callback<ECommerce_CurrencyPaymentInitiatedResponse>(result => onSuccess())), onError);
         }
         #endregion
 
         #region SimpleConnect
-        public identifier513 SimpleConnect(string gameId, string usernameOrEmail, string password, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
+        public Client_ConnectResponse SimpleConnect(string gameId, string usernameOrEmail, string password, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
         {
-            identifier513 identifier = Call<identifier506, identifier513, PlayerIOError>(400, new identifier506()
+            Client_ConnectResponse identifier = Call<Client_Connect, Client_ConnectResponse, PlayerIOError>(400, new Client_Connect()
             {
                 GameId = gameId,
                 UsernameOrEmail = usernameOrEmail,
@@ -412,9 +412,9 @@ namespace PlayerIOClient.Internal
         }
 
         public void SimpleConnect(string gameId, string usernameOrEmail, string password, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo,
-            Callback<identifier513> onSuccess, Callback<PlayerIOError> onError)
+            Callback<Client_ConnectResponse> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier506, identifier513, PlayerIOError>(400, new identifier506()
+            Call<Client_Connect, Client_ConnectResponse, PlayerIOError>(400, new Client_Connect()
             {
                 GameId = gameId,
                 UsernameOrEmail = usernameOrEmail,
@@ -422,14 +422,14 @@ namespace PlayerIOClient.Internal
                 PlayerInsightSegments = playerInsightSegments,
                 ClientAPI = clientAPI,
                 ClientInfo = identifier0.Convert(clientInfo),
-            }, (onSuccess == null ? null : new Callback<identifier513>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<Client_ConnectResponse>(onSuccess)), onError);
         }
         #endregion
 
         #region SimpleRegister
-        public identifier533 SimpleRegister(string gameId, string username, string password, string email, string captchaKey, string captchaValue, Dictionary<string, string> extraData, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
+        public SimpleRegisterOutput SimpleRegister(string gameId, string username, string password, string email, string captchaKey, string captchaValue, Dictionary<string, string> extraData, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
         {
-            identifier533 identifier = Call<identifier521, identifier533, PlayerIORegistrationError>(403, new identifier521()
+            SimpleRegisterOutput identifier = Call<SimpleRegisterArgs, SimpleRegisterOutput, PlayerIORegistrationError>(403, new SimpleRegisterArgs()
             {
                 identifier522 = gameId,
                 identifier523 = username,
@@ -448,9 +448,9 @@ namespace PlayerIOClient.Internal
         }
 
         public void SimpleRegister(string gameId, string username, string password, string email, string captchaKey, string captchaValue, Dictionary<string, string> extraData, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo,
-            Callback<identifier533> onSuccess, Callback<PlayerIORegistrationError> onError)
+            Callback<SimpleRegisterOutput> onSuccess, Callback<PlayerIORegistrationError> onError)
         {
-            Call<identifier521, identifier533, PlayerIORegistrationError>(403, new identifier521()
+            Call<SimpleRegisterArgs, SimpleRegisterOutput, PlayerIORegistrationError>(403, new SimpleRegisterArgs()
             {
                 identifier522 = gameId,
                 identifier523 = username,
@@ -463,14 +463,14 @@ namespace PlayerIOClient.Internal
                 identifier530 = playerInsightSegments,
                 identifier531 = clientAPI,
                 identifier532 = identifier0.Convert(clientInfo),
-            }, (onSuccess == null ? null : new Callback<identifier533>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<SimpleRegisterOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region SimpleRecoverPassword
         public void SimpleRecoverPassword(string gameId, string usernameOrEmail)
         {
-            Call<identifier548, identifier551, PlayerIOError>(406, new identifier548()
+            Call<SimpleRecoverPasswordArgs, SimpleRecoverPasswordOutput, PlayerIOError>(406, new SimpleRecoverPasswordArgs()
             {
                 identifier549 = gameId,
                 identifier550 = usernameOrEmail,
@@ -481,18 +481,18 @@ namespace PlayerIOClient.Internal
         public void SimpleRecoverPassword(string gameId, string usernameOrEmail,
             Callback onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier548, identifier551, PlayerIOError>(406, new identifier548()
+            Call<SimpleRecoverPasswordArgs, SimpleRecoverPasswordOutput, PlayerIOError>(406, new SimpleRecoverPasswordArgs()
             {
                 identifier549 = gameId,
                 identifier550 = usernameOrEmail,
-            }, (onSuccess == null ? null : new Callback<identifier551>(result => onSuccess())), onError);
+            }, (onSuccess == null ? null : new Callback<SimpleRecoverPasswordOutput>(result => onSuccess())), onError);
         }
         #endregion
 
         #region KongregateConnect
-        public identifier560 KongregateConnect(string gameId, string userId, string gameAuthToken, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
+        public KongregateConnectOutput KongregateConnect(string gameId, string userId, string gameAuthToken, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
         {
-            identifier560 identifier = Call<identifier553, identifier560, PlayerIOError>(412, new identifier553()
+            KongregateConnectOutput identifier = Call<KongregateConnectArgs, KongregateConnectOutput, PlayerIOError>(412, new KongregateConnectArgs()
             {
                 identifier554 = gameId,
                 identifier555 = userId,
@@ -506,9 +506,9 @@ namespace PlayerIOClient.Internal
         }
 
         public void KongregateConnect(string gameId, string userId, string gameAuthToken, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo,
-            Callback<identifier560> onSuccess, Callback<PlayerIOError> onError)
+            Callback<KongregateConnectOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier553, identifier560, PlayerIOError>(412, new identifier553()
+            Call<KongregateConnectArgs, KongregateConnectOutput, PlayerIOError>(412, new KongregateConnectArgs()
             {
                 identifier554 = gameId,
                 identifier555 = userId,
@@ -516,14 +516,14 @@ namespace PlayerIOClient.Internal
                 identifier557 = playerInsightSegments,
                 identifier558 = clientAPI,
                 identifier559 = identifier0.Convert(clientInfo),
-            }, (onSuccess == null ? null : new Callback<identifier560>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<KongregateConnectOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region SimpleGetCaptcha
-        public identifier571 SimpleGetCaptcha(string gameId, int width, int height)
+        public SimpleGetCaptchaOutput SimpleGetCaptcha(string gameId, int width, int height)
         {
-            identifier571 identifier = Call<identifier567, identifier571, PlayerIOError>(415, new identifier567()
+            SimpleGetCaptchaOutput identifier = Call<SimpleGetCaptchaArgs, SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs()
             {
                 identifier568 = gameId,
                 identifier569 = width,
@@ -534,21 +534,21 @@ namespace PlayerIOClient.Internal
         }
 
         public void SimpleGetCaptcha(string gameId, int width, int height,
-            Callback<identifier571> onSuccess, Callback<PlayerIOError> onError)
+            Callback<SimpleGetCaptchaOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier567, identifier571, PlayerIOError>(415, new identifier567()
+            Call<SimpleGetCaptchaArgs, SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs()
             {
                 identifier568 = gameId,
                 identifier569 = width,
                 identifier570 = height,
-            }, (onSuccess == null ? null : new Callback<identifier571>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<SimpleGetCaptchaOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region FacebookOAuthConnect
-        public identifier582 FacebookOAuthConnect(string gameId, string accessToken, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
+        public Auth_newLoginCompleteMessage FacebookOAuthConnect(string gameId, string accessToken, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
         {
-            identifier582 identifier = Call<identifier575, identifier582, PlayerIOError>(418, new identifier575()
+            Auth_newLoginCompleteMessage identifier = Call<FacebookOAuthConnectArgs, Auth_newLoginCompleteMessage, PlayerIOError>(418, new FacebookOAuthConnectArgs()
             {
                 identifier576 = gameId,
                 identifier577 = accessToken,
@@ -562,9 +562,9 @@ namespace PlayerIOClient.Internal
         }
 
         public void FacebookOAuthConnect(string gameId, string accessToken, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo,
-            Callback<identifier582> onSuccess, Callback<PlayerIOError> onError)
+            Callback<Auth_newLoginCompleteMessage> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier575, identifier582, PlayerIOError>(418, new identifier575()
+            Call<FacebookOAuthConnectArgs, Auth_newLoginCompleteMessage, PlayerIOError>(418, new FacebookOAuthConnectArgs()
             {
                 identifier576 = gameId,
                 identifier577 = accessToken,
@@ -572,14 +572,14 @@ namespace PlayerIOClient.Internal
                 identifier579 = playerInsightSegments,
                 identifier580 = clientAPI,
                 identifier581 = identifier0.Convert(clientInfo),
-            }, (onSuccess == null ? null : new Callback<identifier582>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<Auth_newLoginCompleteMessage>(onSuccess)), onError);
         }
         #endregion
 
         #region SteamConnect
-        public identifier598 SteamConnect(string gameId, string steamAppId, string steamSessionTicket, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
+        public Auth_newLoginSteamCompleteMessage SteamConnect(string gameId, string steamAppId, string steamSessionTicket, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)
         {
-            identifier598 identifier = Call<identifier591, identifier598, PlayerIOError>(421, new identifier591()
+            Auth_newLoginSteamCompleteMessage identifier = Call<Auth_loginPlayerSteamRequest, Auth_newLoginSteamCompleteMessage, PlayerIOError>(421, new Auth_loginPlayerSteamRequest()
             {
                 GameId = gameId,
                 SteamAppId = steamAppId,
@@ -593,9 +593,9 @@ namespace PlayerIOClient.Internal
         }
 
         public void SteamConnect(string gameId, string steamAppId, string steamSessionTicket, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo,
-            Callback<identifier598> onSuccess, Callback<PlayerIOError> onError)
+            Callback<Auth_newLoginSteamCompleteMessage> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier591, identifier598, PlayerIOError>(421, new identifier591()
+            Call<Auth_loginPlayerSteamRequest, Auth_newLoginSteamCompleteMessage, PlayerIOError>(421, new Auth_loginPlayerSteamRequest()
             {
                 GameId = gameId,
                 SteamAppId = steamAppId,
@@ -603,14 +603,14 @@ namespace PlayerIOClient.Internal
                 PlayerInsightSegments = playerInsightSegments,
                 ClientAPI = clientAPI,
                 ClientInfo = identifier0.Convert(clientInfo),
-            }, (onSuccess == null ? null : new Callback<identifier598>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<Auth_newLoginSteamCompleteMessage>(onSuccess)), onError);
         }
         #endregion
 
         #region JoinCluster
-        public identifier621 JoinCluster(string clusterAccessKey, bool isDevelopmentServer, List<int> ports, string machineName, string version, string machineId, string os, string cpu, uint cpuCores, uint cpuLogicalCores, uint cpuAddressWidth, uint cpuMaxClockSpeed, uint ramMegabytes, uint ramSpeed)
+        public RegisterMatchMakeGameServerOutput JoinCluster(string clusterAccessKey, bool isDevelopmentServer, List<int> ports, string machineName, string version, string machineId, string os, string cpu, uint cpuCores, uint cpuLogicalCores, uint cpuAddressWidth, uint cpuMaxClockSpeed, uint ramMegabytes, uint ramSpeed)
         {
-            identifier621 identifier = Call<identifier606, identifier621, PlayerIOError>(504, new identifier606()
+            RegisterMatchMakeGameServerOutput identifier = Call<RegisterMatchMakeGameServerInput, RegisterMatchMakeGameServerOutput, PlayerIOError>(504, new RegisterMatchMakeGameServerInput()
             {
                 ClusterAccessKey = clusterAccessKey,
                 IsDevelopmentServer = isDevelopmentServer,
@@ -632,9 +632,9 @@ namespace PlayerIOClient.Internal
         }
 
         public void JoinCluster(string clusterAccessKey, bool isDevelopmentServer, List<int> ports, string machineName, string version, string machineId, string os, string cpu, uint cpuCores, uint cpuLogicalCores, uint cpuAddressWidth, uint cpuMaxClockSpeed, uint ramMegabytes, uint ramSpeed,
-            Callback<identifier621> onSuccess, Callback<PlayerIOError> onError)
+            Callback<RegisterMatchMakeGameServerOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier606, identifier621, PlayerIOError>(504, new identifier606()
+            Call<RegisterMatchMakeGameServerInput, RegisterMatchMakeGameServerOutput, PlayerIOError>(504, new RegisterMatchMakeGameServerInput()
             {
                 ClusterAccessKey = clusterAccessKey,
                 IsDevelopmentServer = isDevelopmentServer,
@@ -650,14 +650,14 @@ namespace PlayerIOClient.Internal
                 cpuMaxClockSpeed = cpuMaxClockSpeed,
                 ramMegabytes = ramMegabytes,
                 ramSpeed = ramSpeed,
-            }, (onSuccess == null ? null : new Callback<identifier621>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<RegisterMatchMakeGameServerOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region ServerHeartbeat
-        public identifier681 ServerHeartbeat(string serverId, int appDomains, int serverTypes, int machineCPU, int processCPU, int memoryUsage, int avaliableMemory, int freeMemory, List<identifier658> runningRooms, List<identifier664> usedResources, uint aPIRequests, uint aPIRequestsError, uint aPIRequestsFailed, uint aPIRequestsExecuting, uint aPIRequestsQueued, uint aPIRequestsTime, long serverUnixTimeUtc)
+        public ServerHeartbeatOutput ServerHeartbeat(string serverId, int appDomains, int serverTypes, int machineCPU, int processCPU, int memoryUsage, int avaliableMemory, int freeMemory, List<GetServerStatsProxyRunningRoom> runningRooms, List<GetServerStatsProxyUsedResources> usedResources, uint aPIRequests, uint aPIRequestsError, uint aPIRequestsFailed, uint aPIRequestsExecuting, uint aPIRequestsQueued, uint aPIRequestsTime, long serverUnixTimeUtc)
         {
-            identifier681 identifier = Call<identifier640, identifier681, PlayerIOError>(510, new identifier640()
+            ServerHeartbeatOutput identifier = Call<GetServerStatsOutput, ServerHeartbeatOutput, PlayerIOError>(510, new GetServerStatsOutput()
             {
                 ServerId = serverId,
                 AppDomains = appDomains,
@@ -681,10 +681,10 @@ namespace PlayerIOClient.Internal
             return identifier;
         }
 
-        public void ServerHeartbeat(string serverId, int appDomains, int serverTypes, int machineCPU, int processCPU, int memoryUsage, int avaliableMemory, int freeMemory, List<identifier658> runningRooms, List<identifier664> usedResources, uint aPIRequests, uint aPIRequestsError, uint aPIRequestsFailed, uint aPIRequestsExecuting, uint aPIRequestsQueued, uint aPIRequestsTime, long serverUnixTimeUtc,
-            Callback<identifier681> onSuccess, Callback<PlayerIOError> onError)
+        public void ServerHeartbeat(string serverId, int appDomains, int serverTypes, int machineCPU, int processCPU, int memoryUsage, int avaliableMemory, int freeMemory, List<GetServerStatsProxyRunningRoom> runningRooms, List<GetServerStatsProxyUsedResources> usedResources, uint aPIRequests, uint aPIRequestsError, uint aPIRequestsFailed, uint aPIRequestsExecuting, uint aPIRequestsQueued, uint aPIRequestsTime, long serverUnixTimeUtc,
+            Callback<ServerHeartbeatOutput> onSuccess, Callback<PlayerIOError> onError)
         {
-            Call<identifier640, identifier681, PlayerIOError>(510, new identifier640()
+            Call<GetServerStatsOutput, ServerHeartbeatOutput, PlayerIOError>(510, new GetServerStatsOutput()
             {
                 ServerId = serverId,
                 AppDomains = appDomains,
@@ -703,14 +703,14 @@ namespace PlayerIOClient.Internal
                 APIRequestsQueued = aPIRequestsQueued,
                 APIRequestsTime = aPIRequestsTime,
                 ServerUnixTimeUtc = serverUnixTimeUtc,
-            }, (onSuccess == null ? null : new Callback<identifier681>(onSuccess)), onError);
+            }, (onSuccess == null ? null : new Callback<ServerHeartbeatOutput>(onSuccess)), onError);
         }
         #endregion
 
         #region GetGameAssemblyUrl
         public List<string> GetGameAssemblyUrl(string clusterAccessKey, string gameCodeId, string machineId)
         {
-            identifier689 identifier = Call<identifier685, identifier689, PlayerIOError>(513, new identifier685()
+            GetGameAssemblyUrlOutput identifier = Call<GetGameAssemblyUrlArgs, GetGameAssemblyUrlOutput, PlayerIOError>(513, new GetGameAssemblyUrlArgs()
             {
                 identifier686 = clusterAccessKey,
                 identifier687 = gameCodeId,

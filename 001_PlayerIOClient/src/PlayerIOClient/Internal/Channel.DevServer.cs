@@ -277,7 +277,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public class identifier681 : PlayerIOClient.Internal.MPB.IMessage {
+		public class ServerHeartbeatOutput : PlayerIOClient.Internal.MPB.IMessage {
 			string state;
 			public string identifier682 {
 				get { return state; }
@@ -356,7 +356,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public abstract class identifier684<T> {
+		public abstract class ServerHeartbeatCaller<T> {
 			public identifier76 Channel;
 			Callback<T> onSuccess;
 			public string ServerId;
@@ -377,10 +377,10 @@ namespace PlayerIOClient.Internal {
 			public uint APIRequestsTime;
 			public long ServerUnixTimeUtc;
 			
-			public abstract T Convert(PlayerIOClient.Internal.Channel.identifier681 output);
+			public abstract T Convert(PlayerIOClient.Internal.Channel.ServerHeartbeatOutput output);
 			
 			public T Call() {
-				return Convert(Channel.Call<PlayerIOClient.Internal.Channel.GetServerStatsOutput, PlayerIOClient.Internal.Channel.identifier681, PlayerIOError>(510, new PlayerIOClient.Internal.Channel.GetServerStatsOutput {
+				return Convert(Channel.Call<PlayerIOClient.Internal.Channel.GetServerStatsOutput, PlayerIOClient.Internal.Channel.ServerHeartbeatOutput, PlayerIOError>(510, new PlayerIOClient.Internal.Channel.GetServerStatsOutput {
 					ServerId = ServerId,
 					AppDomains = AppDomains,
 					ServerTypes = ServerTypes,
@@ -407,7 +407,7 @@ namespace PlayerIOClient.Internal {
 				if (!inUse) {
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<PlayerIOClient.Internal.Channel.GetServerStatsOutput, PlayerIOClient.Internal.Channel.identifier681, PlayerIOError>(510, new PlayerIOClient.Internal.Channel.GetServerStatsOutput {
+					Channel.Call<PlayerIOClient.Internal.Channel.GetServerStatsOutput, PlayerIOClient.Internal.Channel.ServerHeartbeatOutput, PlayerIOError>(510, new PlayerIOClient.Internal.Channel.GetServerStatsOutput {
 						ServerId = ServerId,
 						AppDomains = AppDomains,
 						ServerTypes = ServerTypes,
@@ -431,14 +431,14 @@ namespace PlayerIOClient.Internal {
 				}	
 			}
 			
-			void success(PlayerIOClient.Internal.Channel.identifier681 output) {
+			void success(PlayerIOClient.Internal.Channel.ServerHeartbeatOutput output) {
 				var value = Convert(output);
 				if (onSuccess != null) {
 					onSuccess(value);
 				}
 			}
 		}
-		public class identifier685 : PlayerIOClient.Internal.MPB.IMessage {
+		public class GetGameAssemblyUrlArgs : PlayerIOClient.Internal.MPB.IMessage {
 			string clusterAccessKey;
 			public string identifier686 {
 				get { return clusterAccessKey; }
@@ -525,7 +525,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public class identifier689 : PlayerIOClient.Internal.MPB.IMessage {
+		public class GetGameAssemblyUrlOutput : PlayerIOClient.Internal.MPB.IMessage {
 			List<string> fileUrls;
 			public List<string> identifier690 {
 				get { return fileUrls; }
@@ -585,17 +585,17 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public abstract class identifier691<T> {
+		public abstract class GetGameAssemblyUrlCaller<T> {
 			public identifier76 Channel;
 			Callback<T> onSuccess;
 			public string ClusterAccessKey;
 			public string GameCodeId;
 			public string MachineId;
 			
-			public abstract T Convert(PlayerIOClient.Internal.Channel.identifier689 output);
+			public abstract T Convert(PlayerIOClient.Internal.Channel.GetGameAssemblyUrlOutput output);
 			
 			public T Call() {
-				return Convert(Channel.Call<PlayerIOClient.Internal.Channel.identifier685, PlayerIOClient.Internal.Channel.identifier689, PlayerIOError>(513, new PlayerIOClient.Internal.Channel.identifier685 {
+				return Convert(Channel.Call<PlayerIOClient.Internal.Channel.GetGameAssemblyUrlArgs, PlayerIOClient.Internal.Channel.GetGameAssemblyUrlOutput, PlayerIOError>(513, new PlayerIOClient.Internal.Channel.GetGameAssemblyUrlArgs {
 					identifier686 = ClusterAccessKey,
 					identifier687 = GameCodeId,
 					identifier688 = MachineId
@@ -608,7 +608,7 @@ namespace PlayerIOClient.Internal {
 				if (!inUse) {
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<PlayerIOClient.Internal.Channel.identifier685, PlayerIOClient.Internal.Channel.identifier689, PlayerIOError>(513, new PlayerIOClient.Internal.Channel.identifier685 {
+					Channel.Call<PlayerIOClient.Internal.Channel.GetGameAssemblyUrlArgs, PlayerIOClient.Internal.Channel.GetGameAssemblyUrlOutput, PlayerIOError>(513, new PlayerIOClient.Internal.Channel.GetGameAssemblyUrlArgs {
 						identifier686 = ClusterAccessKey,
 						identifier687 = GameCodeId,
 						identifier688 = MachineId
@@ -618,14 +618,14 @@ namespace PlayerIOClient.Internal {
 				}	
 			}
 			
-			void success(PlayerIOClient.Internal.Channel.identifier689 output) {
+			void success(PlayerIOClient.Internal.Channel.GetGameAssemblyUrlOutput output) {
 				var value = Convert(output);
 				if (onSuccess != null) {
 					onSuccess(value);
 				}
 			}
 		}
-		public class identifier692 : PlayerIOClient.Internal.MPB.IMessage {
+		public class DevServerLoginArgs : PlayerIOClient.Internal.MPB.IMessage {
 			string username;
 			public string identifier693 {
 				get { return username; }
@@ -693,7 +693,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 		}
-		public partial class identifier695 : PlayerIOClient.Internal.MPB.IMessage {
+		public partial class DevServerLoginOutput : PlayerIOClient.Internal.MPB.IMessage {
 			string firstValue;
 			public string identifier696 {
 				get { return firstValue; }

@@ -1,4 +1,4 @@
-using Auth_loginPlayerOriginalRequest = PlayerIOClient.Internal.Channel.identifier575;
+using Auth_loginPlayerOriginalRequest = PlayerIOClient.Internal.Channel.FacebookOAuthConnectArgs;
 using Auth_playerInsightState = PlayerIOClient.Internal.Channel.PlayerInsightState;
 using MessageProtocol = PlayerIOClient.Internal.MPB.IMessage;
 using Writer = PlayerIOClient.Internal.MPB.MessageWriter;

@@ -7,7 +7,7 @@ namespace PlayerIOClient.Internal
 {
     public abstract partial class Channel
     {
-        public class identifier411
+        public class GameRequestsSendCaller
         {
             public identifier76 Channel;
             private bool inUse = false;
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal
             public List<string> RequestRecipients;
             public void Call()
             {
-                Channel.Call<identifier406, identifier410, PlayerIOError>(241, new identifier406
+                Channel.Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage
                 {
                     RequestType = RequestType,
                     RequestData = identifier0.Convert(RequestData),
@@ -31,7 +31,7 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier406, identifier410, PlayerIOError>(241, new identifier406
+                    Channel.Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage
                     {
                         RequestType = RequestType,
                         RequestData = identifier0.Convert(RequestData),
@@ -44,14 +44,14 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            private void success(identifier410 output)
+            private void success(SendMessageResult output)
             {
                 if (onSuccess != null)
                     onSuccess();
             }
         }
 
-        public class identifier412 : IMessage
+        public class GameRequestsRefreshArgs : IMessage
         {
             private List<string> playCodes;
             public List<string> identifier413 { get { return playCodes; } set { playCodes = value; } }
@@ -122,12 +122,12 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier414 : IMessage
+        public class GameRequestsRefreshOutput : IMessage
         {
-            private List<identifier418> requests;
+            private List<WaitingGameRequest> requests;
             private bool moreRequestsWaiting;
             private List<string> newPlayCodes;
-            public List<identifier418> identifier415 { get { return requests; } set { requests = value; } }
+            public List<WaitingGameRequest> identifier415 { get { return requests; } set { requests = value; } }
             public bool identifier416 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
             public List<string> identifier417 { get { return newPlayCodes; } set { newPlayCodes = value; } }
 
@@ -175,8 +175,8 @@ namespace PlayerIOClient.Internal
                                 if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier415 == null)
-                                        identifier415 = new List<identifier418>();
-                                    identifier415.Add(reader.ReadMessage(new identifier418()));
+                                        identifier415 = new List<WaitingGameRequest>();
+                                    identifier415.Add(reader.ReadMessage(new WaitingGameRequest()));
                                 }
                                 else
                                 {
@@ -255,18 +255,18 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier418 : IMessage
+        public class WaitingGameRequest : IMessage
         {
             private string id;
             private string type;
             private string senderUserId;
             private long created;
-            private List<identifier87> data;
+            private List<KeyValuePair> data;
             public string identifier419 { get { return id; } set { id = value; } }
             public string identifier420 { get { return type; } set { type = value; } }
             public string identifier421 { get { return senderUserId; } set { senderUserId = value; } }
             public long identifier422 { get { return created; } set { created = value; } }
-            public List<identifier87> identifier423 { get { return data; } set { data = value; } }
+            public List<KeyValuePair> identifier423 { get { return data; } set { data = value; } }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
@@ -368,8 +368,8 @@ namespace PlayerIOClient.Internal
                                 if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier423 == null)
-                                        identifier423 = new List<identifier87>();
-                                    identifier423.Add(reader.ReadMessage(new identifier87()));
+                                        identifier423 = new List<KeyValuePair>();
+                                    identifier423.Add(reader.ReadMessage(new KeyValuePair()));
                                 }
                                 else
                                 {
@@ -422,17 +422,17 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public abstract class identifier424<T>
+        public abstract class GameRequestsRefreshCaller<T>
         {
             public identifier76 Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
             public List<string> PlayCodes;
-            public abstract T Convert(identifier414 output);
+            public abstract T Convert(GameRequestsRefreshOutput output);
 
             public T Call()
             {
-                return Convert(Channel.Call<identifier412, identifier414, PlayerIOError>(244, new identifier412
+                return Convert(Channel.Call<GameRequestsRefreshArgs, GameRequestsRefreshOutput, PlayerIOError>(244, new GameRequestsRefreshArgs
                 {
                     identifier413 = PlayCodes
                 }));
@@ -444,7 +444,7 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier412, identifier414, PlayerIOError>(244, new identifier412
+                    Channel.Call<GameRequestsRefreshArgs, GameRequestsRefreshOutput, PlayerIOError>(244, new GameRequestsRefreshArgs
                     {
                         identifier413 = PlayCodes
                     }, success, onError);
@@ -455,7 +455,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            private void success(identifier414 output)
+            private void success(GameRequestsRefreshOutput output)
             {
                 T o = Convert(output);
                 if (onSuccess != null)
@@ -463,7 +463,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier425 : IMessage
+        public class GameRequestsDeleteArgs : IMessage
         {
             private List<string> requestIds;
             public List<string> identifier426 { get { return requestIds; } set { requestIds = value; } }
@@ -534,11 +534,11 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier427 : IMessage
+        public class GameRequestsDeleteOutput : IMessage
         {
-            private List<identifier418> requests;
+            private List<WaitingGameRequest> requests;
             private bool moreRequestsWaiting;
-            public List<identifier418> identifier428 { get { return requests; } set { requests = value; } }
+            public List<WaitingGameRequest> identifier428 { get { return requests; } set { requests = value; } }
             public bool identifier429 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -574,8 +574,8 @@ namespace PlayerIOClient.Internal
                                 if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier428 == null)
-                                        identifier428 = new List<identifier418>();
-                                    identifier428.Add(reader.ReadMessage(new identifier418()));
+                                        identifier428 = new List<WaitingGameRequest>();
+                                    identifier428.Add(reader.ReadMessage(new WaitingGameRequest()));
                                 }
                                 else
                                 {
@@ -629,17 +629,17 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public abstract class identifier430<T>
+        public abstract class GameRequestsDeleteCaller<T>
         {
             public identifier76 Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
             public List<string> RequestIds;
-            public abstract T Convert(identifier427 output);
+            public abstract T Convert(GameRequestsDeleteOutput output);
 
             public T Call()
             {
-                return Convert(Channel.Call<identifier425, identifier427, PlayerIOError>(247, new identifier425
+                return Convert(Channel.Call<GameRequestsDeleteArgs, GameRequestsDeleteOutput, PlayerIOError>(247, new GameRequestsDeleteArgs
                 {
                     identifier426 = RequestIds
                 }));
@@ -651,7 +651,7 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier425, identifier427, PlayerIOError>(247, new identifier425
+                    Channel.Call<GameRequestsDeleteArgs, GameRequestsDeleteOutput, PlayerIOError>(247, new GameRequestsDeleteArgs
                     {
                         identifier426 = RequestIds
                     }, success, onError);
@@ -662,7 +662,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            private void success(identifier427 output)
+            private void success(GameRequestsDeleteOutput output)
             {
                 T o = Convert(output);
                 if (onSuccess != null)
@@ -670,7 +670,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier431 : IMessage
+        public class AchievementsRefreshArgs : IMessage
         {
             private string lastVersion;
             public string identifier432 { get { return lastVersion; } set { lastVersion = value; } }
@@ -727,12 +727,12 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier433 : IMessage
+        public class AchievementsRefreshOutput : IMessage
         {
             private string version;
-            private List<identifier436> achievements;
+            private List<UserAchievement> achievements;
             public string identifier434 { get { return version; } set { version = value; } }
-            public List<identifier436> identifier435 { get { return achievements; } set { achievements = value; } }
+            public List<UserAchievement> identifier435 { get { return achievements; } set { achievements = value; } }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
@@ -780,8 +780,8 @@ namespace PlayerIOClient.Internal
                                 if (attributes == WireType.LengthDelimited)
                                 {
                                     if (identifier435 == null)
-                                        identifier435 = new List<identifier436>();
-                                    identifier435.Add(reader.ReadMessage(new identifier436()));
+                                        identifier435 = new List<UserAchievement>();
+                                    identifier435.Add(reader.ReadMessage(new UserAchievement()));
                                 }
                                 else
                                 {

@@ -8,7 +8,7 @@ namespace PlayerIOClient.Internal
 	public abstract partial class Channel
 	{
 
-		public partial class identifier553 : IMessage
+		public partial class KongregateConnectArgs : IMessage
 		{
 			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
@@ -129,7 +129,7 @@ namespace PlayerIOClient.Internal
 							{
 								if (tag == WireType.LengthDelimited)
 								{
-									if (identifier559 == null) identifier559 = new System.Collections.Generic.List<identifier87>();
+									if (identifier559 == null) identifier559 = new System.Collections.Generic.List<KeyValuePair>();
 									identifier559.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
 								}
 								else
@@ -198,13 +198,13 @@ namespace PlayerIOClient.Internal
 		}
 
 
-		public class identifier560 : IMessage
+		public class KongregateConnectOutput : IMessage
 		{
 			string partialField1;
 			string partialField2;
 			bool partialField3;
 			string partialField4;
-			identifier97 partialField5;
+			PlayerInsightState partialField5;
 			public string identifier561
 			{
 				get { return partialField1; }
@@ -225,7 +225,7 @@ namespace PlayerIOClient.Internal
 				get { return partialField4; }
 				set { partialField4 = value; }
 			}
-			public identifier97 identifier565
+			public PlayerInsightState identifier565
 			{
 				get { return partialField5; }
 				set { partialField5 = value; }
@@ -370,7 +370,7 @@ namespace PlayerIOClient.Internal
 
 
 		}
-		public abstract class identifier566<T>
+		public abstract class KongregateConnectCaller<T>
 		{
 			public identifier76 Channel;
 			public string GameId;
@@ -379,11 +379,11 @@ namespace PlayerIOClient.Internal
 			public System.Collections.Generic.List<string> PlayerInsightSegments;
 			public string ClientAPI;
 			public System.Collections.Generic.Dictionary<string, string> ClientInfo;
-			public abstract T Convert(identifier560 output);
+			public abstract T Convert(KongregateConnectOutput output);
 
 			public T Call()
 			{
-				return Convert(Channel.Call<identifier553, identifier560, PlayerIOError>(412, new identifier553
+				return Convert(Channel.Call<KongregateConnectArgs, KongregateConnectOutput, PlayerIOError>(412, new KongregateConnectArgs
 				{
 					identifier554 = GameId,
 					identifier555 = UserId,
@@ -400,7 +400,7 @@ namespace PlayerIOClient.Internal
 				{
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<identifier76.identifier553, identifier76.identifier560, PlayerIOError>(412, new identifier553
+					Channel.Call<identifier76.KongregateConnectArgs, identifier76.KongregateConnectOutput, PlayerIOError>(412, new KongregateConnectArgs
 					{
 						identifier554 = GameId,
 						identifier555 = UserId,
@@ -408,7 +408,7 @@ namespace PlayerIOClient.Internal
 						identifier557 = PlayerInsightSegments,
 						identifier558 = ClientAPI,
 						identifier559 = identifier0.Convert(ClientInfo)
-					}, new Callback<identifier76.identifier560>(success), onError);
+					}, new Callback<identifier76.KongregateConnectOutput>(success), onError);
 				}
 				else
 				{
@@ -417,14 +417,14 @@ namespace PlayerIOClient.Internal
 			}
 
 			Callback<T> onSuccess;
-			void success(identifier76.identifier560 output)
+			void success(identifier76.KongregateConnectOutput output)
 			{
 				var result = Convert(output);
 				if (onSuccess != null) onSuccess(result);
 			}
 		}
 
-		public class identifier567 : IMessage
+		public class SimpleGetCaptchaArgs : IMessage
 		{
 			string partialField1;
 			int partialField2;
@@ -544,7 +544,7 @@ namespace PlayerIOClient.Internal
 		}
 
 
-		public class identifier571 : IMessage
+		public class SimpleGetCaptchaOutput : IMessage
 		{
 			string partialField1;
 			string partialField2;
@@ -635,17 +635,17 @@ namespace PlayerIOClient.Internal
 
 
 		}
-		public abstract class identifier574<T>
+		public abstract class SimpleGetCaptchaCaller<T>
 		{
 			public identifier76 Channel;
 			public string GameId;
 			public int Width;
 			public int Height;
-			public abstract T Convert(identifier571 output);
+			public abstract T Convert(SimpleGetCaptchaOutput output);
 
 			public T Call()
 			{
-				return Convert(Channel.Call<identifier567, identifier571, PlayerIOError>(415, new identifier567
+				return Convert(Channel.Call<SimpleGetCaptchaArgs, SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs
 				{
 					identifier568 = GameId,
 					identifier569 = Width,
@@ -659,12 +659,12 @@ namespace PlayerIOClient.Internal
 				{
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<identifier76.identifier567, identifier76.identifier571, PlayerIOError>(415, new identifier567
+					Channel.Call<identifier76.SimpleGetCaptchaArgs, identifier76.SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs
 					{
 						identifier568 = GameId,
 						identifier569 = Width,
 						identifier570 = Height
-					}, new Callback<identifier76.identifier571>(success), onError);
+					}, new Callback<identifier76.SimpleGetCaptchaOutput>(success), onError);
 				}
 				else
 				{
@@ -673,14 +673,14 @@ namespace PlayerIOClient.Internal
 			}
 
 			Callback<T> onSuccess;
-			void success(identifier76.identifier571 output)
+			void success(identifier76.SimpleGetCaptchaOutput output)
 			{
 				var result = Convert(output);
 				if (onSuccess != null) onSuccess(result);
 			}
 		}
 
-		public class identifier575 : IMessage
+		public class FacebookOAuthConnectArgs : IMessage
 		{
 			string partialField1;
 			string partialField2;
@@ -838,7 +838,7 @@ namespace PlayerIOClient.Internal
 							{
 								if (tag == WireType.LengthDelimited)
 								{
-									if (identifier581 == null) identifier581 = new System.Collections.Generic.List<identifier87>();
+									if (identifier581 == null) identifier581 = new System.Collections.Generic.List<KeyValuePair>();
 									identifier581.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
 								}
 								else
@@ -915,7 +915,7 @@ namespace PlayerIOClient.Internal
 			string partialField4;
 			string partialField5;
 			string partialField6;
-			identifier97 partialField7;
+			PlayerInsightState partialField7;
 			public string Token
 			{
 				get { return partialField1; }

@@ -1,6 +1,5 @@
 using VaultArgs = PlayerIOClient.Internal.Channel.SaveInput;
 using ContainerProperty = PlayerIOClient.Internal.Channel.ObjectProperty;
-using NewVaultItem = PlayerIOClient.Internal.Channel.identifier328;
 using PushConnectionMessages3 = PlayerIOClient.Internal.Channel;
 using MessageBase = PlayerIOClient.Internal.MPB.IMessage;
 using ProtocolBufferUtils = PlayerIOClient.Internal.MPB.SizeCalculator;

@@ -19,10 +19,10 @@ namespace PlayerIOClient.Internal {
                         case 1:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier326 == null)) {
-                                    this.identifier326 = new System.Collections.Generic.List<identifier328>();
+                                    this.identifier326 = new System.Collections.Generic.List<NewVaultItem>();
                                 }
                                 this.identifier326.Add(
-                                    reader.ReadMessage<identifier328>(new identifier328()));
+                                    reader.ReadMessage<NewVaultItem>(new NewVaultItem()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Items");
@@ -46,7 +46,7 @@ namespace PlayerIOClient.Internal {
                 int size = 0;
                 if (((this.identifier326 != null) 
                             && (0 < this.identifier326.Count))) {
-                    foreach (identifier328 message in this.identifier326) {
+                    foreach (NewVaultItem message in this.identifier326) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -63,11 +63,11 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier328 : PlayerIOClient.Internal.MPB.IMessage {
+        public class NewVaultItem : PlayerIOClient.Internal.MPB.IMessage {
             
             private string itemKey;
             
-            private System.Collections.Generic.List<identifier198> payload;
+            private System.Collections.Generic.List<ObjectProperty> payload;
             
             private object cachedSizeId = null;
             
@@ -82,7 +82,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier198> identifier330 {
+            public System.Collections.Generic.List<ObjectProperty> identifier330 {
                 get {
                     return this.payload;
                 }
@@ -100,7 +100,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier330 != null) 
                             && (0 < this.identifier330.Count))) {
-                    foreach (identifier198 message in this.identifier330) {
+                    foreach (ObjectProperty message in this.identifier330) {
                         if ((message != null)) {
                             writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
@@ -124,10 +124,10 @@ namespace PlayerIOClient.Internal {
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier330 == null)) {
-                                    this.identifier330 = new System.Collections.Generic.List<identifier198>();
+                                    this.identifier330 = new System.Collections.Generic.List<ObjectProperty>();
                                 }
                                 this.identifier330.Add(
-                                    reader.ReadMessage<identifier198>(new identifier198()));
+                                    reader.ReadMessage<ObjectProperty>(new ObjectProperty()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "Payload");
@@ -149,7 +149,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier330 != null) 
                             && (0 < this.identifier330.Count))) {
-                    foreach (identifier198 message in this.identifier330) {
+                    foreach (ObjectProperty message in this.identifier330) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -162,15 +162,15 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier331 : PlayerIOClient.Internal.MPB.IMessage {
+        public class PayVaultBuyOutput : PlayerIOClient.Internal.MPB.IMessage {
             
-            private identifier298 vaultContents;
+            private VaultContents vaultContents;
             
             private object cachedSizeId = null;
             
             private int cachedSize = 0;
             
-            public identifier298 identifier332 {
+            public VaultContents identifier332 {
                 get {
                     return this.vaultContents;
                 }
@@ -196,7 +196,7 @@ namespace PlayerIOClient.Internal {
                     switch (num) {
                         case 1:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
-                                this.identifier332 = reader.ReadMessage<identifier298>(new identifier298());
+                                this.identifier332 = reader.ReadMessage<VaultContents>(new VaultContents());
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "VaultContents");
@@ -222,24 +222,24 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public abstract class identifier333<T> {
+        public abstract class PayVaultBuyCaller<T> {
             
             public identifier76 Channel;
             
             private Callback<T> onSuccess;
             
-            public System.Collections.Generic.List<identifier328> Items;
+            public System.Collections.Generic.List<NewVaultItem> Items;
             
             public bool StoreItems;
             
             private bool inUse = false;
             
-            public abstract T Convert(identifier331 output);
+            public abstract T Convert(PayVaultBuyOutput output);
             
             public T Call() {
-                return this.Convert(this.Channel.Call<identifier325, identifier331, PlayerIOError>(
+                return this.Convert(this.Channel.Call<VaultItemsArgs, PayVaultBuyOutput, PlayerIOError>(
                             175, 
-                            new identifier325 {
+                            new VaultItemsArgs {
                                 identifier326 = this.Items, 
                                 identifier327 = this.StoreItems
                             }));
@@ -251,20 +251,20 @@ namespace PlayerIOClient.Internal {
                 if ((this.inUse == false)) {
                     this.inUse = true;
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<identifier325, identifier331, PlayerIOError>(
+                    this.Channel.Call<VaultItemsArgs, PayVaultBuyOutput, PlayerIOError>(
                         175, 
-                        new identifier325 {
+                        new VaultItemsArgs {
                             identifier326 = this.Items, 
                             identifier327 = this.StoreItems
                         }, 
-                        new Callback<identifier331>(this.success), 
+                        new Callback<PayVaultBuyOutput>(this.success), 
                         onError);
                     return;
                 }
                 throw new System.Exception("Caller already in use");
             }
             
-            private void success(identifier331 output) {
+            private void success(PayVaultBuyOutput output) {
                 T result = this.Convert(output);
                 if ((this.onSuccess != null)) {
                     this.onSuccess(result);
@@ -272,15 +272,15 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier334 : PlayerIOClient.Internal.MPB.IMessage {
+        public class PayVaultGiveArgs : PlayerIOClient.Internal.MPB.IMessage {
             
-            private System.Collections.Generic.List<identifier328> items;
+            private System.Collections.Generic.List<NewVaultItem> items;
             
             private object cachedSizeId = null;
             
             private int cachedSize = 0;
             
-            public System.Collections.Generic.List<identifier328> identifier335 {
+            public System.Collections.Generic.List<NewVaultItem> identifier335 {
                 get {
                     return this.items;
                 }
@@ -294,7 +294,7 @@ namespace PlayerIOClient.Internal {
                         object sizeCacheId) {
                 if (((this.identifier335 != null) 
                             && (0 < this.identifier335.Count))) {
-                    foreach (identifier328 message in this.identifier335) {
+                    foreach (NewVaultItem message in this.identifier335) {
                         if ((message != null)) {
                             writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
@@ -312,10 +312,10 @@ namespace PlayerIOClient.Internal {
                         case 1:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier335 == null)) {
-                                    this.identifier335 = new System.Collections.Generic.List<identifier328>();
+                                    this.identifier335 = new System.Collections.Generic.List<NewVaultItem>();
                                 }
                                 this.identifier335.Add(
-                                    reader.ReadMessage<identifier328>(new identifier328()));
+                                    reader.ReadMessage<NewVaultItem>(new NewVaultItem()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "Items");
@@ -333,7 +333,7 @@ namespace PlayerIOClient.Internal {
                 int size = 0;
                 if (((this.identifier335 != null) 
                             && (0 < this.identifier335.Count))) {
-                    foreach (identifier328 message in this.identifier335) {
+                    foreach (NewVaultItem message in this.identifier335) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -346,15 +346,15 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier336 : PlayerIOClient.Internal.MPB.IMessage {
+        public class PayVaultGiveOutput : PlayerIOClient.Internal.MPB.IMessage {
             
-            private identifier298 vaultContents;
+            private VaultContents vaultContents;
             
             private object cachedSizeId = null;
             
             private int cachedSize = 0;
             
-            public identifier298 identifier337 {
+            public VaultContents identifier337 {
                 get {
                     return this.vaultContents;
                 }
@@ -380,7 +380,7 @@ namespace PlayerIOClient.Internal {
                     switch (num) {
                         case 1:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
-                                this.identifier337 = reader.ReadMessage<identifier298>(new identifier298());
+                                this.identifier337 = reader.ReadMessage<VaultContents>(new VaultContents());
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "VaultContents");
@@ -406,22 +406,22 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public abstract class identifier338<T> {
+        public abstract class PayVaultGiveCaller<T> {
             
             public identifier76 Channel;
             
             private Callback<T> onSuccess;
             
-            public System.Collections.Generic.List<identifier328> Items;
+            public System.Collections.Generic.List<NewVaultItem> Items;
             
             private bool inUse = false;
             
-            public abstract T Convert(identifier336 output);
+            public abstract T Convert(PayVaultGiveOutput output);
             
             public T Call() {
-                return this.Convert(this.Channel.Call<identifier334, identifier336, PlayerIOError>(
+                return this.Convert(this.Channel.Call<PayVaultGiveArgs, PayVaultGiveOutput, PlayerIOError>(
                             178, 
-                            new identifier334 {
+                            new PayVaultGiveArgs {
                                 identifier335 = this.Items
                             }));
             }
@@ -432,19 +432,19 @@ namespace PlayerIOClient.Internal {
                 if ((this.inUse == false)) {
                     this.inUse = true;
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<identifier334, identifier336, PlayerIOError>(
+                    this.Channel.Call<PayVaultGiveArgs, PayVaultGiveOutput, PlayerIOError>(
                         178, 
-                        new identifier334 {
+                        new PayVaultGiveArgs {
                             identifier335 = this.Items
                         }, 
-                        new Callback<identifier336>(this.success), 
+                        new Callback<PayVaultGiveOutput>(this.success), 
                         onError);
                     return;
                 }
                 throw new System.Exception("Caller already in use");
             }
             
-            private void success(identifier336 output) {
+            private void success(PayVaultGiveOutput output) {
                 T result = this.Convert(output);
                 if ((this.onSuccess != null)) {
                     this.onSuccess(result);
@@ -452,13 +452,13 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier339 : PlayerIOClient.Internal.MPB.IMessage {
+        public class PayVaultPaymentInfoArgs : PlayerIOClient.Internal.MPB.IMessage {
             
             private string provider;
             
-            private System.Collections.Generic.List<identifier87> purchaseArguments;
+            private System.Collections.Generic.List<KeyValuePair> purchaseArguments;
             
-            private System.Collections.Generic.List<identifier328> items;
+            private System.Collections.Generic.List<NewVaultItem> items;
             
             private object cachedSizeId = null;
             
@@ -473,7 +473,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier87> identifier341 {
+            public System.Collections.Generic.List<KeyValuePair> identifier341 {
                 get {
                     return this.purchaseArguments;
                 }
@@ -482,7 +482,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier328> identifier342 {
+            public System.Collections.Generic.List<NewVaultItem> identifier342 {
                 get {
                     return this.items;
                 }
@@ -500,7 +500,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier341 != null) 
                             && (0 < this.identifier341.Count))) {
-                    foreach (identifier87 message in this.identifier341) {
+                    foreach (KeyValuePair message in this.identifier341) {
                         if ((message != null)) {
                             writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
@@ -509,7 +509,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier342 != null) 
                             && (0 < this.identifier342.Count))) {
-                    foreach (identifier328 message in this.identifier342) {
+                    foreach (NewVaultItem message in this.identifier342) {
                         if ((message != null)) {
                             writer.WriteTag(3, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
@@ -533,20 +533,20 @@ namespace PlayerIOClient.Internal {
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier341 == null)) {
-                                    this.identifier341 = new System.Collections.Generic.List<identifier87>();
+                                    this.identifier341 = new System.Collections.Generic.List<KeyValuePair>();
                                 }
                                 this.identifier341.Add(
-                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                    reader.ReadMessage<KeyValuePair>(new KeyValuePair()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "PurchaseArguments");
                         case 3:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier342 == null)) {
-                                    this.identifier342 = new System.Collections.Generic.List<identifier328>();
+                                    this.identifier342 = new System.Collections.Generic.List<NewVaultItem>();
                                 }
                                 this.identifier342.Add(
-                                    reader.ReadMessage<identifier328>(new identifier328()));
+                                    reader.ReadMessage<NewVaultItem>(new NewVaultItem()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(3, "Items");
@@ -568,7 +568,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier341 != null) 
                             && (0 < this.identifier341.Count))) {
-                    foreach (identifier87 message in this.identifier341) {
+                    foreach (KeyValuePair message in this.identifier341) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -577,7 +577,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier342 != null) 
                             && (0 < this.identifier342.Count))) {
-                    foreach (identifier328 message in this.identifier342) {
+                    foreach (NewVaultItem message in this.identifier342) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(3) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -590,15 +590,15 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier343 : PlayerIOClient.Internal.MPB.IMessage {
+        public class PayVaultPaymentInfoOutput : PlayerIOClient.Internal.MPB.IMessage {
             
-            private System.Collections.Generic.List<identifier87> providerArguments;
+            private System.Collections.Generic.List<KeyValuePair> providerArguments;
             
             private object cachedSizeId = null;
             
             private int cachedSize = 0;
             
-            public System.Collections.Generic.List<identifier87> identifier344 {
+            public System.Collections.Generic.List<KeyValuePair> identifier344 {
                 get {
                     return this.providerArguments;
                 }
@@ -612,7 +612,7 @@ namespace PlayerIOClient.Internal {
                         object sizeCacheId) {
                 if (((this.identifier344 != null) 
                             && (0 < this.identifier344.Count))) {
-                    foreach (identifier87 message in this.identifier344) {
+                    foreach (KeyValuePair message in this.identifier344) {
                         if ((message != null)) {
                             writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
@@ -630,10 +630,10 @@ namespace PlayerIOClient.Internal {
                         case 1:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier344 == null)) {
-                                    this.identifier344 = new System.Collections.Generic.List<identifier87>();
+                                    this.identifier344 = new System.Collections.Generic.List<KeyValuePair>();
                                 }
                                 this.identifier344.Add(
-                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                    reader.ReadMessage<KeyValuePair>(new KeyValuePair()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "ProviderArguments");
@@ -651,7 +651,7 @@ namespace PlayerIOClient.Internal {
                 int size = 0;
                 if (((this.identifier344 != null) 
                             && (0 < this.identifier344.Count))) {
-                    foreach (identifier87 message in this.identifier344) {
+                    foreach (KeyValuePair message in this.identifier344) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -664,7 +664,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public abstract class identifier345<T> {
+        public abstract class PayVaultPaymentInfoCaller<T> {
             
             public identifier76 Channel;
             
@@ -674,16 +674,16 @@ namespace PlayerIOClient.Internal {
             
             public System.Collections.Generic.Dictionary<string, string> PurchaseArguments;
             
-            public System.Collections.Generic.List<identifier328> Items;
+            public System.Collections.Generic.List<NewVaultItem> Items;
             
             private bool inUse = false;
             
-            public abstract T Convert(identifier343 output);
+            public abstract T Convert(PayVaultPaymentInfoOutput output);
             
             public T Call() {
-                return this.Convert(this.Channel.Call<identifier339, identifier343, PlayerIOError>(
+                return this.Convert(this.Channel.Call<PayVaultPaymentInfoArgs, PayVaultPaymentInfoOutput, PlayerIOError>(
                             181, 
-                            new identifier339 {
+                            new PayVaultPaymentInfoArgs {
                                 identifier340 = this.Provider, 
                                 identifier341 = identifier0.Convert(this.PurchaseArguments), 
                                 identifier342 = this.Items
@@ -696,21 +696,21 @@ namespace PlayerIOClient.Internal {
                 if ((this.inUse == false)) {
                     this.inUse = true;
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<identifier339, identifier343, PlayerIOError>(
+                    this.Channel.Call<PayVaultPaymentInfoArgs, PayVaultPaymentInfoOutput, PlayerIOError>(
                         181, 
-                        new identifier339 {
+                        new PayVaultPaymentInfoArgs {
                             identifier340 = this.Provider, 
                             identifier341 = identifier0.Convert(this.PurchaseArguments), 
                             identifier342 = this.Items
                         }, 
-                        new Callback<identifier343>(this.success), 
+                        new Callback<PayVaultPaymentInfoOutput>(this.success), 
                         onError);
                     return;
                 }
                 throw new System.Exception("Caller already in use");
             }
             
-            private void success(identifier343 output) {
+            private void success(PayVaultPaymentInfoOutput output) {
                 T result = this.Convert(output);
                 if ((this.onSuccess != null)) {
                     this.onSuccess(result);
@@ -718,11 +718,11 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier346 : PlayerIOClient.Internal.MPB.IMessage {
+        public class PayVaultUsePaymentInfoArgs : PlayerIOClient.Internal.MPB.IMessage {
             
             private string provider;
             
-            private System.Collections.Generic.List<identifier87> providerArguments;
+            private System.Collections.Generic.List<KeyValuePair> providerArguments;
             
             private object cachedSizeId = null;
             
@@ -737,7 +737,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier87> identifier348 {
+            public System.Collections.Generic.List<KeyValuePair> identifier348 {
                 get {
                     return this.providerArguments;
                 }
@@ -755,7 +755,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier348 != null) 
                             && (0 < this.identifier348.Count))) {
-                    foreach (identifier87 message in this.identifier348) {
+                    foreach (KeyValuePair message in this.identifier348) {
                         if ((message != null)) {
                             writer.WriteTag(2, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
@@ -779,10 +779,10 @@ namespace PlayerIOClient.Internal {
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier348 == null)) {
-                                    this.identifier348 = new System.Collections.Generic.List<identifier87>();
+                                    this.identifier348 = new System.Collections.Generic.List<KeyValuePair>();
                                 }
                                 this.identifier348.Add(
-                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                    reader.ReadMessage<KeyValuePair>(new KeyValuePair()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "ProviderArguments");
@@ -804,7 +804,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((this.identifier348 != null) 
                             && (0 < this.identifier348.Count))) {
-                    foreach (identifier87 message in this.identifier348) {
+                    foreach (KeyValuePair message in this.identifier348) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(2) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -817,17 +817,17 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public class identifier349 : PlayerIOClient.Internal.MPB.IMessage {
+        public class PayVaultUsePaymentInfoOutput : PlayerIOClient.Internal.MPB.IMessage {
             
-            private System.Collections.Generic.List<identifier87> providerResults;
+            private System.Collections.Generic.List<KeyValuePair> providerResults;
             
-            private identifier298 vaultContents;
+            private VaultContents vaultContents;
             
             private object cachedSizeId = null;
             
             private int cachedSize = 0;
             
-            public System.Collections.Generic.List<identifier87> identifier350 {
+            public System.Collections.Generic.List<KeyValuePair> identifier350 {
                 get {
                     return this.providerResults;
                 }
@@ -836,7 +836,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public identifier298 identifier351 {
+            public VaultContents identifier351 {
                 get {
                     return this.vaultContents;
                 }
@@ -850,7 +850,7 @@ namespace PlayerIOClient.Internal {
                         object sizeCacheId) {
                 if (((this.identifier350 != null) 
                             && (0 < this.identifier350.Count))) {
-                    foreach (identifier87 message in this.identifier350) {
+                    foreach (KeyValuePair message in this.identifier350) {
                         if ((message != null)) {
                             writer.WriteTag(1, PlayerIOClient.Internal.MPB.WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
@@ -872,16 +872,16 @@ namespace PlayerIOClient.Internal {
                         case 1:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
                                 if ((this.identifier350 == null)) {
-                                    this.identifier350 = new System.Collections.Generic.List<identifier87>();
+                                    this.identifier350 = new System.Collections.Generic.List<KeyValuePair>();
                                 }
                                 this.identifier350.Add(
-                                    reader.ReadMessage<identifier87>(new identifier87()));
+                                    reader.ReadMessage<KeyValuePair>(new KeyValuePair()));
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(1, "ProviderResults");
                         case 2:
                             if ((type == PlayerIOClient.Internal.MPB.WireType.LengthDelimited)) {
-                                this.identifier351 = reader.ReadMessage<identifier298>(new identifier298());
+                                this.identifier351 = reader.ReadMessage<VaultContents>(new VaultContents());
                                 continue;
                             }
                             throw new PlayerIOClient.Internal.MPB.MessageException.InvalidWireTypeException(2, "VaultContents");
@@ -899,7 +899,7 @@ namespace PlayerIOClient.Internal {
                 int size = 0;
                 if (((this.identifier350 != null) 
                             && (0 < this.identifier350.Count))) {
-                    foreach (identifier87 message in this.identifier350) {
+                    foreach (KeyValuePair message in this.identifier350) {
                         if ((message != null)) {
                             size += (PlayerIOClient.Internal.MPB.SizeCalculator.GetTagSize(1) 
                                         + PlayerIOClient.Internal.MPB.SizeCalculator.GetMessageSize(message, sizeCacheId));
@@ -926,12 +926,12 @@ namespace PlayerIOClient.Internal {
             
             public System.Collections.Generic.Dictionary<string, string> ProviderArguments;
             
-            public abstract T Convert(identifier349 output);
+            public abstract T Convert(PayVaultUsePaymentInfoOutput output);
 
 			public T Call() {
-				return this.Convert(this.Channel.Call<identifier346, identifier349, PlayerIOError>(
+				return this.Convert(this.Channel.Call<PayVaultUsePaymentInfoArgs, PayVaultUsePaymentInfoOutput, PlayerIOError>(
 						184, 
-						new identifier346 {
+						new PayVaultUsePaymentInfoArgs {
 							identifier347 = this.Provider, 
 							identifier348 = identifier0.Convert(this.ProviderArguments)
 						}));
@@ -943,20 +943,20 @@ namespace PlayerIOClient.Internal {
 				if ((this.inUse == false)) {
 					this.inUse = true;
 					this.onSuccess = onSuccess;
-					this.Channel.Call<identifier346, identifier349, PlayerIOError>(
+					this.Channel.Call<PayVaultUsePaymentInfoArgs, PayVaultUsePaymentInfoOutput, PlayerIOError>(
 							184, 
-							new identifier346 {
+							new PayVaultUsePaymentInfoArgs {
 								identifier347 = this.Provider, 
 								identifier348 = identifier0.Convert(this.ProviderArguments)
 							}, 
-							new Callback<identifier349>(this.success), 
+							new Callback<PayVaultUsePaymentInfoOutput>(this.success), 
 							onError);
 					return;
 				}
 				throw new System.Exception("Caller already in use");
 			}
 			
-			private void success(identifier349 output) {
+			private void success(PayVaultUsePaymentInfoOutput output) {
 				T result = this.Convert(output);
 				if ((this.onSuccess != null)) {
 					this.onSuccess(result);

@@ -1,8 +1,7 @@
 using Client_ClientInfo = PlayerIOClient.Internal.Channel.KeyValuePair;
 using Client_PlayerInsightState = PlayerIOClient.Internal.Channel.PlayerInsightState;
-using ECommerce_CurrencyDump = PlayerIOClient.Internal.Channel.identifier494;
-using ECommerce_EarnCurrencyEvent = PlayerIOClient.Internal.Channel.identifier496;
-using Client_SimpleRegister = PlayerIOClient.Internal.Channel.identifier521;
+using ECommerce_CurrencyDump = PlayerIOClient.Internal.Channel.PlayerInsightTrackEventsArgs;
+using Client_SimpleRegister = PlayerIOClient.Internal.Channel.SimpleRegisterArgs;
 using MessageBroker = PlayerIOClient.Internal.Channel;
 using Converter = PlayerIOClient.Internal.ConvertUtil;
 namespace PlayerIOClient.Internal
@@ -740,7 +739,7 @@ namespace PlayerIOClient.Internal
             }
             private bool inUse = false;
         }
-        public partial class identifier521 : MPB.IMessage
+        public partial class SimpleRegisterArgs : MPB.IMessage
         {
             private string _GameId;
             private string _Username;

@@ -10,14 +10,14 @@ namespace PlayerIOClient.Internal
     public abstract partial class Channel
     {
         //The name PlayerIO.GetChannel makes the Unity channel under
-        public class ProxyChannel : identifier725
+        public class ProxyChannel : UnityChannel
         {
             public ProxyChannel(string endpointUrl) : base(endpointUrl) { }
         }
 
         //The asynchronous half of the Unity channel: the request goes out through WWW and is waited for by
         //UnityMessageQueue's coroutine, so the callbacks run on Unity's main thread
-        public partial class identifier725
+        public partial class UnityChannel
         {
             public override void Call<A, O, E>(int method, A args, Callback<O> success, Callback<E> error)
             {

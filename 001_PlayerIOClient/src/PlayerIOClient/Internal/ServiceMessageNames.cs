@@ -3,33 +3,33 @@ using System.Collections.Generic;
 namespace PlayerIOClient.Internal {
 	// The services' code reads these messages' fields under their field names; the messages declare them by number.
 	internal static class ServiceMessageNames {
-		extension(Channel.identifier433 output) {
+		extension(Channel.AchievementsRefreshOutput output) {
 			public string Version { get { return output.identifier434; } }
 			public List<Channel.UserAchievement> Achievements { get { return output.identifier435; } }
 		}
 
-		extension(Channel.identifier470 output) {
+		extension(Channel.AchievementsProgressMaxOutput output) {
 			public Channel.UserAchievement Achievement { get { return output.identifier471; } }
 			public bool CompletedNow { get { return output.identifier472; } }
 		}
 
-		extension(Channel.identifier476 output) {
+		extension(Channel.AchievementsProgressCompleteOutput output) {
 			public Channel.UserAchievement Achievement { get { return output.identifier477; } }
 			public bool CompletedNow { get { return output.identifier478; } }
 		}
 
-		extension(Channel.identifier414 output) {
-			public List<Channel.identifier418> Requests { get { return output.identifier415; } }
+		extension(Channel.GameRequestsRefreshOutput output) {
+			public List<Channel.WaitingGameRequest> Requests { get { return output.identifier415; } }
 			public bool MoreRequestsWaiting { get { return output.identifier416; } }
 			public List<string> NewPlayCodes { get { return output.identifier417; } }
 		}
 
-		extension(Channel.identifier427 output) {
-			public List<Channel.identifier418> Requests { get { return output.identifier428; } }
+		extension(Channel.GameRequestsDeleteOutput output) {
+			public List<Channel.WaitingGameRequest> Requests { get { return output.identifier428; } }
 			public bool MoreRequestsWaiting { get { return output.identifier429; } }
 		}
 
-		extension(Channel.identifier418 request) {
+		extension(Channel.WaitingGameRequest request) {
 			public string Id { get { return request.identifier419; } }
 			public string Type { get { return request.identifier420; } }
 			public string SenderUserId { get { return request.identifier421; } }
@@ -46,7 +46,7 @@ namespace PlayerIOClient.Internal {
 			public string Segment { get { return segment.Value; } }
 		}
 
-		extension(Channel.identifier713 profile) {
+		extension(Channel.SocialProfile profile) {
 			public string UserId { get { return profile.identifier714; } }
 			public string DisplayName { get { return profile.identifier715; } }
 			public string AvatarUrl { get { return profile.identifier716; } }

@@ -31,7 +31,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		internal void Refreshed(Channel.identifier709 content)
+		internal void Refreshed(Channel.SocialRefreshOutput content)
 		{
 			friendProfiles = CollectionUtil.ConvertToArray(content.identifier711, profile => (YahooProfile)new YahooProfileImpl(profile));
 			blockedUserIds = content.identifier712 ?? new List<string>();
