@@ -1,4 +1,3 @@
-using identifier76 = PlayerIOClient.Internal.Channel;
 using PlayerIOClient.Internal.MPB;
 
 namespace PlayerIOClient.Internal {
@@ -131,7 +130,7 @@ namespace PlayerIOClient.Internal {
         }
 
         public abstract class AchievementsProgressMaxCaller<T> {
-            public identifier76 Channel;
+            public Channel Channel;
             private Callback<T> onSuccess;
             public string AchievementId;
             public int Progress;
@@ -304,7 +303,7 @@ namespace PlayerIOClient.Internal {
         }
 
         public abstract class AchievementsProgressCompleteCaller<T> {
-            public identifier76 Channel;
+            public Channel Channel;
             private Callback<T> onSuccess;
             public string AchievementId;
             public abstract T Convert(AchievementsProgressCompleteOutput output);
@@ -426,7 +425,7 @@ namespace PlayerIOClient.Internal {
         }
 
         public abstract class PlayerInsightRefreshCaller<T> {
-            public identifier76 Channel;
+            public Channel Channel;
             private Callback<T> onSuccess;
             public abstract T Convert(PlayerInsightRefreshOutput output);
             public T Call() {
@@ -585,7 +584,7 @@ namespace PlayerIOClient.Internal {
         }
 
         public abstract class PlayerInsightSetSegmentsCaller<T> {
-            public identifier76 Channel;
+            public Channel Channel;
             private Callback<T> onSuccess;
             public System.Collections.Generic.List<string> Segments;
             public abstract T Convert(PlayerInsightSetSegmentsOutput output);
@@ -729,7 +728,7 @@ namespace PlayerIOClient.Internal {
         }
 
         public class PlayerInsightTrackInvitedByCaller {
-            public identifier76 Channel;
+            public Channel Channel;
             private Callback onSuccess;
             public string InvitingUserId;
             public string InvitationChannel;

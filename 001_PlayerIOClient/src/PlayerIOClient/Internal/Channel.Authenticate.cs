@@ -1,5 +1,3 @@
-using identifier76 = PlayerIOClient.Internal.Channel;
-using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using LF = global::PlayerIOClient.Internal.MPB.MessageWriter;
 using FB = global::PlayerIOClient.Internal.MPB.MessageException;
 using pb = global::PlayerIOClient.Internal.MPB;
@@ -31,7 +29,7 @@ public abstract partial class Channel {
         PartnerId = PartnerId, 
         PlayerInsightSegments = PlayerInsightSegments, 
         ClientAPI = ClientAPI, 
-        ClientInfo = identifier0.Convert(ClientInfo)
+        ClientInfo = ConvertUtil.Convert(ClientInfo)
       }));
     }
 
@@ -47,7 +45,7 @@ public abstract partial class Channel {
         PartnerId = PartnerId, 
         PlayerInsightSegments = PlayerInsightSegments, 
         ClientAPI = ClientAPI, 
-        ClientInfo = identifier0.Convert(ClientInfo)
+        ClientInfo = ConvertUtil.Convert(ClientInfo)
       }, success, onError); 
     }
     
@@ -304,7 +302,7 @@ public abstract partial class Channel {
     }
     
     private PlayerInsightState playerInsightState = null;
-    public identifier76.PlayerInsightState PlayerInsightState {
+    public Channel.PlayerInsightState PlayerInsightState {
       get { return playerInsightState; }
       set { playerInsightState = value; }
     }
@@ -581,10 +579,10 @@ public abstract partial class Channel {
       return Convert(Channel.Call<global::PlayerIOClient.Internal.Channel.AuthenticateArgs, global::PlayerIOClient.Internal.Channel.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.Channel.AuthenticateArgs{
         GameId = GameId, 
         ConnectionId = ConnectionId, 
-        AuthenticationArguments = identifier0.Convert(AuthenticationArguments), 
+        AuthenticationArguments = ConvertUtil.Convert(AuthenticationArguments), 
         PlayerInsightSegments = PlayerInsightSegments, 
         ClientAPI = ClientAPI, 
-        ClientInfo = identifier0.Convert(ClientInfo), 
+        ClientInfo = ConvertUtil.Convert(ClientInfo), 
         PlayCodes = PlayCodes
       }));
     }
@@ -596,10 +594,10 @@ public abstract partial class Channel {
       Channel.Call<global::PlayerIOClient.Internal.Channel.AuthenticateArgs, global::PlayerIOClient.Internal.Channel.AuthenticateOutput, PlayerIOError>(13, new global::PlayerIOClient.Internal.Channel.AuthenticateArgs{
         GameId = GameId, 
         ConnectionId = ConnectionId, 
-        AuthenticationArguments = identifier0.Convert(AuthenticationArguments), 
+        AuthenticationArguments = ConvertUtil.Convert(AuthenticationArguments), 
         PlayerInsightSegments = PlayerInsightSegments, 
         ClientAPI = ClientAPI, 
-        ClientInfo = identifier0.Convert(ClientInfo), 
+        ClientInfo = ConvertUtil.Convert(ClientInfo), 
         PlayCodes = PlayCodes
       }, success, onError); 
     }

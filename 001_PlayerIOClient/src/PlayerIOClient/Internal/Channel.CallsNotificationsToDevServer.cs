@@ -1,4 +1,3 @@
-using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using System;
 using System.Collections.Generic;
 using PlayerIOClient.Internal;
@@ -105,7 +104,7 @@ namespace PlayerIOClient.Internal
             Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage()
             {
                 RequestType = requestType,
-                RequestData = identifier0.Convert(requestData),
+                RequestData = ConvertUtil.Convert(requestData),
                 RequestRecipients = requestRecipients,
             });
 
@@ -117,7 +116,7 @@ namespace PlayerIOClient.Internal
             Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage()
             {
                 RequestType = requestType,
-                RequestData = identifier0.Convert(requestData),
+                RequestData = ConvertUtil.Convert(requestData),
                 RequestRecipients = requestRecipients,
             }, (onSuccess == null ? null : new Callback<SendMessageResult>(result => onSuccess())), onError);
         }
@@ -405,7 +404,7 @@ namespace PlayerIOClient.Internal
                 Password = password,
                 PlayerInsightSegments = playerInsightSegments,
                 ClientAPI = clientAPI,
-                ClientInfo = identifier0.Convert(clientInfo),
+                ClientInfo = ConvertUtil.Convert(clientInfo),
             });
 
             return identifier;
@@ -421,7 +420,7 @@ namespace PlayerIOClient.Internal
                 Password = password,
                 PlayerInsightSegments = playerInsightSegments,
                 ClientAPI = clientAPI,
-                ClientInfo = identifier0.Convert(clientInfo),
+                ClientInfo = ConvertUtil.Convert(clientInfo),
             }, (onSuccess == null ? null : new Callback<Client_ConnectResponse>(onSuccess)), onError);
         }
         #endregion
@@ -437,11 +436,11 @@ namespace PlayerIOClient.Internal
                 identifier525 = email,
                 identifier526 = captchaKey,
                 identifier527 = captchaValue,
-                identifier528 = identifier0.Convert(extraData),
+                identifier528 = ConvertUtil.Convert(extraData),
                 identifier529 = partnerId,
                 identifier530 = playerInsightSegments,
                 identifier531 = clientAPI,
-                identifier532 = identifier0.Convert(clientInfo),
+                identifier532 = ConvertUtil.Convert(clientInfo),
             });
 
             return identifier;
@@ -458,11 +457,11 @@ namespace PlayerIOClient.Internal
                 identifier525 = email,
                 identifier526 = captchaKey,
                 identifier527 = captchaValue,
-                identifier528 = identifier0.Convert(extraData),
+                identifier528 = ConvertUtil.Convert(extraData),
                 identifier529 = partnerId,
                 identifier530 = playerInsightSegments,
                 identifier531 = clientAPI,
-                identifier532 = identifier0.Convert(clientInfo),
+                identifier532 = ConvertUtil.Convert(clientInfo),
             }, (onSuccess == null ? null : new Callback<SimpleRegisterOutput>(onSuccess)), onError);
         }
         #endregion
@@ -499,7 +498,7 @@ namespace PlayerIOClient.Internal
                 identifier556 = gameAuthToken,
                 identifier557 = playerInsightSegments,
                 identifier558 = clientAPI,
-                identifier559 = identifier0.Convert(clientInfo),
+                identifier559 = ConvertUtil.Convert(clientInfo),
             });
 
             return identifier;
@@ -515,7 +514,7 @@ namespace PlayerIOClient.Internal
                 identifier556 = gameAuthToken,
                 identifier557 = playerInsightSegments,
                 identifier558 = clientAPI,
-                identifier559 = identifier0.Convert(clientInfo),
+                identifier559 = ConvertUtil.Convert(clientInfo),
             }, (onSuccess == null ? null : new Callback<KongregateConnectOutput>(onSuccess)), onError);
         }
         #endregion
@@ -555,7 +554,7 @@ namespace PlayerIOClient.Internal
                 identifier578 = partnerId,
                 identifier579 = playerInsightSegments,
                 identifier580 = clientAPI,
-                identifier581 = identifier0.Convert(clientInfo),
+                identifier581 = ConvertUtil.Convert(clientInfo),
             });
 
             return identifier;
@@ -571,7 +570,7 @@ namespace PlayerIOClient.Internal
                 identifier578 = partnerId,
                 identifier579 = playerInsightSegments,
                 identifier580 = clientAPI,
-                identifier581 = identifier0.Convert(clientInfo),
+                identifier581 = ConvertUtil.Convert(clientInfo),
             }, (onSuccess == null ? null : new Callback<Auth_newLoginCompleteMessage>(onSuccess)), onError);
         }
         #endregion
@@ -586,7 +585,7 @@ namespace PlayerIOClient.Internal
                 SteamSessionTicket = steamSessionTicket,
                 PlayerInsightSegments = playerInsightSegments,
                 ClientAPI = clientAPI,
-                ClientInfo = identifier0.Convert(clientInfo),
+                ClientInfo = ConvertUtil.Convert(clientInfo),
             });
 
             return identifier;
@@ -602,7 +601,7 @@ namespace PlayerIOClient.Internal
                 SteamSessionTicket = steamSessionTicket,
                 PlayerInsightSegments = playerInsightSegments,
                 ClientAPI = clientAPI,
-                ClientInfo = identifier0.Convert(clientInfo),
+                ClientInfo = ConvertUtil.Convert(clientInfo),
             }, (onSuccess == null ? null : new Callback<Auth_newLoginSteamCompleteMessage>(onSuccess)), onError);
         }
         #endregion

@@ -1,4 +1,3 @@
-using identifier76 = PlayerIOClient.Internal.Channel;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
@@ -357,7 +356,7 @@ namespace PlayerIOClient.Internal {
 			}
 		}
 		public abstract class ServerHeartbeatCaller<T> {
-			public identifier76 Channel;
+			public Channel Channel;
 			Callback<T> onSuccess;
 			public string ServerId;
 			public int AppDomains;
@@ -367,8 +366,8 @@ namespace PlayerIOClient.Internal {
 			public int MemoryUsage;
 			public int AvaliableMemory;
 			public int FreeMemory;
-			public List<identifier76.GetServerStatsProxyRunningRoom> RunningRooms;
-			public List<identifier76.GetServerStatsProxyUsedResources> UsedResources;
+			public List<Channel.GetServerStatsProxyRunningRoom> RunningRooms;
+			public List<Channel.GetServerStatsProxyUsedResources> UsedResources;
 			public uint APIRequests;
 			public uint APIRequestsError;
 			public uint APIRequestsFailed;
@@ -586,7 +585,7 @@ namespace PlayerIOClient.Internal {
 			}
 		}
 		public abstract class GetGameAssemblyUrlCaller<T> {
-			public identifier76 Channel;
+			public Channel Channel;
 			Callback<T> onSuccess;
 			public string ClusterAccessKey;
 			public string GameCodeId;

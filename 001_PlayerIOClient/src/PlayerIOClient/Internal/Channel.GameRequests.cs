@@ -1,5 +1,3 @@
-using identifier76 = PlayerIOClient.Internal.Channel;
-using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using System;
 using System.Collections.Generic;
 using PlayerIOClient.Internal.MPB;
@@ -9,7 +7,7 @@ namespace PlayerIOClient.Internal
     {
         public class GameRequestsSendCaller
         {
-            public identifier76 Channel;
+            public Channel Channel;
             private bool inUse = false;
             private Callback onSuccess;
             public string RequestType;
@@ -20,7 +18,7 @@ namespace PlayerIOClient.Internal
                 Channel.Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage
                 {
                     RequestType = RequestType,
-                    RequestData = identifier0.Convert(RequestData),
+                    RequestData = ConvertUtil.Convert(RequestData),
                     RequestRecipients = RequestRecipients
                 });
             }
@@ -34,7 +32,7 @@ namespace PlayerIOClient.Internal
                     Channel.Call<SendMessage, SendMessageResult, PlayerIOError>(241, new SendMessage
                     {
                         RequestType = RequestType,
-                        RequestData = identifier0.Convert(RequestData),
+                        RequestData = ConvertUtil.Convert(RequestData),
                         RequestRecipients = RequestRecipients
                     }, success, onError);
                 }
@@ -424,7 +422,7 @@ namespace PlayerIOClient.Internal
 
         public abstract class GameRequestsRefreshCaller<T>
         {
-            public identifier76 Channel;
+            public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
             public List<string> PlayCodes;
@@ -631,7 +629,7 @@ namespace PlayerIOClient.Internal
 
         public abstract class GameRequestsDeleteCaller<T>
         {
-            public identifier76 Channel;
+            public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
             public List<string> RequestIds;

@@ -1,5 +1,3 @@
-using identifier76 = PlayerIOClient.Internal.Channel;
-using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 using PlayerIOClient.Internal.MPB;
 using System;
 
@@ -130,7 +128,7 @@ namespace PlayerIOClient.Internal
 								if (tag == WireType.LengthDelimited)
 								{
 									if (identifier559 == null) identifier559 = new System.Collections.Generic.List<KeyValuePair>();
-									identifier559.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
+									identifier559.Add(reader.ReadMessage<Channel.KeyValuePair>(new Channel.KeyValuePair()));
 								}
 								else
 								{
@@ -320,7 +318,7 @@ namespace PlayerIOClient.Internal
 							{
 								if (tag == WireType.LengthDelimited)
 								{
-									identifier565 = reader.ReadMessage<identifier76.PlayerInsightState>(new identifier76.PlayerInsightState());
+									identifier565 = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
 								}
 								else
 								{
@@ -372,7 +370,7 @@ namespace PlayerIOClient.Internal
 		}
 		public abstract class KongregateConnectCaller<T>
 		{
-			public identifier76 Channel;
+			public Channel Channel;
 			public string GameId;
 			public string UserId;
 			public string GameAuthToken;
@@ -390,7 +388,7 @@ namespace PlayerIOClient.Internal
 					identifier556 = GameAuthToken,
 					identifier557 = PlayerInsightSegments,
 					identifier558 = ClientAPI,
-					identifier559 = identifier0.Convert(ClientInfo)
+					identifier559 = ConvertUtil.Convert(ClientInfo)
 				}));
 			}
 			bool inUse = false;
@@ -400,15 +398,15 @@ namespace PlayerIOClient.Internal
 				{
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<identifier76.KongregateConnectArgs, identifier76.KongregateConnectOutput, PlayerIOError>(412, new KongregateConnectArgs
+					Channel.Call<Channel.KongregateConnectArgs, Channel.KongregateConnectOutput, PlayerIOError>(412, new KongregateConnectArgs
 					{
 						identifier554 = GameId,
 						identifier555 = UserId,
 						identifier556 = GameAuthToken,
 						identifier557 = PlayerInsightSegments,
 						identifier558 = ClientAPI,
-						identifier559 = identifier0.Convert(ClientInfo)
-					}, new Callback<identifier76.KongregateConnectOutput>(success), onError);
+						identifier559 = ConvertUtil.Convert(ClientInfo)
+					}, new Callback<Channel.KongregateConnectOutput>(success), onError);
 				}
 				else
 				{
@@ -417,7 +415,7 @@ namespace PlayerIOClient.Internal
 			}
 
 			Callback<T> onSuccess;
-			void success(identifier76.KongregateConnectOutput output)
+			void success(Channel.KongregateConnectOutput output)
 			{
 				var result = Convert(output);
 				if (onSuccess != null) onSuccess(result);
@@ -637,7 +635,7 @@ namespace PlayerIOClient.Internal
 		}
 		public abstract class SimpleGetCaptchaCaller<T>
 		{
-			public identifier76 Channel;
+			public Channel Channel;
 			public string GameId;
 			public int Width;
 			public int Height;
@@ -659,12 +657,12 @@ namespace PlayerIOClient.Internal
 				{
 					inUse = true;
 					this.onSuccess = onSuccess;
-					Channel.Call<identifier76.SimpleGetCaptchaArgs, identifier76.SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs
+					Channel.Call<Channel.SimpleGetCaptchaArgs, Channel.SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs
 					{
 						identifier568 = GameId,
 						identifier569 = Width,
 						identifier570 = Height
-					}, new Callback<identifier76.SimpleGetCaptchaOutput>(success), onError);
+					}, new Callback<Channel.SimpleGetCaptchaOutput>(success), onError);
 				}
 				else
 				{
@@ -673,7 +671,7 @@ namespace PlayerIOClient.Internal
 			}
 
 			Callback<T> onSuccess;
-			void success(identifier76.SimpleGetCaptchaOutput output)
+			void success(Channel.SimpleGetCaptchaOutput output)
 			{
 				var result = Convert(output);
 				if (onSuccess != null) onSuccess(result);
@@ -687,7 +685,7 @@ namespace PlayerIOClient.Internal
 			string partialField3;
 			System.Collections.Generic.List<string> partialField4;
 			string partialField5;
-			System.Collections.Generic.List<identifier76.KeyValuePair> partialField6;
+			System.Collections.Generic.List<Channel.KeyValuePair> partialField6;
 			public string identifier576
 			{
 				get { return partialField1; }
@@ -713,7 +711,7 @@ namespace PlayerIOClient.Internal
 				get { return partialField5; }
 				set { partialField5 = value; }
 			}
-			public System.Collections.Generic.List<identifier76.KeyValuePair> identifier581
+			public System.Collections.Generic.List<Channel.KeyValuePair> identifier581
 			{
 				get { return partialField6; }
 				set { partialField6 = value; }
@@ -839,7 +837,7 @@ namespace PlayerIOClient.Internal
 								if (tag == WireType.LengthDelimited)
 								{
 									if (identifier581 == null) identifier581 = new System.Collections.Generic.List<KeyValuePair>();
-									identifier581.Add(reader.ReadMessage<identifier76.KeyValuePair>(new identifier76.KeyValuePair()));
+									identifier581.Add(reader.ReadMessage<Channel.KeyValuePair>(new Channel.KeyValuePair()));
 								}
 								else
 								{

@@ -1,5 +1,3 @@
-using identifier76 = PlayerIOClient.Internal.Channel;
-using identifier0 = PlayerIOClient.Internal.ConvertUtil;
 namespace PlayerIOClient.Internal {
     
     public abstract partial class Channel {
@@ -224,7 +222,7 @@ namespace PlayerIOClient.Internal {
         
         public abstract class PayVaultBuyCaller<T> {
             
-            public identifier76 Channel;
+            public Channel Channel;
             
             private Callback<T> onSuccess;
             
@@ -408,7 +406,7 @@ namespace PlayerIOClient.Internal {
         
         public abstract class PayVaultGiveCaller<T> {
             
-            public identifier76 Channel;
+            public Channel Channel;
             
             private Callback<T> onSuccess;
             
@@ -666,7 +664,7 @@ namespace PlayerIOClient.Internal {
         
         public abstract class PayVaultPaymentInfoCaller<T> {
             
-            public identifier76 Channel;
+            public Channel Channel;
             
             private Callback<T> onSuccess;
             
@@ -685,7 +683,7 @@ namespace PlayerIOClient.Internal {
                             181, 
                             new PayVaultPaymentInfoArgs {
                                 identifier340 = this.Provider, 
-                                identifier341 = identifier0.Convert(this.PurchaseArguments), 
+                                identifier341 = ConvertUtil.Convert(this.PurchaseArguments), 
                                 identifier342 = this.Items
                             }));
             }
@@ -700,7 +698,7 @@ namespace PlayerIOClient.Internal {
                         181, 
                         new PayVaultPaymentInfoArgs {
                             identifier340 = this.Provider, 
-                            identifier341 = identifier0.Convert(this.PurchaseArguments), 
+                            identifier341 = ConvertUtil.Convert(this.PurchaseArguments), 
                             identifier342 = this.Items
                         }, 
                         new Callback<PayVaultPaymentInfoOutput>(this.success), 
@@ -918,7 +916,7 @@ namespace PlayerIOClient.Internal {
         
         public abstract partial class CallerBase<T> {
             
-            public identifier76 Channel;
+            public Channel Channel;
             
             private Callback<T> onSuccess;
             
@@ -933,7 +931,7 @@ namespace PlayerIOClient.Internal {
 						184, 
 						new PayVaultUsePaymentInfoArgs {
 							identifier347 = this.Provider, 
-							identifier348 = identifier0.Convert(this.ProviderArguments)
+							identifier348 = ConvertUtil.Convert(this.ProviderArguments)
 						}));
 			}
 			
@@ -947,7 +945,7 @@ namespace PlayerIOClient.Internal {
 							184, 
 							new PayVaultUsePaymentInfoArgs {
 								identifier347 = this.Provider, 
-								identifier348 = identifier0.Convert(this.ProviderArguments)
+								identifier348 = ConvertUtil.Convert(this.ProviderArguments)
 							}, 
 							new Callback<PayVaultUsePaymentInfoOutput>(this.success), 
 							onError);
