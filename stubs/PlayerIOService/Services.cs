@@ -266,7 +266,7 @@ namespace PlayerIOServiceStandIn
         {
             if (args.RequestRecipients != null)
                 foreach (string recipient in args.RequestRecipients)
-                    serviceUser(session.GameId, recipient).WaitingRequests.Add(new WaitingGameRequest { identifier419 = Guid.NewGuid().ToString("N"), identifier420 = args.RequestType, identifier421 = session.UserId, identifier422 = unixMilliseconds(), identifier423 = args.RequestData });
+                    serviceUser(session.GameId, recipient).WaitingRequests.Add(new WaitingGameRequest { Id = Guid.NewGuid().ToString("N"), Type = args.RequestType, SenderUserId = session.UserId, Created = unixMilliseconds(), Data = args.RequestData });
             return new GameRequestsSendOutput();
         }
 
@@ -274,15 +274,15 @@ namespace PlayerIOServiceStandIn
         private GameRequestsRefreshOutput GameRequestsRefresh(GameRequestsRefreshArgs args, Session session)
         {
             // the stand-in knows no play codes: each one sent is used up
-            return new GameRequestsRefreshOutput { identifier415 = new List<WaitingGameRequest>(serviceUser(session.GameId, session.UserId).WaitingRequests), identifier416 = false, identifier417 = new List<string>() };
+            return new GameRequestsRefreshOutput { Requests = new List<WaitingGameRequest>(serviceUser(session.GameId, session.UserId).WaitingRequests), MoreRequestsWaiting = false, NewPlayCodes = new List<string>() };
         }
 
         [ApiMethod(247)]
         private GameRequestsDeleteOutput GameRequestsDelete(GameRequestsDeleteArgs args, Session session)
         {
             ServiceUser user = serviceUser(session.GameId, session.UserId);
-            if (args.identifier426 != null) user.WaitingRequests.RemoveAll(r => args.identifier426.Contains(r.identifier419));
-            return new GameRequestsDeleteOutput { identifier428 = new List<WaitingGameRequest>(user.WaitingRequests), identifier429 = false };
+            if (args.identifier426 != null) user.WaitingRequests.RemoveAll(r => args.identifier426.Contains(r.Id));
+            return new GameRequestsDeleteOutput { Requests = new List<WaitingGameRequest>(user.WaitingRequests), MoreRequestsWaiting = false };
         }
 
         // ---- 271-286: achievements
@@ -337,7 +337,7 @@ namespace PlayerIOServiceStandIn
         private AchievementsRefreshOutput AchievementsRefresh(AchievementsRefreshArgs args, Session session)
         {
             ServiceUser user = serviceUser(session.GameId, session.UserId);
-            return new AchievementsRefreshOutput { identifier434 = user.AchievementsVersion.ToString(), identifier435 = achievementsOf(session.GameId, user) };
+            return new AchievementsRefreshOutput { Version = user.AchievementsVersion.ToString(), Achievements = achievementsOf(session.GameId, user) };
         }
 
         [ApiMethod(274)]
@@ -371,7 +371,7 @@ namespace PlayerIOServiceStandIn
         {
             bool completedNow;
             AchievementData a = setProgress(session, args.identifier468, old => Math.Max(old, args.identifier469), out completedNow);
-            return new AchievementsProgressMaxOutput { identifier471 = a, identifier472 = completedNow };
+            return new AchievementsProgressMaxOutput { Achievement = a, CompletedNow = completedNow };
         }
 
         [ApiMethod(286)]
@@ -379,7 +379,7 @@ namespace PlayerIOServiceStandIn
         {
             bool completedNow;
             AchievementData a = setProgress(session, args.identifier475, old => long.MaxValue, out completedNow);
-            return new AchievementsProgressCompleteOutput { identifier477 = a, identifier478 = completedNow };
+            return new AchievementsProgressCompleteOutput { Achievement = a, CompletedNow = completedNow };
         }
 
         // ---- 301-314: PlayerInsight
@@ -444,7 +444,7 @@ namespace PlayerIOServiceStandIn
 
         private SocialProfile socialProfile(YahooUser user)
         {
-            return new SocialProfile { identifier714 = user.UserId, identifier715 = user.DisplayName, identifier716 = user.AvatarUrl, identifier717 = user.LastOnline, identifier718 = user.CountryCode };
+            return new SocialProfile { UserId = user.UserId, DisplayName = user.DisplayName, AvatarUrl = user.AvatarUrl, LastOnline = user.LastOnline, CountryCode = user.CountryCode };
         }
 
         private Dictionary<string, YahooUser> yahooUsersOf(string gameId)

@@ -17,8 +17,8 @@ namespace PlayerIO.Tests
         public void LoadObjectsOutputSurvivesTheWireWithEveryKindOfValue()
         {
             var nested = new Channel.ValueObject { ValueType = Channel.ValueType.Obj, ObjectProperties = new List<Channel.ObjectProperty> { Prop("inner", new Channel.ValueObject { ValueType = Channel.ValueType.String, String = "deep" }) } };
-            var array = new Channel.ValueObject { ValueType = Channel.ValueType.Array, ArrayProperties = new List<Channel.ArrayProperty> { new Channel.ArrayProperty { identifier215 = 3, identifier216 = new Channel.ValueObject { ValueType = Channel.ValueType.Int, Int = 7 } } } };
-            var output = new Channel.LoadObjectsOutput { identifier232 = new List<Channel.BigDBObject> { new Channel.BigDBObject { identifier220 = "player-ü", identifier221 = "v2", identifier223 = 4000000000, identifier222 = new List<Channel.ObjectProperty> {
+            var array = new Channel.ValueObject { ValueType = Channel.ValueType.Array, ArrayProperties = new List<Channel.ArrayProperty> { new Channel.ArrayProperty { Index = 3, Value = new Channel.ValueObject { ValueType = Channel.ValueType.Int, Int = 7 } } } };
+            var output = new Channel.LoadObjectsOutput { Objects = new List<Channel.BigDBObject> { new Channel.BigDBObject { Key = "player-ü", Version = "v2", Creator = 4000000000, Properties = new List<Channel.ObjectProperty> {
                 Prop("name", new Channel.ValueObject { ValueType = Channel.ValueType.String, String = "Ann" }),
                 Prop("coins", new Channel.ValueObject { ValueType = Channel.ValueType.Int, Int = -42 }),
                 Prop("gems", new Channel.ValueObject { ValueType = Channel.ValueType.UInt, UInt = uint.MaxValue }),
@@ -33,10 +33,10 @@ namespace PlayerIO.Tests
 
             var read = Serializer.Deserialize<Channel.LoadObjectsOutput>(new MemoryStream(Serializer.Serialize(output)));
 
-            var o = Assert.Single(read.identifier232);
-            Assert.Equal(("player-ü", "v2", 4000000000u), (o.identifier220, o.identifier221, o.identifier223));
+            var o = Assert.Single(read.Objects);
+            Assert.Equal(("player-ü", "v2", 4000000000u), (o.Key, o.Version, o.Creator));
             var v = new Dictionary<string, Channel.ValueObject>();
-            foreach (var p in o.identifier222) v[p.Name] = p.Value;
+            foreach (var p in o.Properties) v[p.Name] = p.Value;
             Assert.Equal(11, v.Count);
             Assert.Equal("Ann", v["name"].String);
             Assert.Equal(Channel.ValueType.Int, v["coins"].ValueType);
@@ -49,7 +49,7 @@ namespace PlayerIO.Tests
             Assert.Equal(new byte[] { 0, 255, 128 }, v["blob"].ByteArray);
             Assert.Equal(1700000000000L, v["seen"].DateTime);
             var item = Assert.Single(v["list"].ArrayProperties);
-            Assert.Equal((3, 7), (item.identifier215, item.identifier216.Int));
+            Assert.Equal((3, 7), (item.Index, item.Value.Int));
             Assert.Equal("deep", Assert.Single(v["obj"].ObjectProperties).Value.String);
         }
     }

@@ -32,32 +32,12 @@ namespace PlayerIOClient.Internal.Protocol
 
         extension(Channel.ArrayProperty p)
         {
-            public int Id { get { return p.identifier215; } set { p.identifier215 = value; } }
-            public Channel.ValueObject Value { get { return p.identifier216; } set { p.identifier216 = value; } }
-        }
-
-        extension(Channel.CreateObjectsOutput o)
-        {
-            public List<Channel.BigDBObject> Objects { get { return o.identifier218; } set { o.identifier218 = value; } }
-        }
-
-        extension(Channel.BigDBObject o)
-        {
-            public string Key { get { return o.identifier220; } set { o.identifier220 = value; } }
-            public string Version { get { return o.identifier221; } set { o.identifier221 = value; } }
-            public List<Channel.ObjectProperty> Properties { get { return o.identifier222; } set { o.identifier222 = value; } }
-            public uint Creator { get { return o.identifier223; } set { o.identifier223 = value; } }
+            public int Id { get { return p.Index; } set { p.Index = value; } }
         }
 
         extension(Channel.BigDBObjectId o)
         {
-            public string Type { get { return o.identifier229; } set { o.identifier229 = value; } }
-            public List<string> Keys { get { return o.identifier230; } set { o.identifier230 = value; } }
-        }
-
-        extension(Channel.LoadObjectsOutput o)
-        {
-            public List<Channel.BigDBObject> Objects { get { return o.identifier232; } set { o.identifier232 = value; } }
+            public string Type { get { return o.Table; } set { o.Table = value; } }
         }
 
         extension(Channel.NewBigDBObject o)

@@ -57,24 +57,24 @@ namespace PlayerIOClient.Internal {
         public class AchievementsProgressMaxOutput : IMessage {
             private UserAchievement achievement;
             private bool completedNow;
-            public UserAchievement identifier471 {
+            public UserAchievement Achievement {
                 get => achievement;
                 set => achievement = value;
             }
-            public bool identifier472 {
+            public bool CompletedNow {
                 get => completedNow;
                 set => completedNow = value;
             }
 
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if (identifier471 != null) {
+                if (Achievement != null) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteMessage(identifier471, sizeCacheId);
+                    writer.WriteMessage(Achievement, sizeCacheId);
                 }
 
-                if (identifier472) {
+                if (CompletedNow) {
                     writer.WriteTag(2, WireType.Varint);
-                    writer.WriteBool(identifier472);
+                    writer.WriteBool(CompletedNow);
                 }
             }
 
@@ -85,7 +85,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                     case 1:
                         if (wireType == WireType.LengthDelimited) {
-                            identifier471 = reader.ReadMessage<UserAchievement>(new UserAchievement());
+                            Achievement = reader.ReadMessage<UserAchievement>(new UserAchievement());
                         } else {
                             throw new MessageException.InvalidWireTypeException(1, "Achievement");
                         }
@@ -93,7 +93,7 @@ namespace PlayerIOClient.Internal {
                         break;
                     case 2:
                         if (wireType == WireType.Varint) {
-                            identifier472 = reader.ReadBool();
+                            CompletedNow = reader.ReadBool();
                         } else {
                             throw new MessageException.InvalidWireTypeException(2, "CompletedNow");
                         }
@@ -112,12 +112,12 @@ namespace PlayerIOClient.Internal {
                 }
 
                 int size = 0;
-                if (identifier471 != null) {
-                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(identifier471, sizeCacheId);
+                if (Achievement != null) {
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(Achievement, sizeCacheId);
                 }
 
-                if (identifier472) {
-                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier472);
+                if (CompletedNow) {
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(CompletedNow);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -230,24 +230,24 @@ namespace PlayerIOClient.Internal {
         public class AchievementsProgressCompleteOutput : IMessage {
             private UserAchievement achievement;
             private bool completedNow;
-            public UserAchievement identifier477 {
+            public UserAchievement Achievement {
                 get => achievement;
                 set => achievement = value;
             }
-            public bool identifier478 {
+            public bool CompletedNow {
                 get => completedNow;
                 set => completedNow = value;
             }
 
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if (identifier477 != null) {
+                if (Achievement != null) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteMessage(identifier477, sizeCacheId);
+                    writer.WriteMessage(Achievement, sizeCacheId);
                 }
 
-                if (identifier478) {
+                if (CompletedNow) {
                     writer.WriteTag(2, WireType.Varint);
-                    writer.WriteBool(identifier478);
+                    writer.WriteBool(CompletedNow);
                 }
             }
 
@@ -258,7 +258,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                     case 1:
                         if (wireType == WireType.LengthDelimited) {
-                            identifier477 = reader.ReadMessage<UserAchievement>(new UserAchievement());
+                            Achievement = reader.ReadMessage<UserAchievement>(new UserAchievement());
                         } else {
                             throw new MessageException.InvalidWireTypeException(1, "Achievement");
                         }
@@ -266,7 +266,7 @@ namespace PlayerIOClient.Internal {
                         break;
                     case 2:
                         if (wireType == WireType.Varint) {
-                            identifier478 = reader.ReadBool();
+                            CompletedNow = reader.ReadBool();
                         } else {
                             throw new MessageException.InvalidWireTypeException(2, "CompletedNow");
                         }
@@ -285,12 +285,12 @@ namespace PlayerIOClient.Internal {
                 }
 
                 int size = 0;
-                if (identifier477 != null) {
-                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(identifier477, sizeCacheId);
+                if (Achievement != null) {
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(Achievement, sizeCacheId);
                 }
 
-                if (identifier478) {
-                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier478);
+                if (CompletedNow) {
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(CompletedNow);
                 }
 
                 cachedSizeId = sizeCacheId;

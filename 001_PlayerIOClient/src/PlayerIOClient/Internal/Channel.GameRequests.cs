@@ -125,15 +125,15 @@ namespace PlayerIOClient.Internal
             private List<WaitingGameRequest> requests;
             private bool moreRequestsWaiting;
             private List<string> newPlayCodes;
-            public List<WaitingGameRequest> identifier415 { get { return requests; } set { requests = value; } }
-            public bool identifier416 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
-            public List<string> identifier417 { get { return newPlayCodes; } set { newPlayCodes = value; } }
+            public List<WaitingGameRequest> Requests { get { return requests; } set { requests = value; } }
+            public bool MoreRequestsWaiting { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
+            public List<string> NewPlayCodes { get { return newPlayCodes; } set { newPlayCodes = value; } }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier415 != null && identifier415.Count > 0)
+                if (Requests != null && Requests.Count > 0)
                 {
-                    foreach (var i in identifier415)
+                    foreach (var i in Requests)
                     {
                         if (i != null)
                         {
@@ -142,14 +142,14 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier416 != default(bool))
+                if (MoreRequestsWaiting != default(bool))
                 {
                     writer.WriteTag(2, WireType.Varint);
-                    writer.WriteBool(identifier416);
+                    writer.WriteBool(MoreRequestsWaiting);
                 }
-                if (identifier417 != null && identifier417.Count > 0)
+                if (NewPlayCodes != null && NewPlayCodes.Count > 0)
                 {
-                    foreach (var i in identifier417)
+                    foreach (var i in NewPlayCodes)
                     {
                         if (i != null)
                         {
@@ -172,9 +172,9 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    if (identifier415 == null)
-                                        identifier415 = new List<WaitingGameRequest>();
-                                    identifier415.Add(reader.ReadMessage(new WaitingGameRequest()));
+                                    if (Requests == null)
+                                        Requests = new List<WaitingGameRequest>();
+                                    Requests.Add(reader.ReadMessage(new WaitingGameRequest()));
                                 }
                                 else
                                 {
@@ -187,7 +187,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.Varint)
                                 {
-                                    identifier416 = reader.ReadBool();
+                                    MoreRequestsWaiting = reader.ReadBool();
                                 }
                                 else
                                 {
@@ -200,9 +200,9 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    if (identifier417 == null)
-                                        identifier417 = new List<string>();
-                                    identifier417.Add(reader.ReadString());
+                                    if (NewPlayCodes == null)
+                                        NewPlayCodes = new List<string>();
+                                    NewPlayCodes.Add(reader.ReadString());
                                 }
                                 else
                                 {
@@ -223,9 +223,9 @@ namespace PlayerIOClient.Internal
             {
                 if (this.cachedSizeId == sizeCacheId) return cachedSize;
                 var size = 0;
-                if (identifier415 != null && identifier415.Count > 0)
+                if (Requests != null && Requests.Count > 0)
                 {
-                    foreach (var i in identifier415)
+                    foreach (var i in Requests)
                     {
                         if (i != null)
                         {
@@ -233,13 +233,13 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier416 != default(bool))
+                if (MoreRequestsWaiting != default(bool))
                 {
-                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier416);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(MoreRequestsWaiting);
                 }
-                if (identifier417 != null && identifier417.Count > 0)
+                if (NewPlayCodes != null && NewPlayCodes.Count > 0)
                 {
-                    foreach (var i in identifier417)
+                    foreach (var i in NewPlayCodes)
                     {
                         if (i != null)
                         {
@@ -260,37 +260,37 @@ namespace PlayerIOClient.Internal
             private string senderUserId;
             private long created;
             private List<KeyValuePair> data;
-            public string identifier419 { get { return id; } set { id = value; } }
-            public string identifier420 { get { return type; } set { type = value; } }
-            public string identifier421 { get { return senderUserId; } set { senderUserId = value; } }
-            public long identifier422 { get { return created; } set { created = value; } }
-            public List<KeyValuePair> identifier423 { get { return data; } set { data = value; } }
+            public string Id { get { return id; } set { id = value; } }
+            public string Type { get { return type; } set { type = value; } }
+            public string SenderUserId { get { return senderUserId; } set { senderUserId = value; } }
+            public long Created { get { return created; } set { created = value; } }
+            public List<KeyValuePair> Data { get { return data; } set { data = value; } }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier419 != default(string))
+                if (Id != default(string))
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier419);
+                    writer.WriteString(Id);
                 }
-                if (identifier420 != default(string))
+                if (Type != default(string))
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier420);
+                    writer.WriteString(Type);
                 }
-                if (identifier421 != default(string))
+                if (SenderUserId != default(string))
                 {
                     writer.WriteTag(3, WireType.LengthDelimited);
-                    writer.WriteString(identifier421);
+                    writer.WriteString(SenderUserId);
                 }
-                if (identifier422 != default(long))
+                if (Created != default(long))
                 {
                     writer.WriteTag(4, WireType.Varint);
-                    writer.WriteInt64(identifier422);
+                    writer.WriteInt64(Created);
                 }
-                if (identifier423 != null && identifier423.Count > 0)
+                if (Data != null && Data.Count > 0)
                 {
-                    foreach (var i in identifier423)
+                    foreach (var i in Data)
                     {
                         if (i != null)
                         {
@@ -313,7 +313,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    identifier419 = (reader.ReadString());
+                                    Id = (reader.ReadString());
                                 }
                                 else
                                 {
@@ -326,7 +326,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    identifier420 = (reader.ReadString());
+                                    Type = (reader.ReadString());
                                 }
                                 else
                                 {
@@ -339,7 +339,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    identifier421 = (reader.ReadString());
+                                    SenderUserId = (reader.ReadString());
                                 }
                                 else
                                 {
@@ -352,7 +352,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.Varint)
                                 {
-                                    identifier422 = reader.ReadInt64();
+                                    Created = reader.ReadInt64();
                                 }
                                 else
                                 {
@@ -365,9 +365,9 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    if (identifier423 == null)
-                                        identifier423 = new List<KeyValuePair>();
-                                    identifier423.Add(reader.ReadMessage(new KeyValuePair()));
+                                    if (Data == null)
+                                        Data = new List<KeyValuePair>();
+                                    Data.Add(reader.ReadMessage(new KeyValuePair()));
                                 }
                                 else
                                 {
@@ -388,25 +388,25 @@ namespace PlayerIOClient.Internal
             {
                 if (this.cachedSizeId == sizeCacheId) return cachedSize;
                 var size = 0;
-                if (identifier419 != default(string))
+                if (Id != default(string))
                 {
-                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier419);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(Id);
                 }
-                if (identifier420 != default(string))
+                if (Type != default(string))
                 {
-                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier420);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(Type);
                 }
-                if (identifier421 != default(string))
+                if (SenderUserId != default(string))
                 {
-                    size += SizeCalculator.GetTagSize(3) + SizeCalculator.GetStringSize(identifier421);
+                    size += SizeCalculator.GetTagSize(3) + SizeCalculator.GetStringSize(SenderUserId);
                 }
-                if (identifier422 != default(long))
+                if (Created != default(long))
                 {
-                    size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetInt64Size(identifier422);
+                    size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetInt64Size(Created);
                 }
-                if (identifier423 != null && identifier423.Count > 0)
+                if (Data != null && Data.Count > 0)
                 {
-                    foreach (var i in identifier423)
+                    foreach (var i in Data)
                     {
                         if (i != null)
                         {
@@ -536,14 +536,14 @@ namespace PlayerIOClient.Internal
         {
             private List<WaitingGameRequest> requests;
             private bool moreRequestsWaiting;
-            public List<WaitingGameRequest> identifier428 { get { return requests; } set { requests = value; } }
-            public bool identifier429 { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
+            public List<WaitingGameRequest> Requests { get { return requests; } set { requests = value; } }
+            public bool MoreRequestsWaiting { get { return moreRequestsWaiting; } set { moreRequestsWaiting = value; } }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier428 != null && identifier428.Count > 0)
+                if (Requests != null && Requests.Count > 0)
                 {
-                    foreach (var i in identifier428)
+                    foreach (var i in Requests)
                     {
                         if (i != null)
                         {
@@ -552,10 +552,10 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier429 != default(bool))
+                if (MoreRequestsWaiting != default(bool))
                 {
                     writer.WriteTag(2, WireType.Varint);
-                    writer.WriteBool(identifier429);
+                    writer.WriteBool(MoreRequestsWaiting);
                 }
             }
 
@@ -571,9 +571,9 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    if (identifier428 == null)
-                                        identifier428 = new List<WaitingGameRequest>();
-                                    identifier428.Add(reader.ReadMessage(new WaitingGameRequest()));
+                                    if (Requests == null)
+                                        Requests = new List<WaitingGameRequest>();
+                                    Requests.Add(reader.ReadMessage(new WaitingGameRequest()));
                                 }
                                 else
                                 {
@@ -586,7 +586,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.Varint)
                                 {
-                                    identifier429 = reader.ReadBool();
+                                    MoreRequestsWaiting = reader.ReadBool();
                                 }
                                 else
                                 {
@@ -607,9 +607,9 @@ namespace PlayerIOClient.Internal
             {
                 if (this.cachedSizeId == sizeCacheId) return cachedSize;
                 var size = 0;
-                if (identifier428 != null && identifier428.Count > 0)
+                if (Requests != null && Requests.Count > 0)
                 {
-                    foreach (var i in identifier428)
+                    foreach (var i in Requests)
                     {
                         if (i != null)
                         {
@@ -617,9 +617,9 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier429 != default(bool))
+                if (MoreRequestsWaiting != default(bool))
                 {
-                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(identifier429);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetBoolSize(MoreRequestsWaiting);
                 }
                 this.cachedSizeId = sizeCacheId;
                 this.cachedSize = size;
@@ -729,19 +729,19 @@ namespace PlayerIOClient.Internal
         {
             private string version;
             private List<UserAchievement> achievements;
-            public string identifier434 { get { return version; } set { version = value; } }
-            public List<UserAchievement> identifier435 { get { return achievements; } set { achievements = value; } }
+            public string Version { get { return version; } set { version = value; } }
+            public List<UserAchievement> Achievements { get { return achievements; } set { achievements = value; } }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier434 != default(string))
+                if (Version != default(string))
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier434);
+                    writer.WriteString(Version);
                 }
-                if (identifier435 != null && identifier435.Count > 0)
+                if (Achievements != null && Achievements.Count > 0)
                 {
-                    foreach (var i in identifier435)
+                    foreach (var i in Achievements)
                     {
                         if (i != null)
                         {
@@ -764,7 +764,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    identifier434 = (reader.ReadString());
+                                    Version = (reader.ReadString());
                                 }
                                 else
                                 {
@@ -777,9 +777,9 @@ namespace PlayerIOClient.Internal
                             {
                                 if (attributes == WireType.LengthDelimited)
                                 {
-                                    if (identifier435 == null)
-                                        identifier435 = new List<UserAchievement>();
-                                    identifier435.Add(reader.ReadMessage(new UserAchievement()));
+                                    if (Achievements == null)
+                                        Achievements = new List<UserAchievement>();
+                                    Achievements.Add(reader.ReadMessage(new UserAchievement()));
                                 }
                                 else
                                 {
@@ -800,13 +800,13 @@ namespace PlayerIOClient.Internal
             {
                 if (this.cachedSizeId == sizeCacheId) return cachedSize;
                 var size = 0;
-                if (identifier434 != default(string))
+                if (Version != default(string))
                 {
-                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier434);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(Version);
                 }
-                if (identifier435 != null && identifier435.Count > 0)
+                if (Achievements != null && Achievements.Count > 0)
                 {
-                    foreach (var i in identifier435)
+                    foreach (var i in Achievements)
                     {
                         if (i != null)
                         {
