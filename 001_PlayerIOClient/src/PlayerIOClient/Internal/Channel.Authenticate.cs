@@ -620,31 +620,31 @@ public abstract partial class Channel {
 
     #region Fields
     private string el;
-    public string identifier126 {
+    public string RoomId {
       get { return el; }
       set { el = value; }
     }
 
     private string em;
-    public string identifier127 {
+    public string RoomType {
       get { return em; }
       set { em = value; }
     }
 
     private bool en;
-    public bool identifier128 {
+    public bool Visible {
       get { return en; }
       set { en = value; }
     }
     
     private scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> eo;
-    public scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> identifier129 {
+    public scg::List<global::PlayerIOClient.Internal.Channel.KeyValuePair> RoomData {
       get { return eo; }
       set { eo = value; }
     }
     
     private bool eq;
-    public bool identifier130 {
+    public bool IsDevRoom {
       get { return eq; }
       set { eq = value; }
     }
@@ -652,30 +652,30 @@ public abstract partial class Channel {
     #endregion
 
     public void Serialize(LF writer, object sizeCacheId) {
-      if (identifier126 != default(string)) {
+      if (RoomId != default(string)) {
         writer.WriteTag(1, pb::WireType.LengthDelimited);
-        writer.WriteString(identifier126);
+        writer.WriteString(RoomId);
       }
 		
-      if (identifier127 != default(string)) {
+      if (RoomType != default(string)) {
         writer.WriteTag(2, pb::WireType.LengthDelimited);
-        writer.WriteString(identifier127);
+        writer.WriteString(RoomType);
       }
-      if (identifier128 != default(bool)) {
+      if (Visible != default(bool)) {
         writer.WriteTag(3, pb::WireType.Varint);
-        writer.WriteBool(identifier128);
+        writer.WriteBool(Visible);
       }
-      if (identifier129 != null && identifier129.Count > 0) {
-        foreach (KeyValuePair element in identifier129) {
+      if (RoomData != null && RoomData.Count > 0) {
+        foreach (KeyValuePair element in RoomData) {
           if(element != null) {
 	          writer.WriteTag(4, pb::WireType.LengthDelimited);
 	          writer.WriteMessage(element, sizeCacheId);
 	        }
         }
       }
-      if (identifier130 != default(bool)) {
+      if (IsDevRoom != default(bool)) {
         writer.WriteTag(5, pb::WireType.Varint);
-        writer.WriteBool(identifier130);
+        writer.WriteBool(IsDevRoom);
       }
     }
   }
