@@ -34,7 +34,7 @@ namespace PlayerIOClient.Internal
             public System.Collections.Generic.List<ECommerce_EarnCurrencyEvent> Events;
             public void Call()
             {
-                Channel.Call<ECommerce_CurrencyDump, ECommerce_CurrencyDumpResponse, PlayerIOError>((int)311, new ECommerce_CurrencyDump()
+                Channel.Call<ECommerce_CurrencyDump, ECommerce_CurrencyDumpResponse, PlayerIOError>(311, new ECommerce_CurrencyDump()
                 {
                     identifier495 = Events,
                 });
@@ -45,7 +45,7 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<ECommerce_CurrencyDump, ECommerce_CurrencyDumpResponse, PlayerIOError>((int)311, new ECommerce_CurrencyDump()
+                    Channel.Call<ECommerce_CurrencyDump, ECommerce_CurrencyDumpResponse, PlayerIOError>(311, new ECommerce_CurrencyDump()
                     {
                         identifier495 = Events,
                     }, new Callback<ECommerce_CurrencyDumpResponse>(success), onError);
@@ -189,7 +189,7 @@ namespace PlayerIOClient.Internal
             public int Amount;
             public void Call()
             {
-                Channel.Call<ECommerce_CurrencyPaymentInitiated, ECommerce_CurrencyPaymentInitiatedResponse, PlayerIOError>((int)314, new ECommerce_CurrencyPaymentInitiated()
+                Channel.Call<ECommerce_CurrencyPaymentInitiated, ECommerce_CurrencyPaymentInitiatedResponse, PlayerIOError>(314, new ECommerce_CurrencyPaymentInitiated()
                 {
                     Currency = Currency,
                     Amount = Amount,
@@ -201,7 +201,7 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<ECommerce_CurrencyPaymentInitiated, ECommerce_CurrencyPaymentInitiatedResponse, PlayerIOError>((int)314, new ECommerce_CurrencyPaymentInitiated()
+                    Channel.Call<ECommerce_CurrencyPaymentInitiated, ECommerce_CurrencyPaymentInitiatedResponse, PlayerIOError>(314, new ECommerce_CurrencyPaymentInitiated()
                     {
                         Currency = Currency,
                         Amount = Amount,
@@ -698,7 +698,7 @@ namespace PlayerIOClient.Internal
             public abstract T Convert(Client_ConnectResponse output);
             public T Call()
             {
-                return Convert(Channel.Call<Client_Connect, Client_ConnectResponse, PlayerIOError>((int)400, new Client_Connect()
+                return Convert(Channel.Call<Client_Connect, Client_ConnectResponse, PlayerIOError>(400, new Client_Connect()
                 {
                     GameId = GameId,
                     UsernameOrEmail = UsernameOrEmail,
@@ -714,7 +714,7 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<Client_Connect, Client_ConnectResponse, PlayerIOError>((int)400, new Client_Connect()
+                    Channel.Call<Client_Connect, Client_ConnectResponse, PlayerIOError>(400, new Client_Connect()
                     {
                         GameId = GameId,
                         UsernameOrEmail = UsernameOrEmail,

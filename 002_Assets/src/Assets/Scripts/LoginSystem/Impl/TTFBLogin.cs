@@ -219,7 +219,7 @@ public class TTFBLogin : TTFSMSystem, ITTSocialLogin
 					httpRequest = WebRequest.Create("https://baas.kinvey.com/user/YOUR_KINVEY_APP_KEY") as HttpWebRequest;
 					httpRequest.Method = "POST";
 					httpRequest.Credentials = new NetworkCredential("YOUR_KINVEY_APP_KEY", "YOUR_KINVEY_APP_SECRET");
-					httpRequest.Headers["X-Kinvey-API-Version"] = "3".ToString() ;
+					httpRequest.Headers["X-Kinvey-API-Version"] = "3";
 					httpRequest.ContentType = "application/json";
 					httpRequest.ContentLength = bytes.Length;
 					
@@ -313,7 +313,7 @@ public class TTFBLogin : TTFSMSystem, ITTSocialLogin
 					httpRequest = WebRequest.Create("https://baas.kinvey.com/user/YOUR_KINVEY_APP_KEY/login") as HttpWebRequest;
 					httpRequest.Method = "POST";
 					httpRequest.Credentials = new NetworkCredential("YOUR_KINVEY_APP_KEY", "YOUR_KINVEY_APP_SECRET");
-					httpRequest.Headers["X-Kinvey-API-Version"] = "3".ToString() ;
+					httpRequest.Headers["X-Kinvey-API-Version"] = "3";
 					httpRequest.ContentType = "application/json";
 					httpRequest.ContentLength = bytes.Length;
 					
@@ -403,7 +403,7 @@ public class TTFBLogin : TTFSMSystem, ITTSocialLogin
 					httpRequest = WebRequest.Create(string.Format("https://baas.kinvey.com/user/YOUR_KINVEY_APP_KEY/{0}", parent.currentUser.ObjectID)) as HttpWebRequest;
 					httpRequest.Method = "PUT";
 					httpRequest.Headers["Authorization"] = "Kinvey " + parent.sessionToken;
-					httpRequest.Headers["X-Kinvey-API-Version"] = "3".ToString() ;
+					httpRequest.Headers["X-Kinvey-API-Version"] = "3";
 					httpRequest.ContentType = "application/json";
 					httpRequest.ContentLength = bytes.Length;
 					

@@ -81,7 +81,7 @@ public static class TTFBSocial
 					httpRequest = WebRequest.Create(string.Format("https://baas.kinvey.com/user/YOUR_KINVEY_APP_KEY/{0}?query={{\"friendIds\":{1}}}", TTLoginManager.User.ObjectID, JsonMapper.ToJson(facebookIDs.Length > 499 ? facebookIDs.OrderBy(x => Guid.NewGuid()).Take(500).ToArray() : facebookIDs))) as HttpWebRequest;
 					httpRequest.Method = "GET";
 					httpRequest.Headers["Authorization"] = "Kinvey " + TTLoginManager.SessionToken;
-					httpRequest.Headers["X-Kinvey-API-Version"] = "3".ToString();
+					httpRequest.Headers["X-Kinvey-API-Version"] = "3";
 					
 					httpResponse = httpRequest.GetResponse() as HttpWebResponse;
 					stream = httpResponse.GetResponseStream();
