@@ -1,6 +1,6 @@
 // The game's rules the jobs rest on: the shop's bundles and sets, the caps on hearts and hints, a find's score,
-// and level complete banking the score (10k milestones, the ticket only with the Special Pack) with Next staying in the
-// chapter. Each runs from the player's scenes on a fresh data folder.
+// and level complete banking the score (10k milestones, the ticket only with the Special Pack), a tap ending its
+// animations, and Next staying in the chapter. Each runs from the player's scenes on a fresh data folder.
 using System;
 using System.IO;
 using Player;
@@ -115,5 +115,14 @@ public class GameRulesTests
         Host.Command("click btnNext");
         Host.Run(0.1f);
         Assert.Equal("SELECTSTAGE", Host.LoadedScene);
+
+        // a tap while the score counts up shows the final score and brings the buttons in
+        Host.Start(Fresh(), "SELECTSTAGE");
+        Host.Run(0.2f);
+        Complete("KnT_Kokoro_Stage1", 300);
+        Host.Command("click LevelCompleteManager/background");
+        Host.Run(0.1f);
+        Assert.Equal("300", Object.FindObjectOfType<ScoreUpdateAnimation>().txtAccumulatedScore.text);
+        Assert.Equal(-2.6f, Object.FindObjectOfType<ButtonAnimation>().btnNext.transform.localPosition.y);
     }
 }

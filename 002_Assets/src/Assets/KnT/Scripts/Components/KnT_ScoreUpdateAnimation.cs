@@ -83,13 +83,14 @@ public class ScoreUpdateAnimation : MonoBehaviour {
 	}
 
 	void StopScoreAnimation() {
-		iTween.Stop (gameObject);
-
 		if(iTween.Count() > 0) {
 			scorePerSession = finalScorePerSession;
 			accumulatedScore = finalAccumulated;
 			SetScoreDisplay ();
+			AnimFinish ();
 		}
+
+		iTween.Stop (gameObject);
 	}
 
 	void AnimFinish() {
