@@ -67,8 +67,10 @@ public class GameJobsTests
         }
         Host.Run(0.5f);
         Assert.Equal("SELECTALBUM", Host.LoadedScene);
+        Assert.Equal(1f, AudioController.GetCategoryVolume("Music")); // the loading screen keeps the music setting
 
         Host.Start(data, "MAINMENU");
+        Assert.True(AudioManager.Instance.isMusicOn);
         Host.Command("key Escape");
         Assert.True(Object.FindObjectOfType<Manager>().exitConfirmation.activeSelf);
     }

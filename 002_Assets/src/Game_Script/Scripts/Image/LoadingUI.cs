@@ -11,7 +11,13 @@ public class LoadingUI : MonoBehaviour
 	
 	void Awake()
 	{
-		AudioManager.Instance.MuteMusic();
+		AudioController.SetCategoryVolume("Music", 0);
+	}
+
+	void OnDestroy()
+	{
+		if (AudioManager.Instance.isMusicOn)
+			AudioManager.Instance.UnmuteMusic();
 	}
 	
 	IEnumerator Start()
